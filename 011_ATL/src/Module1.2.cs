@@ -1,0 +1,972 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Microsoft.VisualC.MFC;
+
+/// <summary>
+/// Support for MFC extensions
+/// </summary>
+internal unsafe partial class Module1
+{
+    internal static void arr(int hr)
+    {
+        // This method never returns normally. The out-of-memory code becomes a memory exception,
+        // and every other value, including zero, becomes an OLE exception.
+        if (hr == unchecked((int)0x8007000E))
+            AfxThrowMemoryException();
+        AfxThrowOleException(hr);
+    }
+
+    internal static void ars(void* p)
+    {
+        delete(p);
+    }
+
+    internal static AcDbObjectId* arv(AcDbObjectId* e)
+    {
+        // Clears the id and returns the same pointer so the call can be chained.
+        e->m_id = null;
+        return e;
+    }
+
+    internal static void arx(CAsePack* e)
+    {
+    }
+
+    internal static CAseObj* ash(CAseObj* e)
+    {
+        return null;
+    }
+
+    internal static EAsiBoolean asi(CAseObj* e, CAseObj* f)
+    {
+        return EAsiBoolean.kTrue;
+    }
+
+    internal static EAseCmp asj(CAseObj* e, CAseObj* f)
+    {
+        // Comparison is by pointer identity only. Distinct objects report cmpBad and are never
+        // ordered.
+        return (f != e ? EAseCmp.cmpBad : EAseCmp.cmpEqual);
+    }
+
+    internal static EAseClassId asp(CAseDbRow* e)
+    {
+        return EAseClassId.kDbRow;
+    }
+
+    internal static EAseClassId asq(CAseDbSession* e)
+    {
+        return EAseClassId.kDbSession;
+    }
+
+    internal static EAseClassId asr(CAseDbStm* e)
+    {
+        return EAseClassId.kDbStmt;
+    }
+
+    internal static EAseClassId ass(CAseDbCsr* e)
+    {
+        return EAseClassId.kDbCsr;
+    }
+
+    internal static EAseClassId ast(CAseDbSys* e)
+    {
+        return EAseClassId.kDbSys;
+    }
+
+    internal static EAsiBoolean asv(CAseDRecord* e)
+    {
+        return EAsiBoolean.kFalse;
+    }
+
+    internal static EAsiBoolean asw(CAseDRecord* e, CAseResBuf* f, AcDbObject* o)
+    {
+        return EAsiBoolean.kFalse;
+    }
+
+    internal static CAseResBuf* asx(CAseDRecord* e)
+    {
+        return null;
+    }
+
+    internal static CAsePath* asy(CAseDRecord* e)
+    {
+        return null;
+    }
+
+    internal static CAsePack* asz(CAseDRecord* e)
+    {
+        return null;
+    }
+
+    internal static CAseStringPack* ata(CAseDRecord* e)
+    {
+        return null;
+    }
+
+    internal static CAseList* atb(CAseDRecord* e)
+    {
+        return null;
+    }
+
+    internal static char* atc(CAseDRecord* e)
+    {
+        return null;
+    }
+
+    internal static AcDbObjectId* atd(CAseDRecord* e, AcDbObjectId* f)
+    {
+        // Clears the caller's id and returns it. The record argument is not read.
+        f->m_id = null;
+        return f;
+    }
+
+    internal static AcDbObjectId* ate(CAseDRecord* e, AcDbObjectId* f)
+    {
+        f->m_id = null;
+        return f;
+    }
+
+    internal static EAsiBoolean atf(CAseDRecord* e, int f)
+    {
+        return EAsiBoolean.kFalse;
+    }
+
+    internal static EAsiBoolean atf(CAseDRecord* e, CAsePath* f)
+    {
+        return EAsiBoolean.kFalse;
+    }
+
+    internal static EAsiBoolean atf(CAseDRecord* e, CAsePack* f)
+    {
+        return EAsiBoolean.kFalse;
+    }
+
+    internal static EAsiBoolean atf(CAseDRecord* e, CAseList* f)
+    {
+        return EAsiBoolean.kFalse;
+    }
+
+    internal static EAsiBoolean atf(CAseDRecord* e, char* f)
+    {
+        return EAsiBoolean.kFalse;
+    }
+
+    internal static EAsiBoolean atg(CAseDRecord* e, AcDbObjectId f)
+    {
+        return EAsiBoolean.kFalse;
+    }
+
+    internal static EAsiBoolean ath(CAseDRecord* e, AcDbObjectId f)
+    {
+        return EAsiBoolean.kFalse;
+    }
+
+    internal static EAsiBoolean aul(CAseDDictPipe* e, AcDbObject* pRec)
+    {
+        return EAsiBoolean.kFalse;
+    }
+
+    internal static EAsiBoolean auo(CAseDMLPNDictPipe* e, AcDbObject* pRec)
+    {
+        return EAsiBoolean.kFalse;
+    }
+
+    internal static EAsiBoolean auq(CAseDBlockPipe* e, AcDbObject* pRec)
+    {
+        return EAsiBoolean.kFalse;
+    }
+
+    internal static EAseClassId aux(CAseDEntity* e)
+    {
+        return EAseClassId.kDEntity;
+    }
+
+    internal static EAsiBoolean auy(CAseDEntity* e, EAseClassId id)
+    {
+        // The entity check matches only its own id, with no base id accepted.
+        return id == EAseClassId.kDEntity ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
+    }
+
+    internal static EAseClassId auz(CAseDEntSel* e)
+    {
+        return EAseClassId.kDEntSel;
+    }
+
+    internal static EAsiBoolean ava(CAseDEntSel* e, EAseClassId id)
+    {
+        return id == EAseClassId.kDEntSel ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
+    }
+
+    internal static EAseClassId avb(CAseDTable* e)
+    {
+        return EAseClassId.kDTable;
+    }
+
+    internal static EAsiBoolean avc(CAseDTable* e, EAseClassId id)
+    {
+        return id == EAseClassId.kDTable ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
+    }
+
+    internal static EAseClassId avd(CAseDLPNTable* e)
+    {
+        return EAseClassId.kDLPNTable;
+    }
+
+    internal static EAsiBoolean ave(CAseDLPNTable* e, EAseClassId id)
+    {
+        // Table subclasses answer true for their own id and also for kDTable, so a query for the
+        // base table class matches them.
+        return id == EAseClassId.kDLPNTable || id == EAseClassId.kDTable ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
+    }
+
+    internal static EAseClassId avf(CAseDMLPNTable* e)
+    {
+        return EAseClassId.kDMLPNTable;
+    }
+
+    internal static EAsiBoolean avg(CAseDMLPNTable* e, EAseClassId id)
+    {
+        return id == EAseClassId.kDMLPNTable || id == EAseClassId.kDTable ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
+    }
+
+    internal static EAseClassId avh(CAseDLDEFTable* e)
+    {
+        return EAseClassId.kDLDEFTable;
+    }
+
+    internal static EAsiBoolean avi(CAseDLDEFTable* e, EAseClassId id)
+    {
+        return id == EAseClassId.kDLDEFTable || id == EAseClassId.kDTable ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
+    }
+
+    internal static EAseClassId avj(CAseDLDGTable* e)
+    {
+        return EAseClassId.kDLDGTable;
+    }
+
+    internal static EAsiBoolean avk(CAseDLDGTable* e, EAseClassId id)
+    {
+        return id == EAseClassId.kDLDGTable || id == EAseClassId.kDTable ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
+    }
+
+    internal static EAseClassId avl(CAseDLabelTable* e)
+    {
+        return EAseClassId.kDLabelTable;
+    }
+
+    internal static EAsiBoolean avm(CAseDLabelTable* e, EAseClassId id)
+    {
+        return id == EAseClassId.kDLabelTable || id == EAseClassId.kDTable ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
+    }
+
+    internal static EAseClassId avn(CAseDATableTable* e)
+    {
+        return EAseClassId.kDATableTable;
+    }
+
+    internal static EAsiBoolean avo(CAseDATableTable* e, EAseClassId id)
+    {
+        return id == EAseClassId.kDATableTable || id == EAseClassId.kDTable ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
+    }
+
+    internal static EAseClassId avp(CAseDQueryTable* e)
+    {
+        return EAseClassId.kDQueryTable;
+    }
+
+    internal static EAsiBoolean avq(CAseDQueryTable* e, EAseClassId id)
+    {
+        return id == EAseClassId.kDQueryTable || id == EAseClassId.kDTable ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
+    }
+
+    internal static void avr(CAseLMemory* e)
+    {
+    }
+
+    internal static void avz(CAseLLinkSel* e)
+    {
+    }
+
+    internal static void awb(CAseLLink* e)
+    {
+    }
+
+    internal static EAseClassId awe(CAseLMemory* e)
+    {
+        return EAseClassId.kLMemory;
+    }
+
+    internal static EAsiBoolean awf(CAseLMemory* e, EAseClassId id)
+    {
+        return id == EAseClassId.kLMemory ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
+    }
+
+    internal static EAseClassId awg(CAseLKey* e)
+    {
+        return EAseClassId.kLKey;
+    }
+
+    internal static EAsiBoolean awh(CAseLKey* e, EAseClassId id)
+    {
+        // Ids other than kLKey are passed on to btr through the CAseLPack view of the same object.
+        return id == EAseClassId.kLKey ? EAsiBoolean.kTrue : btr((CAseLPack*)e, id);
+    }
+
+    internal static EAseClassId awi(CAseLTable* e)
+    {
+        return EAseClassId.kLTable;
+    }
+
+    internal static EAsiBoolean awj(CAseLTable* e, EAseClassId id)
+    {
+        // Ids other than kLTable are passed on to bui through the CAsePath view of the same
+        // object.
+        return id == EAseClassId.kLTable
+            ? EAsiBoolean.kTrue : bui((CAsePath*)e, id);
+    }
+
+    internal static EAseClassId awk(CAseLSys* e)
+    {
+        return EAseClassId.kLSys;
+    }
+
+    internal static EAsiBoolean awl(CAseLSys* e, EAseClassId id)
+    {
+        // A system link also answers true for kLMemory.
+        return id == EAseClassId.kLSys || id == EAseClassId.kLMemory ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
+    }
+
+    internal static EAsiBoolean awn(CAseLLinkSel* e, EAseClassId id)
+    {
+        return id == EAseClassId.kLLinkSel ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
+    }
+
+    internal static EAseClassId awo(CAseLLinkSel* e)
+    {
+        return EAseClassId.kLLinkSel;
+    }
+
+    internal static uint awp(CAseLLinkSel* e, EAsiBoolean f)
+    {
+        return 0;
+    }
+
+    internal static EAsiBoolean awq(CAseLLinkSel* e, uint depth)
+    {
+        return EAsiBoolean.kFalse;
+    }
+
+    internal static EAsiBoolean awr(CAseLLinkSel* e, EAsiBoolean mode)
+    {
+        return EAsiBoolean.kFalse;
+    }
+
+    internal static EAsiBoolean aws(CAseLLinkSel* e)
+    {
+        return EAsiBoolean.kFalse;
+    }
+
+    internal static EAseClassId awt(CAseLLink* e)
+    {
+        return EAseClassId.kLLink;
+    }
+
+    internal static EAsiBoolean awu(CAseLLink* e, EAseClassId id)
+    {
+        return id == EAseClassId.kLLink ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
+    }
+
+    internal static EAsiBoolean awv(CAseLSContainer* e, EAseClassId id)
+    {
+        // A container also answers true for kLLinkSel.
+        return id == EAseClassId.kLSContainer || id == EAseClassId.kLLinkSel ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
+    }
+
+    internal static EAseClassId aww(CAseLSContainer* e)
+    {
+        return EAseClassId.kLSContainer;
+    }
+
+    internal static uint awx(CAseLSContainer* e, EAsiBoolean f)
+    {
+        // kTrue selects the true-key count. Any other value, not only kFalse, selects the
+        // false-key count.
+        return (uint)(f != EAsiBoolean.kTrue ? e->m_nFalseKeys : e->m_nTrueKeys);
+    }
+
+    internal static EAsiBoolean awy(CAseLSContainer* e)
+    {
+        return e->m_eTrueArgOrFalseArg;
+    }
+
+    internal static EAseClassId axj(CAseCRef* e)
+    {
+        return EAseClassId.kCRef;
+    }
+
+    internal static EAseClassId axk(CAseCEnv* e)
+    {
+        return EAseClassId.kCEnv;
+    }
+
+    internal static EAseClassId axl(CAseCCat* e)
+    {
+        return EAseClassId.kCCat;
+    }
+
+    internal static EAseClassId axm(CAseCSchema* e)
+    {
+        return EAseClassId.kCSchema;
+    }
+
+    internal static EAseClassId axn(CAseCTable* e)
+    {
+        return EAseClassId.kCTable;
+    }
+
+    internal static EAseClassId axo(CAseCSys* e)
+    {
+        return EAseClassId.kCSys;
+    }
+
+    internal static EAseClassId axp(CAseCSynchEntry* e)
+    {
+        return EAseClassId.kCSynchEntry;
+    }
+
+    internal static EAseClassId axq(CAseCSynch* e)
+    {
+        return EAseClassId.kCSynch;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool axz(CConDataViewManager* e, CConDataView* pView)
+    {
+        // A null view falls back to xb before azi is called.
+        return azi(pView != null ? pView : xb);
+    }
+
+    internal static CConQueryInfo* aya(CConDataViewManager* e)
+    {
+        if (fs == null)
+        {
+            // Lazily creates the shared query info held in fs. If bvp throws, sv stays false and
+            // the finally block frees the 48-byte block, so a failed construction leaks nothing.
+            // If @new returns null, fs stays null, this call returns null, and the next call tries
+            // again.
+            CConQueryInfo* p = (CConQueryInfo*)@new(48u);
+            bool sv = false;
+            try
+            {
+                fs = p != null ? bvp(p) : null;
+                sv = true;
+            }
+            finally
+            {
+                if (!sv)
+                    delete(p);
+            }
+        }
+        return fs;
+    }
+
+    internal static void ayb(CConDataViewManager* e, CConQueryInfo* pQueryInfo)
+    {
+        if (fs == null)
+        {
+            // The same lazy creation as in aya runs before pQueryInfo is passed to bvr, so bvr
+            // receives fs only once it has been created or allocation has failed.
+            CConQueryInfo* p = (CConQueryInfo*)@new(48u);
+            bool sv = false;
+            try
+            {
+                fs = p != null ? bvp(p) : null;
+                sv = true;
+            }
+            finally
+            {
+                if (!sv)
+                    delete(p);
+            }
+        }
+        bvr(fs, pQueryInfo);
+    }
+
+    internal static void ayc(CObject* e, CArchive* ar)
+    {
+    }
+
+    internal static void ayd(CObject* e)
+    {
+    }
+
+    internal static void aye(CObject* e, CDumpContext* dc)
+    {
+    }
+
+    internal static CWinApp* AfxGetApp()
+    {
+        return AfxGetModuleState()->m_pCurrentWinApp;
+    }
+
+    internal static void ayf(CWnd* e, CDataExchange* pDX)
+    {
+    }
+
+    internal static void ayg(CWnd* e)
+    {
+        // Disables the window directly through Win32 on its m_hWnd.
+        EnableWindow(e->m_hWnd, FALSE);
+    }
+
+    internal static void ayh(CWnd* e)
+    {
+        EnableWindow(e->m_hWnd, TRUE);
+    }
+
+    internal static CWaitCursor* ayi(CWaitCursor* e)
+    {
+        // Calls byg on the current application and returns e unchanged, in the manner of a
+        // constructor.
+        byg(AfxGetModuleState()->m_pCurrentWinApp);
+        return e;
+    }
+
+    internal static AcDbDatabase* ayl(CConDataView* e)
+    {
+        return e->m_pDatabase;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool aym(CConRowsFrame* e)
+    {
+        // Rows count as auto-hidden only when they are both hidden and hidable.
+        return (e->m_fRowsHidden != 0 && e->m_fRowsHidable != 0 ? 1 : 0) != 0;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool ayn(CConRowsFrame* e)
+    {
+        return (e->m_fGridHidden == 0 ? 1 : 0) != 0;
+    }
+
+    internal static Control ayo(CWinFormsControlSite* e)
+    {
+        // When the site holds no control, this throws an invalid-argument exception instead of
+        // returning null.
+        Control c = ((CWinFormsEventsHelper)((GCHandle)new IntPtr((void*)e->m_hHandle)).Target).m_pControl;
+        if (((GCHandle)new IntPtr((void*)e->m_hHandle)).Target == null || c == null)
+            AfxThrowInvalidArgException();
+        return c;
+    }
+
+    internal static ConDataGrid.ConDataGridView ayp(CConRowsView* e)
+    {
+        // A view with no site yields a null grid view rather than an exception, so callers must
+        // check the result.
+        ConDataGrid.ConDataGridControl c = (ConDataGrid.ConDataGridControl)(e->m_pSite != null ? ayo(e->m_pSite) : null);
+        ConDataGrid.ConDataGridView v = c != null ? c.GetGridViewControl() : null;
+        return v;
+    }
+
+    internal static void ayv(CDataViewEditorReactor* e)
+    {
+    }
+
+    internal static void ayw(CDataViewDocManReactor* e)
+    {
+    }
+
+    internal static void ayx(CDataViewLongTransactionReactor* e)
+    {
+    }
+
+    internal static AFX_MSGMAP* ayz(CConDataView* e)
+    {
+        return aza();
+    }
+
+    internal static CRuntimeClass* azb()
+    {
+        return bxo();
+    }
+
+    internal static void azf(CConDataView* e, CRect* lpRect, int bFloating, int flags)
+    {
+        // Shrinks the rectangle by 6 on every side before placing the rows frame. For example,
+        // (0,0,200,100) becomes (6,6,194,94), which gives position (6,6) and size 188x88.
+        // SWP_NOZORDER leaves the stacking order unchanged.
+        InflateRect((tagRECT*)lpRect, -6, -6);
+        int b = ((tagRECT*)lpRect)->left;
+        int t = ((tagRECT*)lpRect)->top;
+        bwy((CConRowsFrame*)e->m_pRowsFrame, 0, b, t,
+            ((tagRECT*)lpRect)->right - b, ((tagRECT*)lpRect)->bottom - t,
+            SWP_NOZORDER);
+    }
+
+    internal static void azg(CConDataView* e, CString* strTitle)
+    {
+        bwx((CWnd*)e, bwp((CSimpleString*)strTitle));
+        CFrameWnd* p = bww((CWnd*)e);
+        // The title goes to the parent and grandparent windows only when the frame passes the bxt
+        // class test against bxs and the palette flag is clear.
+        if (p != null && bxt((CObject*)p, bxs()) != FALSE && e->m_fIsPaletteOpen == FALSE)
+        {
+            CWnd* f = bwv(GetParent(e->m_hWnd));
+            bwx(f, bwp((CSimpleString*)strTitle));
+            CWnd* f2 = bwv(GetParent(f->m_hWnd));
+            if (f2 != null)
+                bwx(f2, bwp((CSimpleString*)strTitle));
+        }
+    }
+
+    internal static void azk(CConDataView* e)
+    {
+        // A null view is skipped and the host frame is not touched.
+        if (e != null)
+            bya((CFrameWnd*)acedGetAcadFrame(), (CControlBar*)e, TRUE, FALSE);
+    }
+
+    internal static int azl(CConDataView* e, uint f, int o)
+    {
+        // While the palette is closed, the update is only marked as pending. Once it is open, the
+        // mark is cleared and the bar may dock on any side. The rows frame is refreshed through
+        // bmq in both cases, and the result is always 0.
+        if (e->m_fIsPaletteOpen == FALSE)
+        {
+            if (e->m_bInternalUpdateNeeded == FALSE)
+                e->m_bInternalUpdateNeeded = TRUE;
+        }
+        else
+        {
+            e->m_bInternalUpdateNeeded = FALSE;
+            e->m_dwStyle |= (int)CBRS_ALIGN_ANY;
+        }
+        CConRowsFrame* p = e->m_pRowsFrame;
+        if (p != null)
+            bmq(p);
+        return 0;
+    }
+
+    internal static void azm(CConDataView* e, uint oldStyle, uint newStyle)
+    {
+        // The flag is 1 exactly when the new style lacks CBRS_FLOATING.
+        e->m_fIsPaletteOpen = (byte)(((uint)newStyle & CBRS_FLOATING) == 0 ? 1 : 0);
+
+        // Posting queues the message instead of sending it, so its handler runs after this style
+        // change has returned.
+        PostMessageW(e->m_hWnd, WM_USER + 17, 0, IntPtr.Zero);
+    }
+
+    internal static int azq(CConDataView* e, tagMSG* pMsg)
+    {
+        return bye((CControlBar*)e, pMsg);
+    }
+
+    internal static void azr(CConDataView* e)
+    {
+        byf((CControlBar*)e);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool azt(CConDataView* e, [MarshalAs(UnmanagedType.U1)] bool fSync)
+    {
+        // Every data-view command shares this guard. A false result means azs rejected the view
+        // and nothing was forwarded. A true result means only that the command was forwarded, not
+        // that it succeeded.
+        if (!azs(e))
+            return false;
+        bnb((CConQueryDb*)e->m_pQueryDb, fSync);
+        return true;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool azu(CConDataView* e)
+    {
+        if (!azs(e))
+            return false;
+        bnc((CConQueryDb*)e->m_pQueryDb);
+        return true;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool azv(CConDataView* e)
+    {
+        if (!azs(e))
+            return false;
+        bna((CConQueryDb*)e->m_pQueryDb);
+        return true;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool azw(CConDataView* e)
+    {
+        if (!azs(e))
+            return false;
+        bdl((CConQueryDb*)e->m_pQueryDb);
+        return true;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool azx(CConDataView* e)
+    {
+        if (!azs(e))
+            return false;
+        bdg((CConQueryDb*)e->m_pQueryDb);
+        return true;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool azy(CConDataView* e)
+    {
+        if (!azs(e))
+            return false;
+        bdi((CConQueryDb*)e->m_pQueryDb);
+        return true;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool azz(CConDataView* e)
+    {
+        if (!azs(e))
+            return false;
+        bgr((CConQueryDb*)e->m_pQueryDb);
+        return true;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool bab(CConDataView* e)
+    {
+        if (!azs(e))
+            return false;
+        bcj((CConQueryDb*)e->m_pQueryDb);
+        return true;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool bac(CConDataView* e, CConDataView.eLinkMode eMode)
+    {
+        if (!azs(e))
+            return false;
+        // Any mode other than the three listed forwards nothing but still returns true.
+        switch (eMode)
+        {
+            case CConDataView.eLinkMode.None:
+                bmc(e->m_pRowsFrame);
+                break;
+            case CConDataView.eLinkMode.Sync2D:
+                bme(e->m_pRowsFrame);
+                break;
+            case CConDataView.eLinkMode.Sync3D:
+                bmd(e->m_pRowsFrame);
+                break;
+        }
+        return true;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool bad(CConDataView* e)
+    {
+        if (!azs(e))
+            return false;
+        bmm(e->m_pRowsFrame);
+        return true;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool bae(CConDataView* e)
+    {
+        if (!azs(e))
+            return false;
+        bml(e->m_pRowsFrame);
+        return true;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool baf(CConDataView* e, bool* fAutoState)
+    {
+        if (!azs(e))
+            return false;
+        // *fAutoState is written only when azs passes. On a false result it keeps whatever the
+        // caller stored.
+        CConRowsFrame* p = e->m_pRowsFrame;
+        *fAutoState = (p->m_fRowsHidden != 0 && p->m_fRowsHidable != 0);
+        return true;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool bag(CConDataView* e, bool* fAutoState)
+    {
+        if (!azs(e))
+            return false;
+        CConRowsFrame* p = e->m_pRowsFrame;
+        *fAutoState = (p->m_fColumnsHidden != 0 && p->m_fColumnsHidable != 0);
+        return true;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool bah(CConDataView* e, CConDataView.eSelectType eType, char* szRange,
+        int* nActualRowsSelected, int nFindExact, int nFindAll)
+    {
+        if (!azs(e))
+            return false;
+        // Unlike the other commands, this returns the result of bnd instead of a fixed true.
+        return bnd((CConQueryDb*)e->m_pQueryDb, eType, szRange, nActualRowsSelected,
+            nFindExact, nFindAll);
+    }
+
+    internal static void bam(CDataViewLinkTReactor* e, AcDbDatabase* pDwg, CAseObj* pObj)
+    {
+        baj((CConDataViewManager*)e->m_pDataViewManager, pDwg, pObj);
+    }
+
+    internal static void ban(CDataViewLinkTReactor* e, AcDbDatabase* pDwg, CAseObj* pObj, EAsiBoolean pErasing)
+    {
+        // Only kTrue counts as erasing and goes to bak. Every other value is handled as a change
+        // through baj.
+        if (pErasing != EAsiBoolean.kTrue)
+        {
+            baj((CConDataViewManager*)e->m_pDataViewManager, pDwg, pObj);
+        }
+        else
+        { 
+            bak((CConDataViewManager*)e->m_pDataViewManager, pDwg, pObj, EAsiBoolean.kTrue);
+        }
+    }
+
+    internal static void bao(CDataViewLinkTReactor* e, AcDbDatabase* pDwg, CAseObj* pOld, CAseObj* pNew)
+    {
+        bal((CConDataViewManager*)e->m_pDataViewManager, pDwg, pOld, pNew);
+    }
+
+    internal static void bap(CDataViewLabelTReactor* e, AcDbDatabase* pDwg, CAseObj* pObj)
+    {
+        baj((CConDataViewManager*)e->m_pDataViewManager, pDwg, pObj);
+    }
+
+    internal static void baq(CDataViewLabelTReactor* e, AcDbDatabase* pDwg, CAseObj* pObj, EAsiBoolean pErasing)
+    {
+        // The same erasing rule as in ban applies: only kTrue reaches bak.
+        if (pErasing != EAsiBoolean.kTrue)
+        {
+            baj((CConDataViewManager*)e->m_pDataViewManager, pDwg, pObj);
+        }
+        else
+        {
+            bak((CConDataViewManager*)e->m_pDataViewManager, pDwg, pObj, EAsiBoolean.kTrue);
+        }
+    }
+
+    internal static void bar(CDataViewLabelTReactor* e, AcDbDatabase* pDwg, CAseObj* pOld, CAseObj* pNew)
+    {
+        bal((CConDataViewManager*)e->m_pDataViewManager, pDwg, pOld, pNew);
+    }
+
+    internal static void bay(CConDataView* e)
+    {
+        bww((CWnd*)e);
+        uint st = (uint)e->m_dwStyle;
+        // If any alignment bit is already set, bxj runs. Otherwise every alignment bit is added,
+        // stored back into m_dwStyle, and passed to bxe, so the stored style and the applied style
+        // stay equal.
+        if ((CBRS_ALIGN_ANY & st) != 0)
+            bxj((CAdUiDockControlBar*)e);
+        else
+        {
+            uint it = st | CBRS_ALIGN_ANY;
+            e->m_dwStyle = (int)it;
+            bxe((CAdUiDockControlBar*)e, it);
+        }
+    }
+
+    internal static int bba(CConDataView* e, tagHELPINFO* pHelpInfo)
+    {
+        // GetKeyState is negative while a key is down. Help runs only for a bare F1 with Alt,
+        // Shift and Ctrl all up. Returning 1 marks the request as handled, and 0 leaves it to
+        // default processing.
+        if (GetKeyState(VK_F1) < 0
+            && GetKeyState(VK_MENU) >= 0
+            && GetKeyState(VK_SHIFT) >= 0
+            && GetKeyState(VK_CONTROL) >= 0)
+        {
+            bbb(e);
+            return 1;
+        }
+        return 0;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool bbc(CConDataView* e, char* szTemplateName)
+    {
+        CConRowsFrame* p = e->m_pRowsFrame;
+        // Without a rows frame there is no template to act on, so the result is false.
+        if (p != null)
+            return bln(p, szTemplateName);
+
+        return false;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool bbd(CConDataView* e, char* szTemplateName)
+    {
+        CConRowsFrame* p = e->m_pRowsFrame;
+        if (p != null)
+            return blo(p, szTemplateName);
+
+        return false;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool bbe(CConDataView* e, char* szColumn)
+    {
+        // Without a query object the column call cannot be forwarded, so the result is false.
+        CConQueryDb* p = e->m_pQueryDb;
+        if (p != null)
+            return bnf(p, szColumn);
+
+        return false;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool bbf(CConDataView* e, char* szColumns, char* szCollation)
+    {
+        CConQueryDb* p = e->m_pQueryDb;
+        if (p != null)
+            return bnh(p, szColumns, szCollation);
+
+        return false;
+    }
+
+    internal static void bbg(void* _S1, uint _S1max, void* _S2, uint _N)
+    {
+        // A truncated copy is accepted as success, so a short copy raises no error. Any result not
+        // listed explicitly throws an invalid-argument exception.
+        switch (memcpy_s(_S1, _S1max, _S2, _N))
+        {
+            case 0:
+            case 80: /* STRUNCATE */
+                break;
+            case 12: /* ENOMEM */
+                AfxThrowMemoryException();
+                break;
+            case 22: /* EINVAL */
+            case 34: /* ERANGE */
+            default:
+                AfxThrowInvalidArgException();
+                break;
+        }
+    }
+
+    internal static HFONT__* bbj(CFont* e)
+    {
+        // A null font maps to a null handle instead of being dereferenced.
+        return e == null ? null : (HFONT__*)e->m_hObject;
+    }
+
+    internal static uint bbp(CMenu* e, uint nIDCheckItem, uint nCheck)
+    {
+        return CheckMenuItem(e->m_hMenu, nIDCheckItem, nCheck);
+    }
+}
