@@ -1,0 +1,80 @@
+// Stand-in for the host CAD program's runtime API (Autodesk.AutoCAD.Runtime): only the members the parts call.
+using System;
+
+namespace Autodesk.AutoCAD.Runtime
+{
+    public interface IExtensionApplication
+    {
+        void Initialize();
+        void Terminate();
+    }
+
+    [Flags]
+    public enum CommandFlags
+    {
+        Modal = 0,
+        Transparent = 1,
+        UsePickSet = 2,
+        Redraw = 4,
+        NoPaperSpace = 0x40,
+        NoOem = 0x100,
+        Undefined = 0x200,
+        InProgress = 0x400,
+        Defun = 0x800,
+        NoNewStack = 0x10000,
+        NoInternalLock = 0x20000,
+        DocReadLock = 0x80000,
+        DocExclusiveLock = 0x100000,
+        Session = 0x200000,
+        Interruptible = 0x400000,
+        NoHistory = 0x800000,
+        NoUndoMarker = 0x1000000,
+        NoBlockEditor = 0x2000000,
+    }
+
+    /// <summary>Marks a method the host runs when its command name is typed.</summary>
+    [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
+    public sealed class CommandMethodAttribute : Attribute
+    {
+        public CommandMethodAttribute(string globalName) : this(null, globalName, CommandFlags.Modal) { }
+        public CommandMethodAttribute(string globalName, CommandFlags flags) : this(null, globalName, flags) { }
+        public CommandMethodAttribute(string groupName, string globalName, CommandFlags flags)
+        {
+            GroupName = groupName;
+            GlobalName = globalName;
+            Flags = flags;
+        }
+        public string GroupName { get; }
+        public string GlobalName { get; }
+        public CommandFlags Flags { get; }
+    }
+
+    /// <summary>Names the native class a managed type wraps; information only.</summary>
+    [AttributeUsage(AttributeTargets.All)]
+    public sealed class WrapperAttribute : Attribute
+    {
+        public WrapperAttribute(string wrappedClass) { WrappedClass = wrappedClass; }
+        public string WrappedClass { get; }
+    }
+
+    public enum ErrorStatus
+    {
+        OK = 0,
+        NotImplementedYet = 3,
+        InvalidInput = 5,
+        KeyNotFound = 0x12b,
+        DuplicateKey = 0x12c,
+        WasErased = 0x142,
+        InvalidKey = 0x1b9,
+        FileNotFound = 0x3e8,
+        NotApplicable = 0x8b,
+        NullObjectId = 0x5d,
+    }
+
+    public class Exception : System.Exception
+    {
+        public Exception(ErrorStatus errorStatus) : base(errorStatus.ToString()) { ErrorStatus = errorStatus; }
+        public Exception(ErrorStatus errorStatus, string message) : base(message) { ErrorStatus = errorStatus; }
+        public ErrorStatus ErrorStatus { get; }
+    }
+}
