@@ -27,7 +27,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
         public static void InvokeHelp(string helpFile, string helpTopic) => Host.WriteLine("Help: " + helpFile + " " + helpTopic);
     }
 
-    public sealed class Document
+    public sealed partial class Document
     {
         internal Document(Database database)
         {
@@ -40,7 +40,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
         public string Name => Database.Filename;
     }
 
-    public sealed class DocumentCollection : IEnumerable
+    public sealed partial class DocumentCollection : IEnumerable
     {
         private readonly List<Document> documents = new List<Document>();
 
@@ -62,7 +62,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {
-    public sealed class HostApplicationServices
+    public sealed partial class HostApplicationServices
     {
         public static HostApplicationServices Current { get; } = new HostApplicationServices();
         public static Database WorkingDatabase => ApplicationServices.Application.DocumentManager.MdiActiveDocument?.Database;

@@ -6,7 +6,7 @@ using Autodesk.AutoCAD.DatabaseServices;
 
 namespace HostStandIn
 {
-    public static class SystemVariables
+    public static partial class SystemVariables
     {
         /// <summary>Each variable the parts read, with the boxed default that gives its type.</summary>
         private static readonly Dictionary<string, object> Defaults = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase)

@@ -14,7 +14,7 @@ namespace Autodesk.AutoCAD.Colors
     }
 
     /// <summary>A colour: by layer, by block, an index colour (1-255) or a true colour.</summary>
-    public sealed class Color
+    public sealed partial class Color
     {
         private Color(ColorMethod method, short index, byte red, byte green, byte blue)
         {

@@ -50,13 +50,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public override string ToString() => "(" + HandleValue + ")";
     }
 
-    public class ObjectIdCollection : List<ObjectId>
+    public partial class ObjectIdCollection : List<ObjectId>
     {
         public ObjectIdCollection() { }
         public ObjectIdCollection(ObjectId[] ids) : base(ids) { }
     }
 
-    public class DBObjectCollection : List<DBObject>, IDisposable
+    public partial class DBObjectCollection : List<DBObject>, IDisposable
     {
         public void Dispose() { }
     }

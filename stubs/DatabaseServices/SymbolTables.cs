@@ -125,7 +125,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     }
 
     /// <summary>The layouts of the working drawing.</summary>
-    public sealed class LayoutManager
+    public sealed partial class LayoutManager
     {
         public static LayoutManager Current { get; } = new LayoutManager();
 

@@ -7,7 +7,7 @@ using HostStandIn;
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {
-    public class TransactionManager
+    public partial class TransactionManager
     {
         private readonly Database database;
         private readonly List<Transaction> stack = new List<Transaction>();
@@ -76,7 +76,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
     }
 
-    public class Transaction : IDisposable
+    public partial class Transaction : IDisposable
     {
         private readonly TransactionManager manager;
         internal readonly Dictionary<DBObject, string> Snapshots = new Dictionary<DBObject, string>();

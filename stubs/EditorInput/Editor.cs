@@ -20,14 +20,14 @@ namespace Autodesk.AutoCAD.EditorInput
         Other = 5000 + 28,
     }
 
-    public class Keyword
+    public partial class Keyword
     {
         internal Keyword(string globalName, string localName) { GlobalName = globalName; LocalName = localName; }
         public string GlobalName { get; }
         public string LocalName { get; }
     }
 
-    public class KeywordCollection : IEnumerable
+    public partial class KeywordCollection : IEnumerable
     {
         private readonly List<Keyword> keywords = new List<Keyword>();
 
@@ -47,7 +47,7 @@ namespace Autodesk.AutoCAD.EditorInput
         public IEnumerator GetEnumerator() => keywords.GetEnumerator();
     }
 
-    public abstract class PromptOptions
+    public abstract partial class PromptOptions
     {
         protected PromptOptions(string message) { Message = message; }
         public string Message { get; set; }
@@ -56,14 +56,14 @@ namespace Autodesk.AutoCAD.EditorInput
         public bool AllowArbitraryInput { get; set; }
     }
 
-    public class PromptStringOptions : PromptOptions
+    public partial class PromptStringOptions : PromptOptions
     {
         public PromptStringOptions(string message) : base(message) { }
         public bool AllowSpaces { get; set; }
         public string DefaultValue { get; set; }
     }
 
-    public class PromptKeywordOptions : PromptOptions
+    public partial class PromptKeywordOptions : PromptOptions
     {
         public PromptKeywordOptions(string message) : base(message) { }
         public PromptKeywordOptions(string messageAndKeywords, string globalKeywords) : base(messageAndKeywords)
@@ -75,7 +75,7 @@ namespace Autodesk.AutoCAD.EditorInput
         }
     }
 
-    public class PromptResult
+    public partial class PromptResult
     {
         internal PromptResult(PromptStatus status, string stringResult) { Status = status; StringResult = stringResult; }
         public PromptStatus Status { get; }

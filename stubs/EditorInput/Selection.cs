@@ -9,7 +9,7 @@ using HostStandIn;
 
 namespace Autodesk.AutoCAD.EditorInput
 {
-    public class SelectionTextInputEventArgs : EventArgs
+    public partial class SelectionTextInputEventArgs : EventArgs
     {
         internal SelectionTextInputEventArgs(string input) { Input = input; }
         public string Input { get; }
@@ -17,7 +17,7 @@ namespace Autodesk.AutoCAD.EditorInput
 
     public delegate void SelectionTextInputEventHandler(object sender, SelectionTextInputEventArgs e);
 
-    public class PromptSelectionOptions
+    public partial class PromptSelectionOptions
     {
         public string MessageForAdding { get; set; } = "Select objects";
         public string MessageForRemoval { get; set; }
@@ -38,13 +38,13 @@ namespace Autodesk.AutoCAD.EditorInput
         internal void OnKeyword(string globalName) => KeywordInput?.Invoke(this, new SelectionTextInputEventArgs(globalName));
     }
 
-    public class SelectedObject
+    public partial class SelectedObject
     {
         internal SelectedObject(ObjectId id) { ObjectId = id; }
         public ObjectId ObjectId { get; }
     }
 
-    public class SelectionSet : IEnumerable
+    public partial class SelectionSet : IEnumerable
     {
         private readonly List<ObjectId> ids;
 
@@ -60,7 +60,7 @@ namespace Autodesk.AutoCAD.EditorInput
         }
     }
 
-    public class PromptSelectionResult
+    public partial class PromptSelectionResult
     {
         internal PromptSelectionResult(PromptStatus status, SelectionSet value) { Status = status; Value = value; }
         public PromptStatus Status { get; }

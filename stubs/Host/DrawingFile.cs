@@ -16,7 +16,7 @@ using Autodesk.AutoCAD.Geometry;
 
 namespace HostStandIn
 {
-    public static class DrawingFile
+    public static partial class DrawingFile
     {
         private static readonly Dictionary<string, Type> Kinds = typeof(DBObject).Assembly.GetTypes()
             .Where(t => typeof(DBObject).IsAssignableFrom(t) && !t.IsAbstract).ToDictionary(t => t.Name);

@@ -34,7 +34,7 @@ namespace Autodesk.AutoCAD.Runtime
 
     /// <summary>Marks a method the host runs when its command name is typed.</summary>
     [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
-    public sealed class CommandMethodAttribute : Attribute
+    public sealed partial class CommandMethodAttribute : Attribute
     {
         public CommandMethodAttribute(string globalName) : this(null, globalName, CommandFlags.Modal) { }
         public CommandMethodAttribute(string globalName, CommandFlags flags) : this(null, globalName, flags) { }
@@ -51,7 +51,7 @@ namespace Autodesk.AutoCAD.Runtime
 
     /// <summary>Names the native class a managed type wraps; information only.</summary>
     [AttributeUsage(AttributeTargets.All)]
-    public sealed class WrapperAttribute : Attribute
+    public sealed partial class WrapperAttribute : Attribute
     {
         public WrapperAttribute(string wrappedClass) { WrappedClass = wrappedClass; }
         public string WrappedClass { get; }
@@ -71,7 +71,7 @@ namespace Autodesk.AutoCAD.Runtime
         NullObjectId = 0x5d,
     }
 
-    public class Exception : System.Exception
+    public partial class Exception : System.Exception
     {
         public Exception(ErrorStatus errorStatus) : base(errorStatus.ToString()) { ErrorStatus = errorStatus; }
         public Exception(ErrorStatus errorStatus, string message) : base(message) { ErrorStatus = errorStatus; }
