@@ -11,8 +11,6 @@ using Autodesk.AutoCAD.Windows;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
-using Autodesk.AutoCAD.LayerManager;
-using Autodesk.AutoCAD.PlottingServices;
 
 namespace Autodesk.AutoCAD.DataExtractionWizard
 {

@@ -7,7 +7,6 @@ using System.Data;
 using System.Windows.Forms;
 
 using ADTS = Autodesk.AutoCAD.DatabaseServices;
-using RWB = Autodesk.AutoCAD.Windows.Data;
 using RW = Autodesk.AutoCAD.Windows;
 using AMT = Autodesk.AutoCAD.ApplicationServices;
 using ACRX = Autodesk.AutoCAD.Runtime;

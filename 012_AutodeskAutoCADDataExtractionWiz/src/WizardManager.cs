@@ -430,9 +430,9 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
 
             using (WizardBase wb = wizardDialog as WizardBase)
             {
-                // Parenting to the host main window keeps the dialog tied to the application
-                // window.
-                wb.Parent = Control.FromHandle(Autodesk.AutoCAD.ApplicationServices.Application.MainWindow.Handle);
+                // Owned by the host main window, the dialog stays tied to the application window
+                // (a top-level form cannot take a parent).
+                wb.Owner = Control.FromHandle(Autodesk.AutoCAD.ApplicationServices.Application.MainWindow.Handle) as Form;
 
                 // Show wizard
                 Autodesk.AutoCAD.ApplicationServices.Application.ShowModalDialog(Autodesk.AutoCAD.ApplicationServices.Application.MainWindow,

@@ -12,11 +12,14 @@ namespace HostStandIn
         private static readonly Dictionary<string, object> Defaults = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase)
         {
             { "CMDECHO", (short)1 },
+            { "CVPORT", (short)2 },
+            { "BLOCKEDITOR", (short)0 },
         };
 
         public static object Get(Database db, string name)
         {
             if (db.systemVariables.TryGetValue(name, out object value)) return value;
+            if ((value = FromFile(db, name)) != null) return value;
             if (Defaults.TryGetValue(name, out value)) return value;
             throw new Autodesk.AutoCAD.Runtime.Exception(Autodesk.AutoCAD.Runtime.ErrorStatus.InvalidInput, "unknown system variable " + name);
         }

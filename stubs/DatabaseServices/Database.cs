@@ -92,6 +92,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
             DrawingFile.Write(this, fileName);
             this.fileName = Path.GetFullPath(fileName);
+            OnSaveComplete();
         }
 
         /// <summary>Copies the given entities into model space of a new drawing, with the layers and linetypes they use.</summary>

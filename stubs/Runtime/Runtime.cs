@@ -69,6 +69,8 @@ namespace Autodesk.AutoCAD.Runtime
         FileNotFound = 0x3e8,
         NotApplicable = 0x8b,
         NullObjectId = 0x5d,
+        NoDatabase = 0x1ac,
+        UserBreak = 0x78f,
     }
 
     public partial class Exception : System.Exception

@@ -1,0 +1,48 @@
+// Stand-in for the host CAD program's drawing database (Autodesk.AutoCAD.DatabaseServices): the members the data extraction calls.
+using System;
+using Autodesk.AutoCAD.Geometry;
+
+namespace Autodesk.AutoCAD.DatabaseServices
+{
+    public partial class DatabaseIOEventArgs : EventArgs
+    {
+        internal DatabaseIOEventArgs(string fileName) { FileName = fileName; }
+        public string FileName { get; }
+    }
+
+    public delegate void DatabaseIOEventHandler(object sender, DatabaseIOEventArgs e);
+
+    public partial class Database
+    {
+        internal ObjectId tableStyleDictionary;
+        internal bool tileMode = true;
+
+        public bool TileMode { get => tileMode; set => tileMode = value; }
+        public Vector3d Ucsxdir => new Vector3d(1, 0, 0);
+        public Vector3d Ucsydir => new Vector3d(0, 1, 0);
+        public Vector3d Pucsxdir => new Vector3d(1, 0, 0);
+        public Vector3d Pucsydir => new Vector3d(0, 1, 0);
+        public DataLinkManager DataLinkManager => new DataLinkManager(this);
+
+        /// <summary>Raised after the drawing has been saved to a file.</summary>
+        public event DatabaseIOEventHandler SaveComplete;
+        internal void OnSaveComplete() => SaveComplete?.Invoke(this, new DatabaseIOEventArgs(fileName));
+
+        /// <summary>The table styles by name; a drawing always has the Standard style.</summary>
+        public ObjectId TableStyleDictionaryId
+        {
+            get
+            {
+                if (tableStyleDictionary.IsValid) return tableStyleDictionary;
+                DBDictionary styles = new DBDictionary();
+                tableStyleDictionary = Add(styles, 0);
+                styles.Entries.Add("Standard", Add(new TableStyle { Name = "Standard" }, tableStyleDictionary.HandleValue));
+                TransactionManager.TopTransaction?.Created.RemoveAll(o => o == styles || o.owner == styles.handle);
+                return tableStyleDictionary;
+            }
+        }
+
+        /// <summary>The current table style: Standard.</summary>
+        public ObjectId Tablestyle => ((DBDictionary)TableStyleDictionaryId.Target).GetAt("Standard");
+    }
+}
