@@ -150,7 +150,7 @@ namespace Autodesk.AutoCAD.DataExtraction
                 string key = InAggregateMode ? string.Join("\u0001", keys.Select(k => Convert.ToString(Value(source, k.GlobalName), CultureInfo.InvariantCulture))) : groups.Count.ToString();
                 if (groups.TryGetValue(key, out DataRow row))
                 {
-                    row[CountColumn] = (int)row[CountColumn] + 1;
+                    row[CountColumn] = Convert.ToInt32(row[CountColumn]) + 1;
                     foreach (DxColumn2 sum in cols.Where(c => c.CombineMode == DxCombineMode.Sum && Numeric(c.Type) && raw.Columns.Contains(c.GlobalName) && source[c.GlobalName] != DBNull.Value))
                         row[sum.GlobalName] = Convert.ToDouble(row[sum.GlobalName] == DBNull.Value ? 0 : row[sum.GlobalName]) + Convert.ToDouble(source[sum.GlobalName]);
                     continue;
@@ -341,7 +341,7 @@ namespace Autodesk.AutoCAD.DataExtraction
                     GlobalName = (string)c.Attribute("name"), DisplayName = (string)c.Attribute("display"), Flags = (DxFlag)Enum.Parse(typeof(DxFlag), (string)c.Attribute("flags")),
                     Filter = (string)c.Attribute("filter"), SubTotalMode = (DxSubTotalMode)Enum.Parse(typeof(DxSubTotalMode), (string)c.Attribute("footer")),
                     CombineMode = (DxCombineMode)Enum.Parse(typeof(DxCombineMode), (string)c.Attribute("combine")), Formula = (string)c.Attribute("formula"),
-                    DisplayedFormula = (string)c.Attribute("displayedFormula"), Type = typeof(double),
+                    DisplayedFormula = (string)c.Attribute("displayedFormula"), Type = (string)c.Attribute("name") == CountColumn ? typeof(int) : typeof(double),
                     FormatInfo = new FormatInfo { Format = (string)c.Attribute("format"), DataType = (DataType)Enum.Parse(typeof(DataType), (string)c.Attribute("dataType")) },
                 });
             return report;

@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.DataExtractionWizard;
+using HostStandIn;
+using Xunit;
+
+namespace Tests
+{
+    public class DataExtractionTests : HostTest
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+        private readonly List<string> messages = new List<string>();
+
+        public DataExtractionTests()
+        {
+            Directory.CreateDirectory(dir);
+            foreach (string file in Directory.GetFiles(Path.Combine(Folder, "Drawings"))) File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
+            Host.Open(Path.Combine(dir, "Blocks.dwg"));
+        }
+
+        /// <summary>The text of a message box (Mono keeps it in a field of its message box form).</summary>
+        private static string MessageText(Form box) => (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(box);
+
+        private static T Find<T>(Control root, string name) where T : Control => (T)root.Controls.Find(name, true).Single();
+        private static void Click(Form wizard, string button) => Find<Button>(wizard, button).PerformClick();
+        private static Control Page(Form wizard) => Find<Panel>(wizard, "uiRootPanel").Controls[0];
+
+        /// <summary>Sets the check boxes of a page's grid: the rows whose named column holds one of the values are checked.</summary>
+        private static void Check(Form wizard, string grid, string column, params string[] values)
+        {
+            foreach (DataRowView row in (DataView)Find<DataGridView>(wizard, grid).DataSource) row["CheckBox"] = values.Contains((string)row[column]);
+        }
+
+        /// <summary>Message boxes are noted and closed; the wizard goes to the given steps.</summary>
+        private Action<Form> Wizard(Action<Form> steps) => form =>
+        {
+            if (form is WizardBase) steps(form);
+            else { messages.Add(MessageText(form)); form.Close(); }
+        };
+
+        /// <summary>Begin (new .dxe) and source (current drawing and Second.dwg) pages.</summary>
+        private void ToObjects(Form wizard, string dxe)
+        {
+            Find<TextBox>(wizard, "saveTextBox").Text = dxe;
+            Click(wizard, "nextButton");
+            Find<TextBox>(wizard, "addTextBox").Text = Path.Combine(dir, "Second.dwg");
+            Click(wizard, "addButton");
+            Click(wizard, "nextButton");
+        }
+
+        [Fact]
+        public void WizardExtractsBlockAttributesFromTwoDrawingsToTableAndCsv()
+        {
+            string dxe = Path.Combine(dir, "doors.dxe"), csv = Path.Combine(dir, "doors.csv");
+            Run(Wizard(wizard =>
+            {
+                ToObjects(wizard, dxe);
+                Check(wizard, "objectsGrid", "Object");
+                Click(wizard, "nextButton");
+                Assert.IsType<ObjectPanel>(Page(wizard));
+                Check(wizard, "objectsGrid", "Object", "Door");
+                Click(wizard, "nextButton");
+                Click(wizard, "previousButton");
+                Assert.True(((DataView)Find<DataGridView>(wizard, "objectsGrid").DataSource).Cast<DataRowView>().All(r => (bool)r["CheckBox"] == ((string)r["Object"] == "Door")));
+                Click(wizard, "nextButton");
+                Check(wizard, "propertiesGrid", "GlobalName", "NUMBER", "WIDTH");
+                Click(wizard, "nextButton");
+                Assert.IsType<RefineDataPanel>(Page(wizard));
+                Click(wizard, "nextButton");
+                Find<CheckBox>(wizard, "tableCheckBox").Checked = true;
+                Find<CheckBox>(wizard, "fileCheckBox").Checked = true;
+                Find<TextBox>(wizard, "fileTextBox").Text = csv;
+                Click(wizard, "nextButton");
+                Find<TextBox>(wizard, "titleTextBox").Text = "Doors";
+                Click(wizard, "nextButton");
+                Click(wizard, "finishButton");
+            }), "DATAEXTRACTION", "5,5");
+
+            Assert.Equal(new[] { "Select at least one object type to extract." }, messages);
+            string[] rows = { "Count,Name,NUMBER,WIDTH", "2,Door,D1,90", "1,Door,D2,80", "1,Door,D3,100" };
+            Assert.Equal(rows, File.ReadAllLines(csv));
+            Table table = Db.Objects.Values.OfType<Table>().Single();
+            Assert.Equal("Doors", table.TextString(0, 0));
+            Assert.Equal(rows, Enumerable.Range(1, table.NumRows - 1).Select(r => string.Join(",", Enumerable.Range(0, table.NumColumns).Select(c => table.TextString(r, c)))));
+            Assert.Contains("<Property>WIDTH</Property>", File.ReadAllText(dxe));
+        }
+    }
+}
