@@ -3,10 +3,8 @@ namespace Autodesk.InfoCenter
 	using System.Drawing;
 	using System.Windows.Forms;
 	using System.Resources;
-	using Autodesk.ADNWS.CommCenter;
 	using System.Drawing.Drawing2D;
 
-	using RedirectSvr;
 
 	/// <summary>
 	/// Group header whose tail is a double chevron pointing up when expanded and down when

@@ -7,7 +7,6 @@ namespace Autodesk.InfoCenter
 	using System.Resources;
 	using System.Security;
 
-	using RedirectSvr;
 
 	/// <summary>
 	/// Base strip for palette headers: paints a gradient background, optional begin icon, a

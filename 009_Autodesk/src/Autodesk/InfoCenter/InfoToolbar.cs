@@ -15,6 +15,7 @@ namespace Autodesk.InfoCenter
         internal static int MAX_BUTTON_SIZE = 22;
         internal static int INFO_TOOLBAR_WIDTH = 300;
         internal static int INFO_TOOLBAR_WIDTH_MAX = 300;
+        internal static int INFO_TOOLBAR_WIDTH_BGFT = 344;
         internal static int INFO_TOOLBAR_HEIGHT = 18;
         // OS dpi
         internal static float INFO_TOOLBAR_DPI_Y = 96;
@@ -240,6 +241,8 @@ namespace Autodesk.InfoCenter
         #endregion
 
         #region Balloon
+        private delegate void ShowBalloonDelegate(ResultItem rs, int displaySecs, float trans, LinkItemTailClickedEventHandler UpdateFav);
+
         public void ShowBalloon(ResultItem rs, int displaySecs, float trans, LinkItemTailClickedEventHandler UpdateFav)
         {
             // Balloons may be requested from worker threads; Invoke re-runs this method on the UI

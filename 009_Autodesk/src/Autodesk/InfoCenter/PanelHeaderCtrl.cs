@@ -4,8 +4,6 @@ namespace Autodesk.InfoCenter
 	using System.Drawing.Drawing2D;
 	using System.Windows.Forms;
 	using System.Resources;
-	using Autodesk.ADNWS.CommCenter;
-	using RedirectSvr;
 
 	/// <summary>
 	/// Top-level panel header with an optional tab above the caption band; its tail draws as an X.

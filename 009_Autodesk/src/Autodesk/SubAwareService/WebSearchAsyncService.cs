@@ -64,7 +64,6 @@ namespace Autodesk.WebSearchService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlSerializerAssemblyAttribute("DrasaDex")]
     [System.Web.Services.WebServiceBindingAttribute(Name="SearchPortTypeBinding", Namespace="http://www.autodesk.com/product/search/1")]
     public class SearchService : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
