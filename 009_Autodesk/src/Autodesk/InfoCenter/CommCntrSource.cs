@@ -7,17 +7,21 @@ namespace Autodesk.InfoCenter
 {
     /// <summary>
     /// The communication center service: the channels it offers for the user's region, and the
-    /// user's sign-up to them. Each channel is an RSS feed.
+    /// user's sign-up to them. Each channel is an RSS feed. The service's address is the user's
+    /// setting CommCenterUrl.
     /// </summary>
     public class CommCntrSource
     {
         private ConfigManager mConfig;
-        private string mServiceUrl;
 
-        public CommCntrSource(ConfigManager config, string serviceUrl)
+        public CommCntrSource(ConfigManager config)
         {
             mConfig = config;
-            mServiceUrl = serviceUrl;
+        }
+
+        private string ServiceUrl
+        {
+            get { return (string)mConfig.ReadProperty("", "CommCenterUrl", ""); }
         }
 
         /// <summary>
@@ -35,13 +39,13 @@ namespace Autodesk.InfoCenter
         public bool GetChannels(out ConfigurationUnitCollection channels)
         {
             channels = new ConfigurationUnitCollection("Channels");
-            if (string.IsNullOrEmpty(mServiceUrl)) return false;
+            if (string.IsNullOrEmpty(ServiceUrl)) return false;
             try
             {
                 XmlDocument doc = new XmlDocument();
                 using (WebClient client = new WebClient())
                 {
-                    doc.LoadXml(client.DownloadString(mServiceUrl + "/channels?country=" + Uri.EscapeDataString(CountryCode)));
+                    doc.LoadXml(client.DownloadString(ServiceUrl + "/channels?country=" + Uri.EscapeDataString(CountryCode)));
                 }
                 foreach (XmlElement e in doc.SelectNodes("/channels/channel"))
                 {
@@ -52,7 +56,7 @@ namespace Autodesk.InfoCenter
             }
             catch (Exception ex)
             {
-                InfoLog.AppendMessage(mServiceUrl + ": " + ex.Message);
+                InfoLog.AppendMessage(ServiceUrl + ": " + ex.Message);
                 return false;
             }
         }
@@ -72,12 +76,12 @@ namespace Autodesk.InfoCenter
             {
                 using (WebClient client = new WebClient())
                 {
-                    client.UploadString(mServiceUrl + "/signup", xml.ToString());
+                    client.UploadString(ServiceUrl + "/signup", xml.ToString());
                 }
             }
             catch (Exception ex)
             {
-                InfoLog.AppendMessage(mServiceUrl + ": " + ex.Message);
+                InfoLog.AppendMessage(ServiceUrl + ": " + ex.Message);
             }
         }
     }

@@ -50,10 +50,10 @@ namespace Autodesk.InfoCenter
             mIndexLabel.TextAlign = ContentAlignment.MiddleCenter;
             mIndexLabel.Name = "mIndexLabel";
 
-            mFavButton = NewButton("mFavButton", new EventHandler(OnFavClicked));
-            mPrevButton = NewButton("mPrevButton", delegate { if (mGoPrevBln != null) mGoPrevBln(this, EventArgs.Empty); });
-            mNextButton = NewButton("mNextButton", delegate { if (mGoNextBln != null) mGoNextBln(this, EventArgs.Empty); });
-            mCloseButton = NewButton("mCloseButton", new EventHandler(OnCloseClicked));
+            mFavButton = NewButton("mFavButton", "*", new EventHandler(OnFavClicked));
+            mPrevButton = NewButton("mPrevButton", "<", delegate { if (mGoPrevBln != null) mGoPrevBln(this, EventArgs.Empty); });
+            mNextButton = NewButton("mNextButton", ">", delegate { if (mGoNextBln != null) mGoNextBln(this, EventArgs.Empty); });
+            mCloseButton = NewButton("mCloseButton", "x", new EventHandler(OnCloseClicked));
             mCloseButton.Image = ((Icon)LocalResources.GetObject("ICON_X")).ToBitmap();
             ResetFavoriteIcon();
             ResetNavigation();
@@ -62,10 +62,14 @@ namespace Autodesk.InfoCenter
             ReSetAttribute(MaxWidth, 0, 0, 0);
         }
 
-        private Button NewButton(string name, EventHandler click)
+        /// <summary>
+        /// The text shows where the button's icon is blank.
+        /// </summary>
+        private Button NewButton(string name, string text, EventHandler click)
         {
             Button button = new Button();
             button.Name = name;
+            button.Text = text;
             button.FlatStyle = FlatStyle.Flat;
             button.FlatAppearance.BorderSize = 0;
             button.Size = new Size(InfoToolbarButton.BUTTON_ICON_SIZE + 4, InfoToolbarButton.BUTTON_ICON_SIZE + 4);
@@ -138,13 +142,22 @@ namespace Autodesk.InfoCenter
             CloseNow();
         }
 
+        /// <summary>
+        /// Balloons queued after this one was shown count too. The buttons stay active: stepping
+        /// past either end ends the sequence.
+        /// </summary>
         private void ResetNavigation()
         {
-            mIndexLabel.Text = mBalloonIdx + "/" + mBalloonCount;
-            mPrevButton.Enabled = mBalloonIdx > 1;
-            mNextButton.Enabled = mBalloonIdx < mBalloonCount;
-            mPrevButton.Image = ((Icon)LocalResources.GetObject(mPrevButton.Enabled ? "Left_ON" : "LEFT_OFF")).ToBitmap();
-            mNextButton.Image = ((Icon)LocalResources.GetObject(mNextButton.Enabled ? "Right_ON" : "RIGHT_OFF")).ToBitmap();
+            int count = Math.Max(mBalloonCount, BalloonMgr.GetBalloonManager(null).DynamicGetBalloonCount);
+            mIndexLabel.Text = mBalloonIdx + "/" + count;
+            mPrevButton.Image = ((Icon)LocalResources.GetObject(mBalloonIdx > 1 ? "Left_ON" : "LEFT_OFF")).ToBitmap();
+            mNextButton.Image = ((Icon)LocalResources.GetObject(mBalloonIdx < count ? "Right_ON" : "RIGHT_OFF")).ToBitmap();
+        }
+
+        protected override void OnMouseEnter(EventArgs e)
+        {
+            base.OnMouseEnter(e);
+            ResetNavigation();
         }
 
         private void ResetFavoriteIcon()

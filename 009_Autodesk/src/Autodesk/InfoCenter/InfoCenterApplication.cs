@@ -1,5 +1,7 @@
 using Autodesk.AutoCAD.Runtime;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]
+
 namespace Autodesk.InfoCenter
 {
     /// <summary>

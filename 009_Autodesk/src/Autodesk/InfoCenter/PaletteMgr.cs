@@ -101,8 +101,7 @@ namespace Autodesk.InfoCenter
         {
             mConfig = new Configuration(RootKey);
             mConfig.LoadFromRegistry();
-            ConfigManager config = new ConfigManager(RootKey, false);
-            mCommCntrSource = new CommCntrSource(config, (string)config.ReadProperty("", "CommCenterUrl", ""));
+            mCommCntrSource = new CommCntrSource(new ConfigManager(RootKey, false));
         }
 
         private void ResetPollTimer()
@@ -114,8 +113,12 @@ namespace Autodesk.InfoCenter
                 mPollTimer.Interval = (int)Math.Min(int.MaxValue, hours[(int)frequency] * 3600000L);
         }
 
+        /// <summary>
+        /// The settings are read anew for each use: the CAD manager may change them at any time.
+        /// </summary>
         private void OnToolbarButtonClicked(object sender, InfoToolbarItemClickedEventArgs e)
         {
+            LoadConfiguration();
             switch (e.ButtonIndex)
             {
                 case 0:
@@ -176,6 +179,7 @@ namespace Autodesk.InfoCenter
         /// </summary>
         public void CheckCommCenter()
         {
+            LoadConfiguration();
             BalloonPanelConfiguration balloon = mConfig.mBalloonConfiguration;
             CommCenterPanelConfiguration commCenter = mConfig.mCommCenterConfiguration;
             List<ResultItem> found = new List<ResultItem>();

@@ -54,7 +54,7 @@ namespace Autodesk.InfoCenter
             }
             catch (Exception ex)
             {
-                InfoLog.AppendMessage(ex.ToString());
+                InfoLog.AppendMessage(Url + ": " + ex.Message);
             }
         }
     }
