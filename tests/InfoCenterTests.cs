@@ -112,5 +112,34 @@ namespace Tests
             Assert.Equal(PaletteType.CommCenter, Palette.Type);
             Assert.Equal(titles, Links.Where(l => titles.Contains(l.Title)).Select(l => l.Title));
         }
+
+        [Fact]
+        public void CategoriesPageByFiveAndFoldOnTheirTail()
+        {
+            string feed = Guid.NewGuid().ToString("N");
+            AddFeed(feed, "item 0");
+            lock (WebServices.Feeds) WebServices.Feeds[feed].AddRange(Enumerable.Range(1, 6).Select(i => "item " + i));
+            Registry.CurrentUser.CreateSubKey(PaletteMgr.RootKey + @"\General").SetValue("AnimateEffect", "False");
+            ClickButton(1);
+            CategoryCtrl category = All<CategoryCtrl>(Palette).Single(c => c.InfoNode.Title == feed);
+            HeaderCtrl header = category.Header;
+            Func<string[]> shown = () => All<LinkItemCtrl>(category).Select(l => l.Title).ToArray();
+
+            Assert.Equal(new[] { "item 0", "item 1", "item 2", "item 3", "item 4" }, shown());
+            Assert.Equal(Autodesk.InfoCenter.ButtonState.Disabled, header.PreviousButtonState);
+            Click(header, Center(header.GetNextRect()));
+            Assert.Equal(new[] { "item 5", "item 6" }, shown());
+            Assert.Equal(Autodesk.InfoCenter.ButtonState.Disabled, header.NextButtonState);
+            Click(header, Center(header.GetPreviousRect()));
+            Assert.Equal("item 0", shown()[0]);
+
+            Click(header, new Point(header.Width - header.Height / 2, header.Height / 2));
+            Assert.False(category.IsExpanded);
+            Assert.Empty(shown());
+            Click(header, new Point(header.Width - header.Height / 2, header.Height / 2));
+            Assert.Equal(5, shown().Length);
+        }
+
+        private static Point Center(Rectangle r) => new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
     }
 }
