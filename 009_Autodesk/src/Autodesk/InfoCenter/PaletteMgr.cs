@@ -287,13 +287,17 @@ namespace Autodesk.InfoCenter
         }
 
         /// <summary>
-        /// Opens the settings dialog; what it saves takes effect at once.
+        /// Opens the settings dialog; what it saves takes effect at once. Search locations not in
+        /// the local index yet are added to it.
         /// </summary>
         private void ShowSettings()
         {
             InfoCenterSettingsDlg dlg = InfoCenterSettingsDlg.GetInstance(mConfig, mCommCntrSource);
             if (ShowDialog(AcApplication.MainWindow, dlg, true, true) == DialogResult.OK)
             {
+                if (dlg.IsNeedToUpdatePaletteSearch)
+                    foreach (ConfigurationUnit unit in mConfig.mSearchConfiguration.mSearchResultUnitCollection)
+                        if (!IsysUtility.FileInIndex(unit.Url)) IsysUtility.AddFileToIndex(unit.Url);
                 LoadConfiguration();
                 ResetPollTimer();
             }
