@@ -140,6 +140,19 @@ namespace Tests
             Assert.Equal(5, shown().Length);
         }
 
+        [Fact]
+        public void SearchErrorsShowAsErrorItemsThatCannotBecomeFavorites()
+        {
+            Registry.CurrentUser.CreateSubKey(PaletteMgr.RootKey).SetValue("SearchServiceUrl", "http://127.0.0.1:1/search");
+            Search("layers");
+            LinkItemCtrl error = Links.Single();
+            Assert.Equal(ResultType.Error, error.LinkItemNode.Type);
+
+            Click(error, new Point(error.GetTailRect().X + 2, error.GetTailRect().Y + 2));
+            ClickButton(2);
+            Assert.DoesNotContain(Links, l => l.LinkItemNode.Type == ResultType.Error);
+        }
+
         private static Point Center(Rectangle r) => new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
     }
 }

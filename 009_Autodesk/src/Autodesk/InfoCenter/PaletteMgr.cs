@@ -271,12 +271,12 @@ namespace Autodesk.InfoCenter
 
         /// <summary>
         /// The favorite mark of a link item or a balloon was clicked: the result becomes a
-        /// favorite, or stops being one. An open favorites palette is rebuilt.
+        /// favorite, or stops being one; an error never does. An open favorites palette is rebuilt.
         /// </summary>
         public void UpdateFavorites(object sender)
         {
             ResultItem item = sender is LinkItemCtrl ? ((LinkItemCtrl)sender).ResultItem : sender is InfoBalloon ? ((InfoBalloon)sender).ResultItem : null;
-            if (item == null) return;
+            if (item == null || item.Type == ResultType.Error) return;
             item.IsFavorite = !IsFavorite(item);
             if (item.IsFavorite)
                 mFavorites.Add(item);
