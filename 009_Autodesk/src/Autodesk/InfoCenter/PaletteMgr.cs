@@ -51,6 +51,7 @@ namespace Autodesk.InfoCenter
             main.Controls.Add(bar);
             main.Move += delegate { mToolbar.ToolbarLocationChanged(); };
 
+            // The first check comes shortly after loading, the next ones as often as the settings say.
             mPollTimer = new Timer();
             mPollTimer.Interval = 10000;
             mPollTimer.Tick += delegate { ResetPollTimer(); CheckCommCenter(); };
