@@ -12,6 +12,8 @@ namespace HostStandIn
         private static readonly Dictionary<string, object> Defaults = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase)
         {
             { "CMDECHO", (short)1 },
+            { "PSTYLEMODE", (short)1 },
+            { "SETBYLAYERMODE", (short)127 },
         };
 
         public static object Get(Database db, string name)
