@@ -1,14 +1,11 @@
 // Stand-in for the host CAD program's entity properties (Autodesk.AutoCAD.DatabaseServices): material and plot style
-// by name, and the graphics flag (graphics are not rebuilt).
+// by name, the graphics flag (graphics are not rebuilt), and the drawing's plot style mode.
 namespace Autodesk.AutoCAD.DatabaseServices
 {
     public abstract partial class Entity
     {
-        private string material = "ByLayer";
-        private string plotStyleName = "ByLayer";
-
-        public string Material { get => material; set => material = value; }
-        public string PlotStyleName { get => plotStyleName; set => plotStyleName = value; }
+        public string Material { get; set; } = "ByLayer";
+        public string PlotStyleName { get; set; } = "ByLayer";
 
         public void RecordGraphicsModified(bool setModified) { }
     }
