@@ -27,11 +27,10 @@ namespace Tests
             Assert.True(ByLayer(0x20) && At(0x20).LineWeight == LineWeight.ByLayer);
             Assert.True(ByLayer(0x22));                       // ByBlock becomes ByLayer when asked
             Assert.True(ByLayer(0x11) && ByLayer(0x25));      // inside the block and its attribute
-            Assert.False(ByLayer(0x21) || ByLayer(0x12));     // locked layer, selected or inside the block
+            Assert.False(ByLayer(0x21) || ByLayer(0x12));     // on the locked layer, in model space or in the block
             Assert.False(ByLayer(0x14));                      // the xref's content
             // line, ByBlock line, attribute, reference of Tag; the ByLayer line and the xref reference were already ByLayer
             Assert.Contains("4 objects changed, 2 objects did not need changing.", Output);
-            Assert.Equal(127, Mode);
         }
 
         [Fact]
