@@ -52,37 +52,37 @@ internal partial class Module1
 	public unsafe extern static bool HasReactorFlags(AcPiMonitorReactorImpl* p0, AcPiMonitorReactorImpl.ReactorFlags p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static char* GetAtlStringBuffer(ATL.v* p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static ATL.q* CopyAtlString(ATL.q* p0, ATL.q* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static void DestroyAtlString(ATL.q* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static std.r* AssignStdString(std.r* p0, sbyte* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static std.r* AssignStdString(std.r* p0, std.r* p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static void DestroyStdString(std.r* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static void* @new(uint p0);
 
@@ -90,13 +90,13 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static AcPiMonitor* GetDocumentMonitor(AcPiDocument* p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public extern static int __CxxQueryExceptionSize();
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int __CxxDetectRethrow(void* p0);
 
@@ -113,18 +113,18 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe extern static bool TryGetValue(AcPiValues* p0, AcPiValue* p1, AcDef.mode p2);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static AcCmColor* AssignColor(AcCmColor* p0, AcCmColor* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public extern static void AfxThrowOleException(int p0);
 
@@ -145,59 +145,59 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe extern static bool HasSelectionGraphic(AcPiSelectionGraphicEvent* p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static AcRxClass* GetNativeRxClass();
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public extern static int acedGetCommandNestedDepth();
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static void __CxxUnregisterExceptionObject(void* p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static void delete(void* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe extern static bool acrxUnloadModule(char* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static void ReleaseNativeObject(void* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public extern static int acedGetLastNotifiedSSLength();
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public extern static void _invalid_parameter_noinfo();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	public extern static void AfxThrowMemoryException();
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static AcRxClass* SelectionEventClass();
 
@@ -229,11 +229,11 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	public extern static uint acedCommandActive();
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int __CxxRegisterExceptionObject(void* p0, void* p1);
 
@@ -249,37 +249,37 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static AcGePoint3d* GetPickPoint(AcPiSelectionEntselEvent* p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static char* acedGetLocalCommandName(char* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static void acutDelBuffer(void** p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public extern static uint acedGetActiveCommandFlags(int p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static AcString* ConstructAcString(AcString* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static void DestroyAcString(AcString* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static char* GetAcStringChars(AcString* p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -287,46 +287,46 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static uint GetAcStringLength(AcString* p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static AcString* AssignAcString(AcString* p0, char* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static AcString* InitAcString(AcString* p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int CompareAcString(AcString* p0, char* p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int FreeLibrary(HINSTANCE__* p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe extern static bool acrxLoadModule(char* p0, [MarshalAs(UnmanagedType.U1)] bool p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static std.exception* ConstructException(std.exception* p0, std.exception* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static std.exception* ConstructException(std.exception* p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static void DestroyException(std.exception* p0);
@@ -335,7 +335,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static void EnableMonitor(AcPiMonitor* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static AcRxDictionary* acrxSysRegistry();
@@ -344,7 +344,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static void* _getFiberPtrId();
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public extern static void _amsg_exit(int p0);
@@ -353,62 +353,62 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
 	public extern static void __security_init_cookie();
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public extern static void Sleep(uint p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	public extern static void ThrowModuleLoadException(string p0, Exception p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	public extern static void ThrowModuleLoadException(string p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	public extern static void ThrowModuleException();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	public extern static void ThrowModuleUnloadException(Exception p0, Exception p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public extern static void RegisterDomainUnloadHandler(EventHandler p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	public extern static void _cexit();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public extern static void terminate();
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static void* _encode_pointer(void* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static void* _decode_pointer(void* p0);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static void* _encoded_null();
@@ -559,7 +559,7 @@ internal partial class Module1
 	{
 		// The native input mode is cast directly to InputModes, so the two enumerations must keep
 		// the same numeric values.
-		global::Autodesk.AutoCAD.PreviousInput.GetInputEventArgs args = new global::Autodesk.AutoCAD.PreviousInput.GetInputEventArgs((global::Autodesk.AutoCAD.PreviousInput.InputModes)inputmode, returnStatus, null);
+		global::Autodesk.AutoCAD.PreviousInput.GetInputEventArgs args = new global::Autodesk.AutoCAD.PreviousInput.GetInputEventArgs((global::Autodesk.AutoCAD.PreviousInput.InputModes)inputmode, (global::Autodesk.AutoCAD.EditorInput.PromptStatus)returnStatus, null);
 		System.IntPtr handlePtr = new System.IntPtr(*(int*)((nint)reactor + 4));
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
 		((CommandLineMonitor)handle.Target).FireGetInput(args);
@@ -567,7 +567,7 @@ internal partial class Module1
 
 	internal unsafe static void OnGetInput(AcPiMonitorReactorImpl* reactor, AcDef.mode inputmode, Acad.PromptStatus returnStatus, int value)
 	{
-		global::Autodesk.AutoCAD.PreviousInput.GetInputEventArgs args = new global::Autodesk.AutoCAD.PreviousInput.GetInputEventArgs((global::Autodesk.AutoCAD.PreviousInput.InputModes)inputmode, returnStatus, value);
+		global::Autodesk.AutoCAD.PreviousInput.GetInputEventArgs args = new global::Autodesk.AutoCAD.PreviousInput.GetInputEventArgs((global::Autodesk.AutoCAD.PreviousInput.InputModes)inputmode, (global::Autodesk.AutoCAD.EditorInput.PromptStatus)returnStatus, value);
 		System.IntPtr handlePtr = new System.IntPtr(*(int*)((nint)reactor + 4));
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
 		((CommandLineMonitor)handle.Target).FireGetInput(args);
@@ -575,7 +575,7 @@ internal partial class Module1
 
 	internal unsafe static void OnGetInput(AcPiMonitorReactorImpl* reactor, AcDef.mode inputmode, Acad.PromptStatus returnStatus, double value)
 	{
-		global::Autodesk.AutoCAD.PreviousInput.GetInputEventArgs args = new global::Autodesk.AutoCAD.PreviousInput.GetInputEventArgs((global::Autodesk.AutoCAD.PreviousInput.InputModes)inputmode, returnStatus, value);
+		global::Autodesk.AutoCAD.PreviousInput.GetInputEventArgs args = new global::Autodesk.AutoCAD.PreviousInput.GetInputEventArgs((global::Autodesk.AutoCAD.PreviousInput.InputModes)inputmode, (global::Autodesk.AutoCAD.EditorInput.PromptStatus)returnStatus, value);
 		System.IntPtr handlePtr = new System.IntPtr(*(int*)((nint)reactor + 4));
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
 		((CommandLineMonitor)handle.Target).FireGetInput(args);
@@ -584,7 +584,7 @@ internal partial class Module1
 	internal unsafe static void OnGetInput(AcPiMonitorReactorImpl* reactor, AcDef.mode inputmode, Acad.PromptStatus returnStatus, char* cmdStr)
 	{
 		string text = new string(cmdStr);
-		global::Autodesk.AutoCAD.PreviousInput.GetInputEventArgs args = new global::Autodesk.AutoCAD.PreviousInput.GetInputEventArgs((global::Autodesk.AutoCAD.PreviousInput.InputModes)inputmode, returnStatus, text);
+		global::Autodesk.AutoCAD.PreviousInput.GetInputEventArgs args = new global::Autodesk.AutoCAD.PreviousInput.GetInputEventArgs((global::Autodesk.AutoCAD.PreviousInput.InputModes)inputmode, (global::Autodesk.AutoCAD.EditorInput.PromptStatus)returnStatus, text);
 		System.IntPtr handlePtr = new System.IntPtr(*(int*)((nint)reactor + 4));
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
 		((CommandLineMonitor)handle.Target).FireGetInput(args);
@@ -604,7 +604,7 @@ internal partial class Module1
 			System.IntPtr intPtr = ((global::Autodesk.AutoCAD.Runtime.DisposableWrapper)managedColor).UnmanagedObject;
 			AssignColor((AcCmColor*)intPtr.ToPointer(), color);
 		}
-		global::Autodesk.AutoCAD.PreviousInput.GetInputEventArgs args = new global::Autodesk.AutoCAD.PreviousInput.GetInputEventArgs((global::Autodesk.AutoCAD.PreviousInput.InputModes)inputmode, returnStatus, managedColor);
+		global::Autodesk.AutoCAD.PreviousInput.GetInputEventArgs args = new global::Autodesk.AutoCAD.PreviousInput.GetInputEventArgs((global::Autodesk.AutoCAD.PreviousInput.InputModes)inputmode, (global::Autodesk.AutoCAD.EditorInput.PromptStatus)returnStatus, managedColor);
 		System.IntPtr handlePtr = new System.IntPtr(*(int*)((nint)reactor + 4));
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
 		((CommandLineMonitor)handle.Target).FireGetInput(args);

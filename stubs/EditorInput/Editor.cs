@@ -96,12 +96,14 @@ namespace Autodesk.AutoCAD.EditorInput
         }
 
         /// <summary>Prints the prompt and reads a line; an empty line is None, "*cancel*" or the end of input is Cancel.</summary>
-        internal string Prompt(string message, out PromptStatus status)
+        internal string Prompt(string message, out PromptStatus status, [System.Runtime.CompilerServices.CallerMemberName] string kind = null)
         {
+            PromptStarting?.Invoke(this, kind, message);
             Host.Write("\n" + message + ": ");
             string line = Host.ReadLine();
-            if (line == null || line == "*cancel*") { status = PromptStatus.Cancel; return null; }
-            status = line.Length == 0 ? PromptStatus.None : PromptStatus.OK;
+            if (line == null || line == "*cancel*") { status = PromptStatus.Cancel; line = null; }
+            else status = line.Length == 0 ? PromptStatus.None : PromptStatus.OK;
+            PromptEnded?.Invoke(this, kind, status, line);
             return line;
         }
 

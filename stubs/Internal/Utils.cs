@@ -12,6 +12,7 @@ namespace Autodesk.AutoCAD.Internal
         public static void AddCommand(string cmdGroupName, string cmdGlobalName, string cmdLocalName, CommandFlags cmdFlags, CommandCallback func)
         {
             Host.Commands[cmdGlobalName] = () => func();
+            Host.CommandFlagsByName[cmdGlobalName] = cmdFlags;
         }
 
         public static void RemoveCommand(string cmdGroupName, string cmdGlobalName)

@@ -86,13 +86,13 @@ namespace Autodesk.AutoCAD.PreviousInput
 		/// Creates the shared reactor on first use, then registers flag with it. It is called once
 		/// per event, when that event gets its first handler.
 		/// </summary>
-		internal void reactorAddRef( AcPiMonitorReactorImpl.ReactorFlags flag )
+		internal unsafe void reactorAddRef( AcPiMonitorReactorImpl.ReactorFlags flag )
 		{
 			if ( m_reactorImpl == (IntPtr)0 )
 			{
 				// Allocates 16 bytes. If the result is zero, pReactor stays zero and so does
 				// m_reactorImpl, so a later call tries again.
-				IntPtr pMem = Module1.@new(16u);
+				IntPtr pMem = (IntPtr)Module1.@new(16u);
 				IntPtr pReactor;
 				bool constructed = false;
 				try
@@ -113,7 +113,7 @@ namespace Autodesk.AutoCAD.PreviousInput
 				{
 					if ( !constructed )
 					{
-						Module1.delete(pMem);
+						Module1.delete((void*)pMem);
 					}
 				}
 				m_reactorImpl = pReactor;

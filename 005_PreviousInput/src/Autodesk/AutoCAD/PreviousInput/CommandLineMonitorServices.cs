@@ -32,7 +32,7 @@ namespace Autodesk.AutoCAD.PreviousInput
 		#region methods
 		public int CommandActiveBits ()
 		{
-			return acedCommandActive();
+			return (int)Module1.acedCommandActive();
 		}
 
         // Return whether or not the current command is a 
@@ -43,18 +43,18 @@ namespace Autodesk.AutoCAD.PreviousInput
         {
             // Bit 1 (value 2) of the command-active bits marks a transparent command; for example,
             // a value of 3 shifts to 1 and gives true.
-            return (((acedCommandActive() >> 1) & 0x01) != 0);
+            return (((Module1.acedCommandActive() >> 1) & 0x01) != 0);
         }
 
         public CommandFlags ActiveCommandFlags()
         {
             // Passing -1 asks for the flags of the currently active command.
-            return (CommandFlags)acedGetActiveCommandFlags(-1);
+            return (CommandFlags)Module1.acedGetActiveCommandFlags(-1);
         }
 
         public int CommandNestedDepth()
         {
-            return acedGetCommandNestedDepth();
+            return Module1.acedGetCommandNestedDepth();
         }
 
         /**
@@ -82,12 +82,12 @@ namespace Autodesk.AutoCAD.PreviousInput
 				for ( int i = 0; i < m_cmdLineMonitors.Count; i++ )
 				{
 					cmdLineMonitor = (CommandLineMonitor)m_cmdLineMonitors[i];
-					if ( cmdLineMonitor.documentPtr () == docPtr  )
+					if ( (AcApDocument*)cmdLineMonitor.documentPtr () == docPtr  )
 					{
 						return cmdLineMonitor;
 					}
 				}
-				CommandLineMonitor cmdLine = new CommandLineMonitor(docPtr);
+				CommandLineMonitor cmdLine = new CommandLineMonitor((IntPtr)docPtr);
 				m_cmdLineMonitors.Add ( cmdLine );
 				return cmdLine;
 			}

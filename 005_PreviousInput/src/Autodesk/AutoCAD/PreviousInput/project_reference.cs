@@ -4,8 +4,6 @@ namespace Autodesk.AutoCAD.PreviousInput
 
 	public delegate void GetDistanceEventHandler (object sender, GetInputEventArgs e);
 
-	public delegate void GetInputEventHandler (object sender, GetInputEventArgs e);
-
 	[global::System.Flags]
 	public enum InputControlFlags : int
 	{
@@ -84,9 +82,5 @@ namespace Autodesk.AutoCAD.PreviousInput
 		UnknownCmd = 131072,
 	}
 
-	public delegate void InputStringEventHandler (object sender, InputStringEventArgs e);
-
 	public delegate void SelectEventHandler (object sender, global::System.EventArgs e);
-
-	public delegate void SelectOperationEventHandler (object sender, SelectOperationEventArgs e);
 }

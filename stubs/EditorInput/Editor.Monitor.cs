@@ -1,0 +1,24 @@
+// Stand-in for the host CAD program's command line (Autodesk.AutoCAD.EditorInput): what the host's monitor service hears of
+// the prompts. The kind is the name of the prompt method (GetString, GetKeywords, GetSelection, ...).
+using System;
+
+namespace Autodesk.AutoCAD.EditorInput
+{
+    public sealed partial class Editor
+    {
+        /// <summary>A prompt starts: its kind and message.</summary>
+        internal static event Action<Editor, string, string> PromptStarting;
+
+        /// <summary>A prompt has read its input: its kind, status and the line typed (null when cancelled).</summary>
+        internal static event Action<Editor, string, PromptStatus, string> PromptEnded;
+
+        /// <summary>A selection prompt ends: the line that made the selection and its result.</summary>
+        internal static event Action<Editor, string, PromptSelectionResult> SelectionEnded;
+
+        private PromptSelectionResult Selected(string input, PromptSelectionResult result)
+        {
+            SelectionEnded?.Invoke(this, input, result);
+            return result;
+        }
+    }
+}

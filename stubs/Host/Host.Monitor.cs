@@ -1,0 +1,15 @@
+// Part of the host stand-in: what the host's monitor service hears of the commands, and the flags each command was added with.
+using System;
+using System.Collections.Generic;
+using Autodesk.AutoCAD.Runtime;
+
+namespace HostStandIn
+{
+    public static partial class Host
+    {
+        public static readonly Dictionary<string, CommandFlags> CommandFlagsByName = new Dictionary<string, CommandFlags>(StringComparer.OrdinalIgnoreCase);
+
+        /// <summary>Raised with the command's name as it starts, as it has ended (or failed), and for a name that is no command.</summary>
+        public static event Action<string> CommandWillStart, CommandEnded, UnknownCommand;
+    }
+}
