@@ -41,15 +41,15 @@ internal partial class Module1
 
 	internal unsafe static void OnSelectEnded(AcPiMonitorReactorImpl* reactor, Acad.PromptStatus returnStatus, int count)
 	{
-		global::Autodesk.AutoCAD.PreviousInput.GetInputEventArgs args = new global::Autodesk.AutoCAD.PreviousInput.GetInputEventArgs(global::Autodesk.AutoCAD.PreviousInput.InputModes.SSGet, (PromptStatus)returnStatus, count);
-		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(int*)((nint)reactor + 4));
+		GetInputEventArgs args = new GetInputEventArgs(InputModes.SSGet, (PromptStatus)returnStatus, count);
+		GCHandle handle = (GCHandle)new IntPtr(*(int*)((nint)reactor + 4));
 		((CommandLineMonitor)handle.Target).FireSelectEnded(args);
 	}
 
 	internal unsafe static void OnSelectOperation(AcPiMonitorReactorImpl* reactor, AcEdSSGet.AcEdSSGetModes mode, [MarshalAs(UnmanagedType.U1)] bool isCancel)
 	{
-		global::Autodesk.AutoCAD.PreviousInput.SelectOperationEventArgs args = new global::Autodesk.AutoCAD.PreviousInput.SelectOperationEventArgs((SelectionMode)mode, true, false, isCancel, false, 0, null, null);
-		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(int*)((nint)reactor + 4));
+		SelectOperationEventArgs args = new SelectOperationEventArgs((SelectionMode)mode, true, false, isCancel, false, 0, null, null);
+		GCHandle handle = (GCHandle)new IntPtr(*(int*)((nint)reactor + 4));
 		((CommandLineMonitor)handle.Target).FireSelectOperation(args);
 	}
 
@@ -98,8 +98,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static uint __native_dllmain_reason = uint.MaxValue;
-	internal static uint __native_vcclrit_reason = uint.MaxValue;
+	internal static uint __native_dllmain_reason, __native_vcclrit_reason;
 	internal static __enative_startup_state __native_startup_state;
 	internal static bool ge, gg, gk;
 	internal static int gh;

@@ -1,7 +1,5 @@
 // The native types of the module's native half (not in the repo), as the compiler emits them into a mixed assembly: opaque
 // value types that the declarations and callbacks of Module1.cs take pointers to.
-using System.Runtime.CompilerServices;
-
 internal struct AcApDocument { }
 internal struct AcPiApplication { }
 internal struct AcPiDocument { }
@@ -26,7 +24,7 @@ internal struct StringToWchar { }
 internal struct bj { }
 internal struct u { }
 internal struct y { }
-internal enum __enative_startup_state { __uninitialized, __initializing, __initialized }
+internal enum __enative_startup_state { __uninitialized }
 
 /// <summary>The reactor that joins a CommandLineMonitor to the host's monitor: 16 bytes of native memory holding, at offset 4,
 /// the handle of its monitor and, at offset 8, the flags of the events its monitor has handlers for.</summary>
@@ -82,6 +80,6 @@ namespace b
 {
 	internal struct bn { }
 	internal struct LanguageSupport { }
-	internal struct Progress { internal enum State { _NotStarted, _Started, _Finished } }
+	internal struct Progress { internal enum State { _NotStarted } }
 	internal static class ThisModule { }
 }

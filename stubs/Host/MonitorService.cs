@@ -80,7 +80,7 @@ namespace HostStandIn
             Editor.PromptStarting += (editor, kind, message) =>
             {
                 IntPtr document = editor.Document.UnmanagedObject, state = InputState(document);
-                int mode = kind != null && modes.TryGetValue(kind, out int m) ? m : 0;
+                int mode = ModeOf(kind);
                 WriteText(state, Prompt, message);
                 Marshal.WriteInt32(state, Mode, mode);
                 Marshal.WriteInt32(state, Modes, mode);
@@ -90,7 +90,7 @@ namespace HostStandIn
             {
                 IntPtr document = editor.Document.UnmanagedObject, state = InputState(document);
                 WriteText(state, StringOut, input ?? "");
-                ForDocument(document, r => r.PromptEnded(Marshal.ReadInt32(state, Mode), status, input));
+                ForDocument(document, r => r.PromptEnded(ModeOf(kind), status, input));
                 WriteText(state, Prompt, "");
                 Marshal.WriteInt32(state, Mode, 0);
                 Marshal.WriteInt32(state, Modes, 0);
@@ -120,6 +120,8 @@ namespace HostStandIn
             }
             return state;
         }
+
+        private static int ModeOf(string kind) => kind != null && modes.TryGetValue(kind, out int mode) ? mode : 0;
 
         private static IntPtr Active => AcApplication.DocumentManager.MdiActiveDocument.UnmanagedObject;
 
