@@ -46,7 +46,7 @@ internal partial class Module1
 		((CommandLineMonitor)handle.Target).FireSelectEnded(args);
 	}
 
-	internal unsafe static void OnSelectOperation(AcPiMonitorReactorImpl* reactor, AcEdSSGet.AcEdSSGetModes mode, [MarshalAs(UnmanagedType.U1)] bool isCancel)
+	internal unsafe static void OnSelectOperation(AcPiMonitorReactorImpl* reactor, AcEdSSGet.AcEdSSGetModes mode, bool isCancel)
 	{
 		SelectOperationEventArgs args = new SelectOperationEventArgs((SelectionMode)mode, true, false, isCancel, false, 0, null, null);
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)((nint)reactor + 4));

@@ -50,6 +50,8 @@ namespace HostStandIn
         [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
         private delegate int Query(int argument);
 
+        /// <summary>acedCommandActive (1 while a command runs, 3 while a nested one does), acedGetCommandNestedDepth,
+        /// acedGetActiveCommandFlags (the innermost command's flags) and acedGetLastNotifiedSSLength.</summary>
         private static readonly Query[] queries =
         {
             argument => (commands.Count > 0 ? 1 : 0) | (commands.Count > 1 ? 2 : 0),
