@@ -29,11 +29,16 @@ namespace Tests
             tree.SelectedNode = tree.Nodes.Find(panel, true).Single();
         }
 
-        /// <summary>Opens the communication center palette, then the settings dialog from its Settings button.</summary>
-        private void OpenSettings(Action<Form> dialogs)
+        private static void OpenCommCenter()
         {
             Control button = PaletteMgr.mManager.Toolbar.Controls[1];
             typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+        }
+
+        /// <summary>Opens the communication center palette, then the settings dialog from its Settings button.</summary>
+        private void OpenSettings(Action<Form> dialogs)
+        {
+            OpenCommCenter();
             Control settings = PaletteMgr.mManager.Palette.Panel.Footer.Controls.OfType<GradientBackButton>().First();
             Run(dialogs);
             typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(settings, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
@@ -133,6 +138,24 @@ namespace Tests
             });
             Assert.Contains("DllNotFoundException: ISYS864.DLL", File.ReadAllText(InfoLog.FileName));
             Assert.Equal(file, Registry.CurrentUser.OpenSubKey(PaletteMgr.RootKey + @"\SearchResults\0").GetValue("Url"));
+        }
+
+        [Fact]
+        public void ACheckedChannelIsSignedUpAtTheServiceAndItsItemsReachTheCommCenter()
+        {
+            OpenSettings(dlg =>
+            {
+                Select(dlg, InfoCenterSettingsDlg.PanelAutodeskChannelName);
+                Find<DataGridView>(dlg, "mChannelListView").Rows[0].Cells[0].Value = true;
+                Find<Button>(dlg, "mOkButton").PerformClick();
+            });
+            try
+            {
+                Assert.Equal(new[] { WebServices.FeedUrl("support") }, WebServices.SignedUp);
+                OpenCommCenter();
+                Assert.Contains(PaletteMgr.mManager.Palette.Panel.InfoNode.SubInfoTree.Cast<CollectionNode>(), g => g.Title == "Product Support");
+            }
+            finally { lock (WebServices.Feeds) WebServices.SignedUp.Clear(); }
         }
     }
 }
