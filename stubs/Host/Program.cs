@@ -1,6 +1,7 @@
 // Part of the host stand-in: the program. Usage: HostStandIn.exe [drawing.txt]; commands are read from standard input.
 using System;
 using System.Windows.Forms;
+using Microsoft.Win32;
 
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]
 
@@ -11,6 +12,13 @@ namespace HostStandIn
         [STAThread]
         private static void Main(string[] args)
         {
+            // The InfoCenter's web services stand in on this machine, and its settings point at them.
+            string services = WebServices.Start();
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Autodesk\InfoCenter"))
+            {
+                key.SetValue("SearchServiceUrl", services + "/search");
+                key.SetValue("CommCenterUrl", services);
+            }
             Host.Start(args.Length > 0 ? args[0] : null, AppDomain.CurrentDomain.BaseDirectory);
             Host.ReadStandardInput();
             Host.MainWindow.Shown += (s, e) => Host.MainWindow.BeginInvoke(new Action(() =>
