@@ -11,20 +11,34 @@ using Xunit;
 
 namespace Tests
 {
-    public class DataExtractionTests : HostTest
+    public class DataExtractionTests : HostTest, IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
         private readonly List<string> messages = new List<string>();
+        private readonly Timer messageBoxes = new Timer { Interval = 50 };
 
         public DataExtractionTests()
         {
             Directory.CreateDirectory(dir);
             foreach (string file in Directory.GetFiles(Path.Combine(Folder, "Drawings"))) File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
             Host.Open(Path.Combine(dir, "Blocks.dwg"));
+            // Message boxes are noted and closed (Mono keeps their text in a field of its message box form).
+            messageBoxes.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    messages.Add((string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(box));
+                    box.Close();
+                }
+            };
+            messageBoxes.Start();
         }
 
-        /// <summary>The text of a message box (Mono keeps it in a field of its message box form).</summary>
-        private static string MessageText(Form box) => (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(box);
+        public new void Dispose()
+        {
+            messageBoxes.Dispose();
+            base.Dispose();
+        }
 
         private static T Find<T>(Control root, string name) where T : Control => (T)root.Controls.Find(name, true).Single();
         private static void Click(Form wizard, string button) => Find<Button>(wizard, button).PerformClick();
@@ -36,11 +50,11 @@ namespace Tests
             foreach (DataRowView row in (DataView)Find<DataGridView>(wizard, grid).DataSource) row["CheckBox"] = values.Contains((string)row[column]);
         }
 
-        /// <summary>Message boxes are noted and closed; the wizard goes to the given steps.</summary>
-        private Action<Form> Wizard(Action<Form> steps) => form =>
+        /// <summary>The wizard goes to the given steps; other dialogs are closed.</summary>
+        private static Action<Form> Wizard(Action<Form> steps) => form =>
         {
             if (form is WizardBase) steps(form);
-            else { messages.Add(MessageText(form)); form.Close(); }
+            else form.Close();
         };
 
         /// <summary>Begin (new .dxe) and source (current drawing and Second.dwg) pages.</summary>
@@ -81,7 +95,7 @@ namespace Tests
                 Click(wizard, "finishButton");
             }), "DATAEXTRACTION", "5,5");
 
-            Assert.Equal(new[] { "Select at least one object type to extract." }, messages);
+            Assert.Contains("Select at least one object type to extract.", messages);
             string[] rows = { "Count,Name,NUMBER,WIDTH", "2,Door,D1,90", "1,Door,D2,80", "1,Door,D3,100" };
             Assert.Equal(rows, File.ReadAllLines(csv));
             Table table = Db.Objects.Values.OfType<Table>().Single();

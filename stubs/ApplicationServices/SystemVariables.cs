@@ -14,6 +14,8 @@ namespace HostStandIn
             { "CMDECHO", (short)1 },
             { "CVPORT", (short)2 },
             { "BLOCKEDITOR", (short)0 },
+            { "PSTYLEMODE", (short)1 },
+            { "SETBYLAYERMODE", (short)127 },
         };
 
         public static object Get(Database db, string name)
