@@ -16,6 +16,7 @@ namespace Tests
         private readonly string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
         private readonly List<string> messages = new List<string>();
         private readonly Timer messageBoxes = new Timer { Interval = 50 };
+        private string messageAnswer;
 
         public DataExtractionTests()
         {
@@ -28,7 +29,8 @@ namespace Tests
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                 {
                     messages.Add((string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(box));
-                    box.Close();
+                    Button answer = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text == messageAnswer);
+                    if (answer != null) answer.PerformClick(); else box.Close();
                 }
             };
             messageBoxes.Start();
@@ -67,10 +69,10 @@ namespace Tests
             Click(wizard, "nextButton");
         }
 
-        [Fact]
-        public void WizardExtractsBlockAttributesFromTwoDrawingsToTableAndCsv()
+        /// <summary>The wizard, page by page: a new .dxe; the current drawing and Second.dwg; Door (after an empty
+        /// selection is refused, and kept over Back and Next); NUMBER and WIDTH; a table titled Doors and the CSV.</summary>
+        private void RunWizard(string dxe, string csv, Action<Form> refine = null)
         {
-            string dxe = Path.Combine(dir, "doors.dxe"), csv = Path.Combine(dir, "doors.csv");
             Run(Wizard(wizard =>
             {
                 ToObjects(wizard, dxe);
@@ -85,6 +87,7 @@ namespace Tests
                 Check(wizard, "propertiesGrid", "GlobalName", "NUMBER", "WIDTH");
                 Click(wizard, "nextButton");
                 Assert.IsType<RefineDataPanel>(Page(wizard));
+                refine?.Invoke(wizard);
                 Click(wizard, "nextButton");
                 Find<CheckBox>(wizard, "tableCheckBox").Checked = true;
                 Find<CheckBox>(wizard, "fileCheckBox").Checked = true;
@@ -94,14 +97,79 @@ namespace Tests
                 Click(wizard, "nextButton");
                 Click(wizard, "finishButton");
             }), "DATAEXTRACTION", "5,5");
+        }
+
+        private static readonly string[] DoorRows = { "Count,Name,NUMBER,WIDTH", "2,Door,D1,90", "1,Door,D2,80", "1,Door,D3,100" };
+
+        private static string[] TableRows(Table table, int first) =>
+            Enumerable.Range(first, table.NumRows - first).Select(r => string.Join(",", Enumerable.Range(0, table.NumColumns).Select(c => table.TextString(r, c)))).ToArray();
+
+        [Fact]
+        public void WizardExtractsBlockAttributesFromTwoDrawingsToTableAndCsv()
+        {
+            string dxe = Path.Combine(dir, "doors.dxe"), csv = Path.Combine(dir, "doors.csv");
+            RunWizard(dxe, csv);
 
             Assert.Contains("Select at least one object type to extract.", messages);
-            string[] rows = { "Count,Name,NUMBER,WIDTH", "2,Door,D1,90", "1,Door,D2,80", "1,Door,D3,100" };
-            Assert.Equal(rows, File.ReadAllLines(csv));
+            Assert.Equal(DoorRows, File.ReadAllLines(csv));
             Table table = Db.Objects.Values.OfType<Table>().Single();
             Assert.Equal("Doors", table.TextString(0, 0));
-            Assert.Equal(rows, Enumerable.Range(1, table.NumRows - 1).Select(r => string.Join(",", Enumerable.Range(0, table.NumColumns).Select(c => table.TextString(r, c)))));
+            Assert.Equal(DoorRows, TableRows(table, 1));
             Assert.Contains("<Property>WIDTH</Property>", File.ReadAllText(dxe));
+        }
+
+        [Fact]
+        public void CommandLineFormRunsTheSettingsFileAgainAndRefusesAMissingFile()
+        {
+            string dxe = Path.Combine(dir, "doors.dxe"), csv = Path.Combine(dir, "doors.csv");
+            RunWizard(dxe, csv);
+            File.Delete(csv);
+
+            Run("-DATAEXTRACTION", Path.Combine(dir, "none.dxe"), "-DATAEXTRACTION", dxe, "5,5");
+
+            Assert.Contains("File not found: " + Path.Combine(dir, "none.dxe"), Output);
+            Assert.Contains("Drawing 2 of 2: Second.dwg", Output);
+            Assert.Equal(DoorRows, File.ReadAllLines(csv));
+            Assert.Equal(2, Db.Objects.Values.OfType<Table>().Count());
+        }
+
+        [Fact]
+        public void ContextMenuUpgradesAnOldExtractionTableToALinkedTable()
+        {
+            Table old = new Table { TableStyle = Db.Tablestyle, NumRows = 2, NumColumns = 2, extractionTemplate = "BLOCK Door|FIELD NUMBER|FIELD WIDTH" };
+            using (Transaction tr = Db.TransactionManager.StartTransaction())
+            {
+                ((BlockTableRecord)tr.GetObject(Db.CurrentSpaceId, OpenMode.ForWrite)).AppendEntity(old);
+                tr.Commit();
+            }
+            Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.Editor.SetImpliedSelection(new[] { old.ObjectId });
+            string dxe = Path.Combine(dir, "old.dxe");
+            messageAnswer = "Yes";
+            Run(form =>
+            {
+                Find<TextBox>(form, "fileName").Text = dxe;
+                form.DialogResult = DialogResult.OK;
+            });
+            var upgrade = Autodesk.AutoCAD.ApplicationServices.Application.ShowObjectContextMenu(old.ObjectId).Single().MenuItems.Single();
+            upgrade.PerformClick();
+
+            Assert.True(File.Exists(dxe));
+            Assert.Equal(dxe, ((DataLink)old.DataLink.GetObject(OpenMode.ForRead)).ConnectionString);
+            Assert.Equal(new[] { "Count,Name,NUMBER,WIDTH", "2,Door,D1,90", "1,Door,D2,80" }, TableRows(old, 1));
+            Assert.Null(old.extractionTemplate);
+        }
+
+        [Fact]
+        public void NewDrawingFoundDialogReturnsTheCheckedDrawings()
+        {
+            NewDrawingFoundDialog dialog = new NewDrawingFoundDialog(new List<string> { Path.Combine(dir, "Blocks.dwg"), Path.Combine(dir, "Second.dwg") });
+            Run(form =>
+            {
+                Find<ListView>(form, "newDrawinglistView").Items[1].Checked = true;
+                Find<Button>(form, "okButton").PerformClick();
+            });
+            Assert.Equal(DialogResult.OK, Autodesk.AutoCAD.ApplicationServices.Application.ShowModalDialog(dialog));
+            Assert.Equal(new[] { dir + "\\Second.dwg" }, dialog.SelectedFiles);
         }
     }
 }

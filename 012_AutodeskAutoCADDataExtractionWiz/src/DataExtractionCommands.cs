@@ -1,12 +1,32 @@
 using System;
 using System.IO;
 using Autodesk.AutoCAD.ApplicationServices;
+using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.DataExtraction;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Runtime;
 
 namespace Autodesk.AutoCAD.DataExtractionWizard
 {
+    /// <summary>
+    /// Loading the part registers the context menu that upgrades old extraction tables.
+    /// </summary>
+    public class DataExtractionApplication : IExtensionApplication
+    {
+        private AcDxTableMenu m_tableMenu;
+
+        public void Initialize()
+        {
+            m_tableMenu = new AcDxTableMenu();
+            Application.AddObjectContextMenuExtension(RXObject.GetClass(typeof(Table)), m_tableMenu);
+        }
+
+        public void Terminate()
+        {
+            Application.RemoveObjectContextMenuExtension(RXObject.GetClass(typeof(Table)), m_tableMenu);
+        }
+    }
+
     /// <summary>
     /// The data extraction commands: DATAEXTRACTION runs the wizard; -DATAEXTRACTION runs a saved
     /// data extraction (.dxe) on the command line.
