@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.DataExtractionWizard;
@@ -52,12 +53,41 @@ namespace Tests
             foreach (DataRowView row in (DataView)Find<DataGridView>(wizard, grid).DataSource) row["CheckBox"] = values.Contains((string)row[column]);
         }
 
-        /// <summary>The wizard goes to the given steps; other dialogs are closed.</summary>
-        private static Action<Form> Wizard(Action<Form> steps) => form =>
+        /// <summary>The dialogs that the wizard's pages open go here; without one they are closed.</summary>
+        private Action<Form> dialogs;
+        private Exception failure;
+
+        /// <summary>The wizard goes to the given steps; the dialogs it opens go to the dialogs handler.</summary>
+        private Action<Form> Wizard(Action<Form> steps) => form =>
         {
-            if (form is WizardBase) steps(form);
+            if (form is WizardBase)
+            {
+                try { steps(form); }
+                catch (Exception e) { failure = e; form.Close(); }
+            }
+            else if (dialogs != null) dialogs(form);
             else form.Close();
         };
+
+        private static DataGridView Grid(Form wizard) => Find<DataGridView>(wizard, "dataGridView");
+
+        /// <summary>A right click on a cell of the refine page's column (by header), then the context menu item.</summary>
+        private static void Menu(Form wizard, string column, string item)
+        {
+            DataGridView grid = Grid(wizard);
+            int index = grid.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == column).Index;
+            typeof(DataGridView).GetMethod("OnCellMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(index, 0, 0, 0, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0)) });
+            ((ToolStripMenuItem)typeof(RefineDataPanel).GetField(item, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Page(wizard))).PerformClick();
+        }
+
+        /// <summary>The grid's rows as shown: the visible columns' formatted values, apart by commas.</summary>
+        private static string[] GridRows(Form wizard)
+        {
+            DataGridView grid = Grid(wizard);
+            List<DataGridViewColumn> shown = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).ToList();
+            return grid.Rows.Cast<DataGridViewRow>().Select(r => string.Join(",", shown.Select(c => Convert.ToString(r.Cells[c.Index].FormattedValue)))).ToArray();
+        }
 
         /// <summary>Begin (new .dxe) and source (current drawing and Second.dwg) pages.</summary>
         private void ToObjects(Form wizard, string dxe)
@@ -97,6 +127,7 @@ namespace Tests
                 Click(wizard, "nextButton");
                 Click(wizard, "finishButton");
             }), "DATAEXTRACTION", "5,5");
+            if (failure != null) throw new Exception("wizard step failed", failure);
         }
 
         private static readonly string[] DoorRows = { "Count,Name,NUMBER,WIDTH", "2,Door,D1,90", "1,Door,D2,80", "1,Door,D3,100" };
@@ -116,6 +147,74 @@ namespace Tests
             Assert.Equal("Doors", table.TextString(0, 0));
             Assert.Equal(DoorRows, TableRows(table, 1));
             Assert.Contains("<Property>WIDTH</Property>", File.ReadAllText(dxe));
+        }
+
+        [Fact]
+        public void RefineSortsByAnAttributeAndFiltersRowsForGridTableAndCsv()
+        {
+            string csv = Path.Combine(dir, "doors.csv");
+            string[] sorted = null;
+            dialogs = form =>
+            {
+                FilterOptionsDialog filter = (FilterOptionsDialog)form;
+                filter.ValuesList.SetItemChecked(filter.ValuesList.Items.IndexOf("80"), false);
+                Find<Button>(form, "okButton").PerformClick();
+            };
+            RunWizard(Path.Combine(dir, "doors.dxe"), csv, wizard =>
+            {
+                Menu(wizard, "WIDTH", "sortDescendingMenuItem");
+                sorted = GridRows(wizard);
+                Menu(wizard, "WIDTH", "filterOptionsMenuItem");
+            });
+
+            Assert.Equal(new[] { "1,Door,D3,100", "2,Door,D1,90", "1,Door,D2,80" }, sorted);
+            string[] rows = { "Count,Name,NUMBER,WIDTH", "1,Door,D3,100", "2,Door,D1,90" };
+            Assert.Equal(rows, File.ReadAllLines(csv));
+            Assert.Equal(rows, TableRows(Db.Objects.Values.OfType<Table>().Single(), 1));
+        }
+
+        [Fact]
+        public void RefineFormulaColumnDoublesAndRefusesAnInvalidFormula()
+        {
+            string csv = Path.Combine(dir, "doors.csv");
+            string[] shown = null;
+            dialogs = form =>
+            {
+                Find<TextBox>(form, "nameTextBox").Text = "Double";
+                Find<TextBox>(form, "formulaTextBox").Text = "[WIDTH]*";
+                Find<Button>(form, "okButton").PerformClick();
+                Find<TextBox>(form, "formulaTextBox").Text = "[WIDTH]*2";
+                Find<Button>(form, "okButton").PerformClick();
+            };
+            RunWizard(Path.Combine(dir, "doors.dxe"), csv, wizard =>
+            {
+                Menu(wizard, "WIDTH", "insertFormulaMenuItem");
+                shown = GridRows(wizard);
+            });
+
+            Assert.Contains("The formula is not valid.", messages);
+            Assert.Equal(new[] { "2,Door,D1,90,180", "1,Door,D2,80,160", "1,Door,D3,100,200" }, shown);
+            Assert.Equal("Count,Name,NUMBER,WIDTH,Double", File.ReadAllLines(csv)[0]);
+            Assert.Equal("1,Door,D3,100,200", File.ReadAllLines(csv)[3]);
+        }
+
+        [Fact]
+        public void RefineCombinesIdenticalRowsWithTheirCountAndTotalsAColumn()
+        {
+            string csv = Path.Combine(dir, "doors.csv");
+            string[] separate = null, combined = null;
+            RunWizard(Path.Combine(dir, "doors.dxe"), csv, wizard =>
+            {
+                Find<CheckBox>(wizard, "groupCheckBox").Checked = false;
+                separate = GridRows(wizard);
+                Find<CheckBox>(wizard, "groupCheckBox").Checked = true;
+                combined = GridRows(wizard);
+                Menu(wizard, "WIDTH", "sumToolStripMenuItem");
+            });
+
+            Assert.Equal(new[] { "1,Door,D1,90", "1,Door,D2,80", "1,Door,D1,90", "1,Door,D3,100" }, separate);
+            Assert.Equal(new[] { "2,Door,D1,90", "1,Door,D2,80", "1,Door,D3,100" }, combined);
+            Assert.Equal(",,,270", File.ReadAllLines(csv).Last());
         }
 
         [Fact]

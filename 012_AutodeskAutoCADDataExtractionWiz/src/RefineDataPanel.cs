@@ -5,6 +5,7 @@ using System.Data;
 using System.Collections;
 using System.Windows.Forms;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
@@ -590,13 +591,11 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
             // columns keep their place in the new order.
             List<string> newOrder = new List<string>();
             // Get the new order according to the currently displayed columns.
-            DataGridViewColumn col = dataGridView.Columns.GetFirstColumn(DataGridViewElementStates.None);
+            DataGridViewColumn col = FirstColumn();
             while (null != col)
             {
                 newOrder.Add(col.DataPropertyName);
-                col = dataGridView.Columns.GetNextColumn(col,
-                                   DataGridViewElementStates.None,
-                                   DataGridViewElementStates.None);
+                col = NextColumn(col);
             }
             // Call this.tableLook.ChangeColumnPos() to 
             // update the datastore according the new order.
@@ -1309,15 +1308,13 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
             // 2. This number is used as the table look index everywhere in this panel. That only
             // holds while the grid display order matches the table look order, which RefreshGrid
             // sets and UpdateTableLookColumnPos pushes back.
-            DataGridViewColumn tmpCol = dataGridView.Columns.GetFirstColumn(DataGridViewElementStates.None);
+            DataGridViewColumn tmpCol = FirstColumn();
 
             int idx = 0;
             while (tmpCol != null && tmpCol != col)
             {
                 ++idx;
-                tmpCol = dataGridView.Columns.GetNextColumn(tmpCol,
-                                   DataGridViewElementStates.None,
-                                   DataGridViewElementStates.None);
+                tmpCol = NextColumn(tmpCol);
             }
 
             if (tmpCol == null) // Not found
@@ -1327,6 +1324,18 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
             return idx;
         }
 
+        // The grid's columns in display order, hidden ones too. (Mono's GetFirstColumn and
+        // GetNextColumn match no column with the None filter, so the walk is done here.)
+        private DataGridViewColumn FirstColumn()
+        {
+            return dataGridView.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).FirstOrDefault();
+        }
+
+        private DataGridViewColumn NextColumn(DataGridViewColumn col)
+        {
+            return dataGridView.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).SkipWhile(c => c != col).Skip(1).FirstOrDefault();
+        }
+
         /// <summary>
         /// Looping through all columns, update the header text from the
         /// table look, mark the link columns with the external image and
@@ -1334,7 +1343,7 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
         /// </summary>
         private void UpdateLinkColsDisplay()
         {
-            DataGridViewColumn gridCol = dataGridView.Columns.GetFirstColumn(DataGridViewElementStates.None);
+            DataGridViewColumn gridCol = FirstColumn();
             int i = 0;
             while (gridCol != null)
             {
@@ -1357,9 +1366,7 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
                     cell.RemoveImage(m_strImageNameExternal);
                 }
 
-                gridCol = dataGridView.Columns.GetNextColumn(gridCol,
-                    DataGridViewElementStates.None,
-                    DataGridViewElementStates.None);
+                gridCol = NextColumn(gridCol);
                 ++i;
             }
         }
