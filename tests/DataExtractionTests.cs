@@ -150,27 +150,105 @@ namespace Tests
         }
 
         [Fact]
-        public void RefineSortsByAnAttributeAndFiltersRowsForGridTableAndCsv()
+        public void RefineSortsByTheDialogAndByAnAttributeAndFiltersRowsForGridTableAndCsv()
         {
             string csv = Path.Combine(dir, "doors.csv");
-            string[] sorted = null;
+            string[] byDialog = null, sorted = null;
             dialogs = form =>
             {
-                FilterOptionsDialog filter = (FilterOptionsDialog)form;
-                filter.ValuesList.SetItemChecked(filter.ValuesList.Items.IndexOf("80"), false);
+                if (form is SortColumnsDialog)
+                {
+                    Find<ComboBox>(form, "column0").SelectedItem = "NUMBER";
+                    Find<ComboBox>(form, "order0").SelectedItem = "Descending";
+                }
+                else
+                {
+                    FilterOptionsDialog filter = (FilterOptionsDialog)form;
+                    filter.ValuesList.SetItemChecked(filter.ValuesList.Items.IndexOf("80"), false);
+                }
                 Find<Button>(form, "okButton").PerformClick();
             };
             RunWizard(Path.Combine(dir, "doors.dxe"), csv, wizard =>
             {
+                Find<Button>(wizard, "sortButton").PerformClick();
+                byDialog = GridRows(wizard);
                 Menu(wizard, "WIDTH", "sortDescendingMenuItem");
                 sorted = GridRows(wizard);
                 Menu(wizard, "WIDTH", "filterOptionsMenuItem");
             });
 
+            Assert.Equal(new[] { "1,Door,D3,100", "1,Door,D2,80", "2,Door,D1,90" }, byDialog);
             Assert.Equal(new[] { "1,Door,D3,100", "2,Door,D1,90", "1,Door,D2,80" }, sorted);
             string[] rows = { "Count,Name,NUMBER,WIDTH", "1,Door,D3,100", "2,Door,D1,90" };
             Assert.Equal(rows, File.ReadAllLines(csv));
             Assert.Equal(rows, TableRows(Db.Objects.Values.OfType<Table>().Single(), 1));
+        }
+
+        [Fact]
+        public void RefineHidesAndRenamesColumns()
+        {
+            string csv = Path.Combine(dir, "doors.csv");
+            string[] shown = null;
+            RunWizard(Path.Combine(dir, "doors.dxe"), csv, wizard =>
+            {
+                Menu(wizard, "NUMBER", "hideColumnMenuItem");
+                Find<CheckBox>(wizard, "showNameCheckBox").Checked = false;
+                Menu(wizard, "WIDTH", "renameColumnMenuItem");
+                TextBox header = Page(wizard).Controls.OfType<TextBox>().Single();
+                header.Text = "Door width";
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(header, new object[] { new KeyEventArgs(Keys.Return) });
+                shown = GridRows(wizard);
+            });
+
+            Assert.Equal(new[] { "2,90", "1,80", "1,100" }, shown);
+            Assert.Equal(new[] { "Count,Door width", "2,90", "1,80", "1,100" }, File.ReadAllLines(csv));
+        }
+
+        [Fact]
+        public void RefineCellFormatPreviewAndCopyShowTheOutputTable()
+        {
+            string csv = Path.Combine(dir, "doors.csv");
+            string[] preview = null;
+            string copied = null;
+            dialogs = form =>
+            {
+                if (form is FullDxPreviewDialog dialog)
+                {
+                    preview = dialog.DataGridView.Rows.Cast<DataGridViewRow>().Select(r => string.Join(",", r.Cells.Cast<DataGridViewCell>().Select(c => c.FormattedValue))).ToArray();
+                    form.Close();
+                    return;
+                }
+                Find<TextBox>(form, "format").Text = "0.00";
+                form.DialogResult = DialogResult.OK;
+            };
+            RunWizard(Path.Combine(dir, "doors.dxe"), csv, wizard =>
+            {
+                Menu(wizard, "WIDTH", "setDataFormatMenuItem");
+                Find<Button>(wizard, "previewButton").PerformClick();
+                Menu(wizard, "WIDTH", "copyMenuItem");
+                copied = Clipboard.GetText();
+            });
+
+            Assert.Equal(new[] { "2,Door,D1,90.00", "1,Door,D2,80.00", "1,Door,D3,100.00" }, preview);
+            Assert.Equal("Count\tName\tNUMBER\tWIDTH\r\n2\tDoor\tD1\t90.00\r\n1\tDoor\tD2\t80.00\r\n1\tDoor\tD3\t100.00\r\n", copied);
+            Assert.Equal("2,Door,D1,90.00", File.ReadAllLines(csv)[1]);
+        }
+
+        [Fact]
+        public void RefineLinksExternalDataByAKeyColumn()
+        {
+            string csv = Path.Combine(dir, "doors.csv"), makers = Path.Combine(dir, "makers.csv");
+            File.WriteAllLines(makers, new[] { "Number,Maker", "D1,Acme", "D3,Cora" });
+            dialogs = form =>
+            {
+                Find<TextBox>(form, "fileTextBox").Text = makers;
+                Find<ComboBox>(form, "columnComboBox").SelectedItem = "NUMBER";
+                Find<TextBox>(form, "keyTextBox").Text = "Number";
+                Find<Button>(form, "okButton").PerformClick();
+            };
+            RunWizard(Path.Combine(dir, "doors.dxe"), csv, wizard => Find<Button>(wizard, "linkButton").PerformClick());
+
+            Assert.Equal(new[] { "Count,Name,NUMBER,WIDTH,Maker", "2,Door,D1,90,Acme", "1,Door,D2,80,", "1,Door,D3,100,Cora" }, File.ReadAllLines(csv));
         }
 
         [Fact]
