@@ -1,0 +1,46 @@
+// Stand-in for the host CAD program's views and user interaction from a dialog (Autodesk.AutoCAD.EditorInput):
+// graphics are not rebuilt, so the view is a state of the editor only.
+using System;
+using System.Windows.Forms;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
+
+namespace Autodesk.AutoCAD.EditorInput
+{
+    public sealed partial class Editor
+    {
+        internal ViewTableRecord currentView;
+        internal bool userInteraction;
+
+        public void SetCurrentView(ViewTableRecord value) => currentView = value;
+
+        public void UpdateScreen() { }
+
+        /// <summary>Lets the user work in the drawing while the modal dialog is open, until the result is disposed.</summary>
+        public EditorUserInteraction StartUserInteraction(Control modalForm) => new EditorUserInteraction(this);
+    }
+
+    public sealed partial class EditorUserInteraction : IDisposable
+    {
+        private readonly Editor editor;
+
+        internal EditorUserInteraction(Editor editor)
+        {
+            this.editor = editor;
+            editor.userInteraction = true;
+        }
+
+        public void Dispose() => editor.userInteraction = false;
+    }
+}
+
+namespace Autodesk.AutoCAD.DatabaseServices
+{
+    /// <summary>A view: the centre and size of the area shown.</summary>
+    public sealed partial class ViewTableRecord : SymbolTableRecord
+    {
+        public Point2d CenterPoint { get; set; }
+        public double Height { get; set; }
+        public double Width { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+// Stand-in for the host CAD program's dialog help (Autodesk.AutoCAD.Internal.Forms): help is not rebuilt, so it prints its topic.
+namespace Autodesk.AutoCAD.Internal.Forms
+{
+    public partial class HelpProvider
+    {
+        public string HelpFileName { get; set; }
+        public string HelpPrefix { get; set; }
+        public string HelpTopic { get; set; }
+
+        /// <summary>Registers a control's context help id; the stand-in has no context help.</summary>
+        public void Add(object control, int helpId) { }
+
+        public void InvokeHelp() => InvokeHelp(HelpTopic);
+        public void InvokeHelp(string topic) => ApplicationServices.Application.InvokeHelp(HelpFileName ?? HelpPrefix, topic);
+    }
+}
