@@ -10,27 +10,23 @@ namespace Autodesk.AutoCAD.EditorInput
     public sealed partial class Editor
     {
         internal ViewTableRecord currentView;
-        internal bool userInteraction;
 
         public void SetCurrentView(ViewTableRecord value) => currentView = value;
 
         public void UpdateScreen() { }
 
-        /// <summary>Lets the user work in the drawing while the modal dialog is open, until the result is disposed.</summary>
-        public EditorUserInteraction StartUserInteraction(Control modalForm) => new EditorUserInteraction(this);
+        /// <summary>
+        /// Lets the user work in the drawing while the modal dialog is open, until the result is disposed; the
+        /// stand-in has no drawing window to work in, so the dialog stays as it is.
+        /// </summary>
+        public EditorUserInteraction StartUserInteraction(Control modalForm) => new EditorUserInteraction();
     }
 
     public sealed partial class EditorUserInteraction : IDisposable
     {
-        private readonly Editor editor;
+        internal EditorUserInteraction() { }
 
-        internal EditorUserInteraction(Editor editor)
-        {
-            this.editor = editor;
-            editor.userInteraction = true;
-        }
-
-        public void Dispose() => editor.userInteraction = false;
+        public void Dispose() { }
     }
 }
 
