@@ -12,7 +12,7 @@ namespace Tests
 {
     public class InterfereTests : HostTest
     {
-        /// <summary>Three box solids: 20 and 21 overlap in (5,5,5)-(10,10,10), 22 stands apart.</summary>
+        /// <summary>Three box solids: 20 and 21 overlap in (5,5,5)-(10,10,10), 22 stands apart; 23 is a line.</summary>
         private static void OpenDrawing() => Host.Open(Path.Combine(Folder, "Drawings", "Interfere.txt"));
 
         private static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true)[0];
@@ -91,10 +91,11 @@ namespace Tests
         }
 
         [Fact]
-        public void NoOverlapSaysSoAndAddsNothing()
+        public void NoOverlapOrNoSolidSaysSoAndAddsNothing()
         {
             OpenDrawing();
-            Run("INTERFERE", "20 22", "");
+            Run("INTERFERE", "23", "INTERFERE", "20 22 23", "");
+            Assert.Contains("No solids selected.", Output);
             Assert.Contains("2 objects compared with each other.", Output);
             Assert.Contains("Objects do not interfere.", Output);
             Assert.Equal(3, Solids.Count);
