@@ -1,4 +1,4 @@
-// Stand-in for the host CAD program's dialog help (Autodesk.AutoCAD.Internal.Forms): help is not rebuilt, so it prints its topic.
+// Stand-in for the host CAD program's dialog help (Autodesk.AutoCAD.Internal.Forms): help is not rebuilt, its topic is printed.
 namespace Autodesk.AutoCAD.Internal.Forms
 {
     public partial class HelpProvider
@@ -7,7 +7,7 @@ namespace Autodesk.AutoCAD.Internal.Forms
         public string HelpPrefix { get; set; }
         public string HelpTopic { get; set; }
 
-        /// <summary>Registers a control's context help id; the stand-in has no context help.</summary>
+        /// <summary>Gives a control its help context id; the stand-in has no context help.</summary>
         public void Add(object control, int helpId) { }
 
         public void InvokeHelp() => InvokeHelp(HelpTopic);
