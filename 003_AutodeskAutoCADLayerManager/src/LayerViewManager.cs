@@ -690,6 +690,20 @@ namespace Autodesk.AutoCAD.LayerManager
 			}
 		}
 
+		/// <summary>
+		/// The regen modes that edits ask for; they only reach LayerUtilities.RegenLayers.
+		/// </summary>
+		internal static class RegenType
+		{
+			public const int kRegenVisible = 1 ;
+			public const int LayerManagerPanel = 2 ;
+		}
+
+		internal LayerRecord MapLayerNameToLayerRecord (object name)
+		{
+			return this.FindLayer ((string) name) ;
+		}
+
 		internal LayerRecord FindLayer (string name)
 		{
 			foreach (LayerRecord lr in this.allLayers_)

@@ -15,7 +15,6 @@ namespace Autodesk.AutoCAD.LayerManager
 	/// <summary>
 	/// Summary description for MainForm.
 	/// </summary>
-	[ConfigurationSectionNameAttribute("LayerManager")]
 	public sealed partial class MainForm : System.Windows.Forms.Form {
 
 		#region ContextMenus
@@ -373,7 +372,7 @@ namespace Autodesk.AutoCAD.LayerManager
 			// Restoring a state can change any layer, so the list, viewport data, current layer
 			// and view are all reloaded, and the current row is reselected.
 			RefreshLayerList();
-			mgr_.RegenRequired = RegenType.LayerManagerPanel;
+			mgr_.RegenRequired = LayerViewManager.RegenType.LayerManagerPanel;
 			mgr_.ViewportManager.Initialize(mgr_.CurrentDatabase);
 			mgr_.UpdateCurrentLayer();
 			mgr_.CurrentView.FireReset();

@@ -489,24 +489,6 @@ namespace Autodesk.AutoCAD.LayerManager
 			return null;
 		}
 
-		#region helpFile
-
-		/// <summary>
-		/// This is static, so the value is shared by every dialog instance.
-		/// </summary>
-		static public string HelpFile
-		{
-			get
-			{
-				return helpFile_;
-			}
-			set
-			{
-				helpFile_ = value;
-			}
-		}
-		
-		#endregion
 
 	}
 	#endregion

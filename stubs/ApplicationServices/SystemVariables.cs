@@ -12,6 +12,10 @@ namespace HostStandIn
         private static readonly Dictionary<string, object> Defaults = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase)
         {
             { "CMDECHO", (short)1 },
+            { "LAYERFILTERALERT", (short)2 },
+            { "SHOWLAYERUSAGE", (short)0 },
+            { "LAYEREVAL", (short)0 },
+            { "LAYERNOTIFY", (short)0 },
         };
 
         public static object Get(Database db, string name)

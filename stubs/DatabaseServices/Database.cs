@@ -26,7 +26,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         /// <summary>A new drawing: with its default tables, layer 0, the model and one paper layout when asked.</summary>
         public Database(bool buildDefaultDrawing, bool noDocument)
         {
-            transactionManager = new TransactionManager(this);
+            transactionManager = new ApplicationServices.TransactionManager(this);
             if (!buildDefaultDrawing) return;
             blockTable = Add(new BlockTable(), 0);
             layerTable = Add(new LayerTable(), 0);

@@ -6,7 +6,7 @@ namespace Autodesk.AutoCAD.Internal
 {
     public delegate void CommandCallback();
 
-    public static partial class Utils
+    public partial class Utils
     {
         /// <summary>Adds a command at run time, as a part does that has no [CommandMethod] for it.</summary>
         public static void AddCommand(string cmdGroupName, string cmdGlobalName, string cmdLocalName, CommandFlags cmdFlags, CommandCallback func)

@@ -60,6 +60,8 @@ namespace Autodesk.AutoCAD.Runtime
     public enum ErrorStatus
     {
         OK = 0,
+        Ok = 0,
+        InvalidName = 0x5a,
         NotImplementedYet = 3,
         InvalidInput = 5,
         KeyNotFound = 0x12b,

@@ -1,0 +1,118 @@
+// Stand-in for the host CAD program's property dialogs (Autodesk.AutoCAD.Windows): colour, linetype, lineweight and
+// plot style. Each is a plain form with a box of choices (typing a value also works) and OK/Cancel, shown as the
+// host shows its dialogs; the choice comes back in the dialog's property.
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Autodesk.AutoCAD.DatabaseServices;
+using HostStandIn;
+using AcColor = Autodesk.AutoCAD.Colors.Color;
+
+namespace Autodesk.AutoCAD.Windows
+{
+    /// <summary>The form of the property dialogs: a title, a box of choices and OK/Cancel.</summary>
+    internal sealed class ChoiceForm : Form
+    {
+        internal readonly ComboBox Choice = new ComboBox { Left = 12, Top = 12, Width = 260 };
+
+        internal ChoiceForm(string title, object[] choices, string current)
+        {
+            Text = title;
+            ClientSize = new System.Drawing.Size(284, 80);
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            Choice.Items.AddRange(choices);
+            Choice.Text = current ?? "";
+            Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Left = 116, Top = 44 };
+            Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Left = 197, Top = 44 };
+            Controls.AddRange(new Control[] { Choice, ok, cancel });
+            AcceptButton = ok;
+            CancelButton = cancel;
+        }
+
+        /// <summary>Shows the form; the text chosen, or null when cancelled.</summary>
+        internal string Ask() => Host.ShowDialog(Host.MainWindow, this) == DialogResult.OK ? Choice.Text.Trim() : null;
+    }
+
+    public partial class ColorDialog
+    {
+        [Flags]
+        public enum ColorTabs { ACITab = 1, TrueColorTab = 2, ColorBookTab = 4 }
+
+        public AcColor Color { get; set; } = new AcColor();
+        public bool IncludeByBlockByLayer { get; set; }
+        public void SetDialogTabs(ColorTabs tabs) { }
+
+        /// <summary>Takes an index (1-255), a colour name, "r,g,b", and BYLAYER/BYBLOCK where included.</summary>
+        public DialogResult ShowDialog()
+        {
+            string[] choices = { "red", "yellow", "green", "cyan", "blue", "magenta", "white" };
+            using (ChoiceForm form = new ChoiceForm("Select Color", IncludeByBlockByLayer ? choices.Concat(new[] { "BYLAYER", "BYBLOCK" }).ToArray() : choices, Color.ToString()))
+            {
+                string text = form.Ask();
+                if (text == null) return DialogResult.Cancel;
+                AcColor color = AcColor.FromText(text);
+                if (!IncludeByBlockByLayer && (color.IsByLayer || color.IsByBlock)) return DialogResult.Cancel;
+                Color = color;
+                return DialogResult.OK;
+            }
+        }
+    }
+
+    public partial class LinetypeDialog
+    {
+        public ObjectId Linetype { get; set; }
+        public bool IncludeByBlockByLayer { get; set; }
+
+        /// <summary>Offers the linetypes of the working drawing.</summary>
+        public DialogResult ShowDialog()
+        {
+            LinetypeTable table = (LinetypeTable)HostApplicationServices.WorkingDatabase.LinetypeTableId.Target;
+            string[] names = table.Cast<ObjectId>().Select(id => ((SymbolTableRecord)id.Target).Name)
+                .Where(n => IncludeByBlockByLayer || (n != "ByBlock" && n != "ByLayer")).ToArray();
+            using (ChoiceForm form = new ChoiceForm("Select Linetype", names, Linetype.IsValid ? ((SymbolTableRecord)Linetype.Target).Name : null))
+            {
+                string name = form.Ask();
+                if (name == null || !names.Contains(name, StringComparer.OrdinalIgnoreCase)) return DialogResult.Cancel;
+                Linetype = table[name];
+                return DialogResult.OK;
+            }
+        }
+    }
+
+    public partial class LineWeightDialog
+    {
+        public LineWeight LineWeight { get; set; }
+        public bool IncludeByBlockByLayer { get; set; }
+
+        /// <summary>Offers the lineweights by their names (LineWeight025 and so on).</summary>
+        public DialogResult ShowDialog()
+        {
+            string[] names = Enum.GetNames(typeof(LineWeight)).Where(n => IncludeByBlockByLayer || (n != "ByBlock" && n != "ByLayer")).ToArray();
+            using (ChoiceForm form = new ChoiceForm("Lineweight", names, LineWeight.ToString()))
+            {
+                string name = form.Ask();
+                if (name == null || !names.Contains(name)) return DialogResult.Cancel;
+                LineWeight = (LineWeight)Enum.Parse(typeof(LineWeight), name);
+                return DialogResult.OK;
+            }
+        }
+    }
+
+    public partial class PlotStyleDialog
+    {
+        public string PlotStyle { get; set; }
+        public bool IncludeByBlockByLayer { get; set; }
+
+        /// <summary>Takes a plot style name.</summary>
+        public DialogResult ShowDialog()
+        {
+            using (ChoiceForm form = new ChoiceForm("Select Plot Style", new object[] { "Normal" }, PlotStyle))
+            {
+                string name = form.Ask();
+                if (string.IsNullOrEmpty(name)) return DialogResult.Cancel;
+                PlotStyle = name;
+                return DialogResult.OK;
+            }
+        }
+    }
+}
