@@ -1,9 +1,14 @@
 using System;
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Autodesk.AutoCAD.ApplicationServices;
+using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Internal;
 using Autodesk.AutoCAD.LayerManager;
 using Autodesk.AutoCAD.Windows;
 using HostStandIn;
@@ -14,6 +19,42 @@ namespace Tests
     /// <summary>The layer dialog (LAYER), driven through its controls as a user would.</summary>
     public class LayerManagerTests : HostTest
     {
+        /// <summary>
+        /// A layer extension, built here and named in a registry of the tests' own before the first
+        /// LAYER of the run loads the extensions: it adds a menu item and a toolbar button to each
+        /// dialog; its item prints the layer in focus.
+        /// </summary>
+        static LayerManagerTests()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(folder, "registry"));
+            CompilerParameters options = new CompilerParameters(new[] { "System.dll", "System.Windows.Forms.dll",
+                typeof(MainForm).Assembly.Location, typeof(Host).Assembly.Location }, Path.Combine(folder, "LayerExtension.dll"));
+            CompilerResults built = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(options, @"
+                using System;
+                using Autodesk.AutoCAD.LayerManager;
+                public class LayerExtension : Autodesk.AutoCAD.Runtime.IExtensionApplication
+                {
+                    public void Initialize() { MainForm.LoadForm += OnLoadForm; }
+                    public void Terminate() { }
+                    static void OnLoadForm(object sender, EventArgs e)
+                    {
+                        MenuItem item = new MenuItem();
+                        item.Text = ""Extension command"";
+                        item.Click += (s, a) => HostStandIn.Host.WriteLine(""Layer in focus: "" + MainForm.CurrentForm.GetLayerInFocus().Name);
+                        MainForm.CurrentForm.ListContextMenu.MenuItems.Add(item);
+                        ToolBarButton button = new ToolBarButton();
+                        button.Tag = item;
+                        MainForm.CurrentForm.ListToolBar.Buttons.Add(button);
+                    }
+                }");
+            Assert.False(built.Errors.HasErrors, string.Join("\n", built.Errors.Cast<CompilerError>()));
+            using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(
+                HostApplicationServices.Current.RegistryProductRootKey + @"\Applications\AcLayer\Extensions"))
+                key.SetValue("LayerExtension", built.PathToAssembly);
+        }
+
         public LayerManagerTests()
         {
             UserConfigurationManager.FileName = TempFile("profile.txt");
@@ -58,23 +99,34 @@ namespace Tests
             dialog.AcceptButton.PerformClick();
         }
 
-        /// <summary>Collects the texts of the message boxes shown while the action runs, answering each with the given button.</summary>
-        private static string Messages(Action action, DialogResult answer = DialogResult.OK)
+        /// <summary>Runs the action; each form it opens that matches (shown directly, not through the host) goes to the answer.</summary>
+        private static void WhenOpen(Func<Form, bool> match, Action<Form> answer, Action action)
         {
-            string texts = "";
+            List<Form> answered = new List<Form>();
             using (Timer timer = new Timer { Interval = 50 })
             {
                 timer.Tick += (s, e) =>
                 {
-                    foreach (Form box in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    foreach (Form form in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.Visible && match(f) && !answered.Contains(f)).ToList())
                     {
-                        texts += box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box) + "\n";
-                        box.DialogResult = answer;
+                        answered.Add(form);
+                        answer(form);
                     }
                 };
                 timer.Start();
                 action();
             }
+        }
+
+        /// <summary>Collects the texts of the message boxes shown while the action runs, answering each with the given button.</summary>
+        private static string Messages(Action action, DialogResult answer = DialogResult.OK)
+        {
+            string texts = "";
+            WhenOpen(f => f.GetType().Name == "MessageBoxForm", box =>
+            {
+                texts += box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box) + "\n";
+                box.DialogResult = answer;
+            }, action);
             return texts;
         }
 
@@ -126,6 +178,92 @@ namespace Tests
 
             Assert.Null(Layer("Walls"));
             Assert.Equal(before, string.Join("\n", Db.Objects.Values.Select(DrawingFile.Fields)));
+        }
+
+        [Fact]
+        public void LayerSetsCurrentAndEditsTheOtherPropertiesWithApply()
+        {
+            using (Transaction tr = Db.TransactionManager.StartTransaction())
+            {
+                ((LinetypeTable)Db.LinetypeTableId.GetObject(OpenMode.ForWrite)).Add(new LinetypeTableRecord { Name = "DASHED" });
+                tr.Commit();
+            }
+            SystemVariables.Set(Db, "PSTYLEMODE", 0);
+            Queue<string> choices = new Queue<string>(new[] { "DASHED", "LineWeight030", "Thick" });
+            string question = "";
+            Run(form =>
+            {
+                if (form is ChoiceForm) { Choose(form, choices.Dequeue()); return; }
+                DataGridView grid = Grid(form);
+                grid.CurrentCell = grid["Name", Row(grid, "A")];
+                Item(((MainForm)form).ListContextMenu, "Set current").PerformClick();
+                question = Messages(() => Edit(grid, "A", "IsOn"), DialogResult.No);
+                Edit(grid, "A", "IsLocked");
+                Edit(grid, "A", "LinetypeName");
+                Edit(grid, "A", "LineWeight");
+                Edit(grid, "A", "PlotStyleName");
+                Edit(grid, "A", "Description");
+                Type(grid, "outer walls");
+                Find<Button>(form, "btnApply_").PerformClick();
+                Assert.Equal("A", Layer("A").Name);
+                Assert.False(Find<Button>(form, "btnApply_").Enabled);
+                Edit(grid, "A", "IsLocked");
+                Find<Button>(form, "btnCancel_").PerformClick();
+            }, "LAYER");
+
+            LayerTableRecord a = Layer("A");
+            Assert.Equal(a.ObjectId, Db.Clayer);
+            Assert.Equal("The current layer is turned off. Do you want it on?\n", question);
+            Assert.True(a.IsOff && a.IsLocked);
+            Assert.Equal("DASHED", ((SymbolTableRecord)a.LinetypeObjectId.GetObject(OpenMode.ForRead)).Name);
+            Assert.Equal(LineWeight.LineWeight030, a.LineWeight);
+            Assert.Equal("Thick", a.PlotStyleName);
+            Assert.Equal("outer walls", a.Description);
+        }
+
+        [Fact]
+        public void LayerSettingsAreKept()
+        {
+            bool[] shown = null;
+            for (int round = 0; round < 2; round++)
+                Run(form => WhenOpen(f => f is LayerSettingDialog, settings =>
+                {
+                    string[] boxes = { "evaNewLyAddChkBtn_", "notityNewLyPresChkBtn_", "notifyOnSaveChkBtn_", "notifyOnOpenChkBtn_" };
+                    shown = boxes.Select(b => Find<CheckBox>(settings, b).Checked).Concat(new[] { Find<RadioButton>(settings, "evaAllNewLyRadBtn_").Checked }).ToArray();
+                    foreach (string box in boxes.Take(3)) Find<CheckBox>(settings, box).Checked = true;
+                    Find<RadioButton>(settings, "evaAllNewLyRadBtn_").Checked = true;
+                    ComboBox color = Find<ComboBox>(settings, "vpOverrideBgColorComboCtrl_");
+                    color.SelectedIndex = 0;
+                    typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(color, new object[] { EventArgs.Empty });
+                    Find<Button>(settings, "okBtn_").PerformClick();
+                }, () =>
+                {
+                    Find<Button>(form, "settings_").PerformClick();
+                    Find<Button>(form, "btnCancel_").PerformClick();
+                }), "LAYER");
+
+            Assert.Equal(new[] { true, true, true, false, true }, shown);
+            Assert.Equal((short)2, Autodesk.AutoCAD.ApplicationServices.Application.GetSystemVariable("LAYEREVAL"));
+            Assert.Equal((short)16, Autodesk.AutoCAD.ApplicationServices.Application.GetSystemVariable("LAYERNOTIFY"));
+            Assert.Equal("1", LayerUtilities.VpOverrideBackgroundColor.ToString());
+        }
+
+        [Fact]
+        public void LayerExtensionsNamedInTheRegistryReachTheDialog()
+        {
+            string[] added = null;
+            Run(form =>
+            {
+                MainForm dialog = (MainForm)form;
+                Assert.Same(dialog, MainForm.CurrentForm);
+                added = new[] { dialog.ListContextMenu.MenuItems.Cast<System.Windows.Forms.MenuItem>().Last().Text,
+                    dialog.ListToolBar.Buttons.Cast<System.Windows.Forms.ToolBarButton>().Last().GetType().Name };
+                Item(dialog.ListContextMenu, "Extension command").PerformClick();
+                Find<Button>(form, "btnCancel_").PerformClick();
+            }, "LAYER");
+
+            Assert.Equal(new[] { "Extension command", "ToolBarButton" }, added);
+            Assert.Contains("Layer in focus: 0", Output);
         }
 
         [Fact]

@@ -16,6 +16,7 @@ namespace HostStandIn
             { "SHOWLAYERUSAGE", (short)0 },
             { "LAYEREVAL", (short)0 },
             { "LAYERNOTIFY", (short)0 },
+            { "PSTYLEMODE", (short)1 },
         };
 
         public static object Get(Database db, string name)

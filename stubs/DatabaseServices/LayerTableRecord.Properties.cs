@@ -135,8 +135,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         public bool AllowExtendedNames => true;
 
-        /// <summary>True: plot styles follow colours (PSTYLEMODE 1), as in a new drawing.</summary>
-        public bool PlotStyleMode => true;
+        /// <summary>True while plot styles follow colours (PSTYLEMODE 1, as in a new drawing); false for named plot styles.</summary>
+        public bool PlotStyleMode => (short)HostStandIn.SystemVariables.Get(this, "PSTYLEMODE") == 1;
 
         /// <summary>True while the model layout is current.</summary>
         public bool TileMode => string.Equals(currentLayout, "Model", StringComparison.OrdinalIgnoreCase);
