@@ -266,6 +266,96 @@ namespace Tests
             Assert.Contains("Layer in focus: 0", Output);
         }
 
+        private static string[] Names(DataGridView grid) => Enumerable.Range(0, grid.RowCount).Select(i => (string)grid["Name", i].Value).ToArray();
+        private static TreeView Tree(Form form) => Find<TreeView>(form, "tvFilters_");
+
+        [Fact]
+        public void LayerPropertyFilterListsTheMatchingLayersAndIsStored()
+        {
+            string[] preview = null, listed = null;
+            Run(form =>
+            {
+                if (form.Text == "Layer Filter Properties")
+                {
+                    Find<TextBox>(form, "name_").Text = "Red layers";
+                    DataGridView definition = Find<DataGridView>(form, "definition_");
+                    definition["Color", definition.Rows.Add()].Value = "red";
+                    preview = Names(Find<DataGridView>(form, "preview_"));
+                    form.AcceptButton.PerformClick();
+                    return;
+                }
+                Item(((MainForm)form).TreeContextMenu, "New Properties Filter...").PerformClick();
+                Assert.Equal("Red layers", Tree(form).SelectedNode.Text);
+                listed = Names(Grid(form));
+                Find<Button>(form, "btnOK_").PerformClick();
+            }, "LAYER");
+
+            Assert.Equal(new[] { "A" }, preview);
+            Assert.Equal(new[] { "A" }, listed);
+            string file = TempFile("filters.txt");
+            Run("SAVEAS", file);
+            LayerFilter stored = DrawingFile.Read(file).LayerFilters.Root.NestedFilters.Cast<LayerFilter>().Last();
+            Assert.Equal("Red layers", stored.Name);
+            Assert.Equal("(COLOR==\"1\")", stored.FilterExpression);
+        }
+
+        [Fact]
+        public void LayerGroupFilterTakesTheLayersOfTheSelectedObjects()
+        {
+            string[] listed = null, tree = null;
+            Run(form =>
+            {
+                MainForm dialog = (MainForm)form;
+                Item(dialog.TreeContextMenu, "New Group Filter").PerformClick();
+                Tree(form).SelectedNode.EndEdit(true);
+                Item(Item(dialog.TreeContextMenu, "Select Layers"), "Add").PerformClick();
+                listed = Names(Grid(form));
+                Item(dialog.TreeContextMenu, "Delete").PerformClick();
+                tree = Tree(form).Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+                Find<Button>(form, "btnOK_").PerformClick();
+            }, "LAYER", "10,13");
+
+            Assert.Equal(new[] { "A", "B" }, listed);
+            Assert.Equal(new[] { "All Used Layers" }, tree);
+        }
+
+        [Fact]
+        public void LayerQuickFilterAndInvert()
+        {
+            string[] quick = null, inverted = null;
+            Run(form =>
+            {
+                Find<TextBox>(form, "editQuickFilter_").Text = "A,B";
+                quick = Names(Grid(form));
+                Find<CheckBox>(form, "checkBoxInvert_").Checked = true;
+                inverted = Names(Grid(form));
+                Find<Button>(form, "btnCancel_").PerformClick();
+            }, "LAYER");
+
+            Assert.Equal(new[] { "A", "B" }, quick);
+            Assert.Equal(new[] { "0" }, inverted);
+        }
+
+        [Fact]
+        public void PlusLayerOpensTheDialogOnTheNamedFilter()
+        {
+            LayerFilterTree filters = Db.LayerFilters;
+            LayerGroup group = new LayerGroup { Name = "Plan" };
+            group.LayerIds.Add(Layer("B").ObjectId);
+            filters.Root.NestedFilters.Add(group);
+            Db.LayerFilters = filters;
+            string[] listed = null;
+            Run(form =>
+            {
+                listed = new[] { Tree(form).SelectedNode.Text }.Concat(Names(Grid(form))).ToArray();
+                Find<Button>(form, "btnCancel_").PerformClick();
+            }, "+LAYER", "plan", "+LAYER", "nosuch");
+
+            Assert.Equal(new[] { "Plan", "B" }, listed);
+            Assert.Contains("Enter a layer filter name [All/All Used Layers/Unreconciled New Layers/Viewport Overrides/Plan] <All>", Output);
+            Assert.Contains("No layer filter of that name.", Output);
+        }
+
         [Fact]
         public void LayerRefusesBadNamesAndProtectedDeletes()
         {
