@@ -20,7 +20,7 @@ namespace Autodesk.AutoCAD.LayerManager
     {
       new string[] { "Name", "NAME" },
       new string[] { "On", "OFF", "Off", "On" },
-      new string[] { "Freeze", "FROZEN", "Frozen", "Thawed" },
+      new string[] { "FreezeInAllVP", "FROZEN", "Frozen", "Thawed" },
       new string[] { "Lock", "LOCKED", "Locked", "Unlocked" },
       new string[] { "Color", "COLOR" },
       new string[] { "Linetype", "LINETYPE" },

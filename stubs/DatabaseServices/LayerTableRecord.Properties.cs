@@ -10,7 +10,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 {
     public sealed partial class LayerTableRecord
     {
-        [NonSerialized] private bool isUsed;
+        [NonSerialized] private bool isUsed = true;
         [NonSerialized] private Dictionary<long, LayerViewportProperties> overrides = new Dictionary<long, LayerViewportProperties>();
 
         public LayerTableRecord() { }
@@ -21,7 +21,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public bool IsReconciled { get; set; } = true;
         public bool ViewportVisibilityDefault { get; set; }
 
-        /// <summary>Known after LayerTable.GenerateUsageData, or set by the layer utilities.</summary>
+        /// <summary>Known after LayerTable.GenerateUsageData, or set by the layer utilities; until then every layer counts as used.</summary>
         public bool IsUsed { get => isUsed; internal set => isUsed = value; }
 
         /// <summary>The layer's overrides in the viewport (kept while the drawing is open).</summary>
