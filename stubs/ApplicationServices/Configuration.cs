@@ -8,14 +8,6 @@ using System.Linq;
 
 namespace Autodesk.AutoCAD.ApplicationServices
 {
-    /// <summary>Names the configuration section of a dialog class.</summary>
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed partial class ConfigurationSectionNameAttribute : Attribute
-    {
-        public ConfigurationSectionNameAttribute(string name) { Name = name; }
-        public string Name { get; }
-    }
-
     public partial interface IConfigurationSection : IDisposable
     {
         object ReadProperty(string name, object defaultValue);

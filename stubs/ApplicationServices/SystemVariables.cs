@@ -17,6 +17,7 @@ namespace HostStandIn
             { "LAYEREVAL", (short)0 },
             { "LAYERNOTIFY", (short)0 },
             { "PSTYLEMODE", (short)1 },
+            { "SETBYLAYERMODE", (short)127 },
         };
 
         public static object Get(Database db, string name)

@@ -11,8 +11,6 @@ namespace Autodesk.AutoCAD.Colors
     {
         private static readonly string[] Names = { "red", "yellow", "green", "cyan", "blue", "magenta", "white" };
 
-        public Color() : this(ColorMethod.ByLayer, 256, 0, 0, 0) { }
-
         /// <summary>The colour on screen: the first nine index colours as the host shows them, other indexes grey.</summary>
         public System.Drawing.Color ColorValue
         {

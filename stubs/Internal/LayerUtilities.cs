@@ -1,7 +1,6 @@
-// Stand-in for the host CAD program's internal layer utilities and helpers (Autodesk.AutoCAD.Internal, .Internal.Forms):
-// layer dialog settings kept in the user's profile, layer usage, regeneration (state only) and the help provider.
+// Stand-in for the host CAD program's internal layer utilities and helpers (Autodesk.AutoCAD.Internal): layer dialog
+// settings kept in the user's profile, layer usage and regeneration (state only).
 using System;
-using System.Collections.Generic;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.DatabaseServices;
@@ -60,20 +59,4 @@ namespace Autodesk.AutoCAD.Internal
     }
 
     public partial class ResourceUtil { }
-}
-
-namespace Autodesk.AutoCAD.Internal.Forms
-{
-    /// <summary>Help for a dialog and its controls: help is not rebuilt, invoking it prints the topic.</summary>
-    public partial class HelpProvider
-    {
-        private readonly Dictionary<object, int> contextIds = new Dictionary<object, int>();
-
-        public string HelpFileName { get; set; }
-        public string HelpTopic { get; set; }
-
-        public void Add(object control, int contextId) => contextIds[control] = contextId;
-
-        public void InvokeHelp() => Application.InvokeHelp(HelpFileName, HelpTopic);
-    }
 }

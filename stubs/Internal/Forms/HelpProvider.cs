@@ -1,0 +1,16 @@
+// Stand-in for the host CAD program's dialog help (Autodesk.AutoCAD.Internal.Forms): help is not rebuilt, its topic is printed.
+using System.Windows.Forms;
+
+namespace Autodesk.AutoCAD.Internal.Forms
+{
+    public partial class HelpProvider
+    {
+        public string HelpFileName { get; set; }
+        public string HelpTopic { get; set; }
+
+        /// <summary>Gives a control (or a toolbar button) its help context id.</summary>
+        public void Add(System.ComponentModel.Component control, int helpId) { }
+
+        public void InvokeHelp() => ApplicationServices.Application.InvokeHelp(HelpFileName, HelpTopic);
+    }
+}
