@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Text;
@@ -29,7 +28,6 @@ namespace Autodesk.AutoCAD.LayerManager
       new string[] { "Description", "DESCRIPTION" },
     };
 
-    private LayerViewManager mgr_;
     private LayerFilterProxy proxy_;
     private LayerFilterProxy previewProxy_ = new LayerFilterProxy(new LayerFilter());
     private LayerView previewView_;
@@ -39,7 +37,6 @@ namespace Autodesk.AutoCAD.LayerManager
 
     internal FilterEditor(LayerViewManager mgr, LayerFilterProxy proxy, ImageList imageList, ContextMenu headerMenu)
     {
-      mgr_ = mgr;
       proxy_ = proxy;
       Text = LocalResources.GetString("FilterEditorTitle");
       name_.Name = "name_";
@@ -112,7 +109,7 @@ namespace Autodesk.AutoCAD.LayerManager
     /// <summary>
     /// The definition as a filter expression: the rows joined by OR, the cells of a row by AND.
     /// </summary>
-    internal string Expression
+    private string Expression
     {
       get
       {
@@ -142,12 +139,22 @@ namespace Autodesk.AutoCAD.LayerManager
       }
     }
 
-    /// <summary>A colour is compared in the host's text of it, so names such as "red" become that text.</summary>
+    /// <summary>
+    /// A colour is compared in the host's text of it, so names such as "red" become that text; a
+    /// value that is no colour stays as typed.
+    /// </summary>
     private static string Value(string key, string value)
     {
       if (key != "COLOR" || value.IndexOfAny(new char[] { '*', '?', '#', '@' }) >= 0)
         return value;
-      return TypeDescriptor.GetConverter(typeof(Autodesk.AutoCAD.Colors.Color)).ConvertFromInvariantString(value).ToString();
+      try
+      {
+        return TypeDescriptor.GetConverter(typeof(Autodesk.AutoCAD.Colors.Color)).ConvertFromInvariantString(value).ToString();
+      }
+      catch (FormatException)
+      {
+        return value;
+      }
     }
 
     /// <summary>Fills the rule grid from an expression written by Expression.</summary>

@@ -75,7 +75,6 @@ namespace Autodesk.AutoCAD.LayerManager
         internal LayerFilterCollection(LayerFilter owner) { this.owner = owner; }
 
         public int Count => filters.Count;
-        public LayerFilter this[int index] => filters[index];
 
         public void Add(LayerFilter filter)
         {

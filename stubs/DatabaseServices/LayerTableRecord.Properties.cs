@@ -13,8 +13,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         [NonSerialized] private bool isUsed = true;
         [NonSerialized] private Dictionary<long, LayerViewportProperties> overrides = new Dictionary<long, LayerViewportProperties>();
 
-        public LayerTableRecord() { }
-
         public string Description { get; set; } = "";
         public string PlotStyleName { get; set; } = "Normal";
         public ObjectId PlotStyleNameId { get; set; }
