@@ -339,25 +339,30 @@ namespace Tests
         [Fact]
         public void PlusLayerOpensTheDialogOnTheNamedFilter()
         {
-            LayerFilterTree filters = Db.LayerFilters;
-            LayerGroup group = new LayerGroup { Name = "Plan" };
-            group.LayerIds.Add(Layer("B").ObjectId);
-            filters.Root.NestedFilters.Add(group);
-            Db.LayerFilters = filters;
             string[] listed = null;
             Run(form =>
             {
+                MainForm dialog = (MainForm)form;
+                if (listed == null)
+                {
+                    Item(dialog.TreeContextMenu, "New Group Filter").PerformClick();
+                    Tree(form).SelectedNode.EndEdit(true);
+                    Item(Item(dialog.TreeContextMenu, "Select Layers"), "Add").PerformClick();
+                    Find<Button>(form, "btnOK_").PerformClick();
+                    listed = new string[0];
+                    return;
+                }
                 listed = new[] { Tree(form).SelectedNode.Text }.Concat(Names(Grid(form))).ToArray();
                 Find<Button>(form, "btnCancel_").PerformClick();
-            }, "+LAYER", "plan", "+LAYER", "nosuch");
+            }, "LAYER", "13", "+LAYER", "group filter1", "+LAYER", "nosuch");
 
-            Assert.Equal(new[] { "Plan", "B" }, listed);
-            Assert.Contains("Enter a layer filter name [All/All Used Layers/Unreconciled New Layers/Viewport Overrides/Plan] <All>", Output);
+            Assert.Equal(new[] { "Group Filter1", "B" }, listed);
+            Assert.Contains("Enter a layer filter name [All/All Used Layers/Unreconciled New Layers/Viewport Overrides/Group Filter1] <All>", Output);
             Assert.Contains("No layer filter of that name.", Output);
         }
 
         [Fact]
-        public void LayerRefusesBadNamesAndProtectedDeletes()
+        public void LayerChecksNamesAndDeletesOnlyUnusedLayers()
         {
             string names = "", deletes = "";
             Run(form =>
@@ -372,9 +377,11 @@ namespace Tests
                         Key(grid.EditingControl, Keys.Escape);
                     }
                 });
+                Item(((MainForm)form).ListContextMenu, "New Layer").PerformClick();
+                Type(grid, "Temp");
                 deletes = Messages(() =>
                 {
-                    foreach (string layer in new[] { "0", "A" })
+                    foreach (string layer in new[] { "0", "A", "Temp" })
                     {
                         grid.ClearSelection();
                         grid.CurrentCell = grid["Name", Row(grid, layer)];
@@ -390,6 +397,7 @@ namespace Tests
             Assert.Equal(2, deletes.Split(new[] { "The selected layer was not deleted." }, StringSplitOptions.None).Length - 1);
             Assert.NotNull(Layer("0"));
             Assert.NotNull(Layer("A"));
+            Assert.Null(Layer("Temp"));
         }
     }
 }
