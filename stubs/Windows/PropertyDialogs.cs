@@ -20,6 +20,7 @@ namespace Autodesk.AutoCAD.Windows
             Text = title;
             ClientSize = new System.Drawing.Size(284, 80);
             FormBorderStyle = FormBorderStyle.FixedDialog;
+            StartPosition = FormStartPosition.CenterParent;
             Choice.Items.AddRange(choices);
             Choice.Text = current ?? "";
             Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Left = 116, Top = 44 };
