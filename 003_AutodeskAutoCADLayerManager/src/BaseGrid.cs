@@ -238,8 +238,8 @@ namespace Autodesk.AutoCAD.LayerManager
     /// </summary>
     protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
     {
-      if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && this[e.ColumnIndex, e.RowIndex].Style == null)
-        return;
+      if (e.RowIndex >= 0 && e.ColumnIndex >= 0)
+        GC.KeepAlive(this[e.ColumnIndex, e.RowIndex].Style);
       base.OnCellPainting(e);
     }
 
