@@ -53,9 +53,15 @@ namespace Autodesk.AutoCAD.LayerManager
       EditMode = DataGridViewEditMode.EditProgrammatically;
     }
 
-    /// <summary>Binds the grid to the list; its properties serve the columns by name.</summary>
+    /// <summary>
+    /// Binds the grid to the list; its properties serve the columns by name. The columns sort by
+    /// their headers, but the one that fills the width; the list sorts itself.
+    /// </summary>
     internal void InitializeColumns(ITypedList dataSource)
     {
+      foreach (DataGridViewColumn column in Columns)
+        if (column.AutoSizeMode != DataGridViewAutoSizeColumnMode.Fill)
+          column.SortMode = DataGridViewColumnSortMode.Programmatic;
       props_ = dataSource.GetItemProperties(null);
       DataSource = dataSource;
     }
@@ -243,7 +249,11 @@ namespace Autodesk.AutoCAD.LayerManager
       base.OnCellPainting(e);
     }
 
-    /// <summary>A right button press asks which menu to show, before the grid shows it.</summary>
+    /// <summary>
+    /// A right button press asks which menu to show, before the grid shows it. A press keeps the
+    /// mouse captured until its release, as a press does anywhere else (Mono's grid lets go of it
+    /// on its column headers), because the release is handled only while captured.
+    /// </summary>
     protected override void OnMouseDown(MouseEventArgs e)
     {
       if (e.Button == MouseButtons.Right)
@@ -255,6 +265,7 @@ namespace Autodesk.AutoCAD.LayerManager
         ContextMenu = args.Menu;
       }
       base.OnMouseDown(e);
+      Capture = true;
     }
   }
 }
