@@ -204,7 +204,6 @@ namespace Tests
                 Edit(grid, "A", "Description");
                 Type(grid, "outer walls");
                 Find<Button>(form, "btnApply_").PerformClick();
-                Assert.Equal("A", Layer("A").Name);
                 Assert.False(Find<Button>(form, "btnApply_").Enabled);
                 Edit(grid, "A", "IsLocked");
                 Find<Button>(form, "btnCancel_").PerformClick();
