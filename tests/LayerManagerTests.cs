@@ -135,7 +135,7 @@ namespace Tests
             return table.Has(name) ? (LayerTableRecord)table[name].GetObject(OpenMode.ForRead) : null;
         }
 
-        /// <summary>A new layer named Walls, A blue, B thawed and A frozen, then the given button.</summary>
+        /// <summary>A new layer named Walls made current, A blue, B thawed and A frozen, then the given button.</summary>
         private void EditLayers(string button)
         {
             Run(form =>
@@ -145,6 +145,7 @@ namespace Tests
                 Assert.Equal(new[] { "0", "A", "B" }, Enumerable.Range(0, grid.RowCount).Select(i => (string)grid["Name", i].Value));
                 Item(((MainForm)form).ListContextMenu, "New Layer").PerformClick();
                 Type(grid, "Walls");
+                Item(((MainForm)form).ListContextMenu, "Set current").PerformClick();
                 Edit(grid, "A", "Color");
                 Edit(grid, "A", "IsFrozen");
                 Edit(grid, "B", "IsFrozen");
@@ -157,7 +158,7 @@ namespace Tests
         {
             EditLayers("btnOK_");
 
-            Assert.NotNull(Layer("Walls"));
+            Assert.Equal(Layer("Walls").ObjectId, Db.Clayer);
             Assert.Equal("5", Layer("A").Color.ToString());
             Assert.True(Layer("A").IsFrozen);
             Assert.False(Layer("B").IsFrozen);
@@ -172,11 +173,11 @@ namespace Tests
         [Fact]
         public void LayerEditsClosedWithCancelLeaveTheDrawingUnchanged()
         {
-            string before = string.Join("\n", Db.Objects.Values.Select(DrawingFile.Fields));
+            string before = DrawingFile.Fields(Db) + string.Join("\n", Db.Objects.Values.Select(DrawingFile.Fields));
             EditLayers("btnCancel_");
 
             Assert.Null(Layer("Walls"));
-            Assert.Equal(before, string.Join("\n", Db.Objects.Values.Select(DrawingFile.Fields)));
+            Assert.Equal(before, DrawingFile.Fields(Db) + string.Join("\n", Db.Objects.Values.Select(DrawingFile.Fields)));
         }
 
         [Fact]

@@ -1,6 +1,6 @@
 // Stand-in for the host CAD program's transactions (Autodesk.AutoCAD.DatabaseServices).
-// Each object is snapshot when a transaction first opens it; Abort, or Dispose without Commit,
-// puts the snapshots back and drops the objects the transaction added.
+// Each object is snapshot when a transaction first opens it, the drawing's own fields when it starts; Abort,
+// or Dispose without Commit, puts the snapshots back and drops the objects the transaction added.
 using System;
 using System.Collections.Generic;
 using HostStandIn;
@@ -71,6 +71,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             }
             foreach (KeyValuePair<DBObject, string> snapshot in tr.Snapshots)
                 DrawingFile.Restore(snapshot.Key, snapshot.Value);
+            DrawingFile.Restore(database, tr.Header);
             foreach (DBObject created in tr.Created)
                 database.Objects.Remove(created.handle);
         }
@@ -81,9 +82,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
         private readonly TransactionManager manager;
         internal readonly Dictionary<DBObject, string> Snapshots = new Dictionary<DBObject, string>();
         internal readonly List<DBObject> Created = new List<DBObject>();
+        internal readonly string Header;
         private bool ended;
 
-        internal Transaction(TransactionManager manager) { this.manager = manager; }
+        internal Transaction(TransactionManager manager) { this.manager = manager; Header = DrawingFile.Fields(manager.Database); }
 
         public TransactionManager TransactionManager => manager;
 

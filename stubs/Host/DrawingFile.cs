@@ -61,10 +61,11 @@ namespace HostStandIn
         }
 
         /// <summary>The object's fields as one line of text.</summary>
-        internal static string Fields(DBObject obj) => Save(obj);
+        internal static string Fields(object obj) => Save(obj);
 
         /// <summary>Puts back the fields that Fields wrote; those it left out were null.</summary>
         internal static void Restore(DBObject obj, string fields) => Load(obj, fields, obj.database, true);
+        internal static void Restore(Database db, string fields) => Load(db, fields, db, true);
 
         private static IEnumerable<FieldInfo> Persistent(Type type)
         {
