@@ -49,9 +49,10 @@ namespace Tests
                     }
                 }");
             Assert.False(built.Errors.HasErrors, string.Join("\n", built.Errors.Cast<CompilerError>()));
-            using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(
-                HostApplicationServices.Current.RegistryProductRootKey + @"\Applications\AcLayer\Extensions"))
+            string extensions = HostApplicationServices.Current.RegistryProductRootKey + @"\Applications\AcLayer\Extensions";
+            using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(extensions))
                 key.SetValue("LayerExtension", built.PathToAssembly);
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(extensions, false);
         }
 
         public LayerManagerTests()
