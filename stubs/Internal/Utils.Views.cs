@@ -5,7 +5,7 @@ using HostStandIn;
 
 namespace Autodesk.AutoCAD.Internal
 {
-    public static partial class Utils
+    public partial class Utils
     {
         public static void Zoom() => Host.WriteLine("Zoom");
         public static void Pan() => Host.WriteLine("Pan");
