@@ -57,6 +57,22 @@ namespace Tests
         }
 
         [Fact]
+        public void OrbitHidesTheDialogForTheInteractionAndShowsItAgain()
+        {
+            OpenDrawing();
+            int shown = 0;
+            Run(form =>
+            {
+                if (shown++ == 0) form.Controls.Find("buttonOrbit", true).Cast<Button>().Single().PerformClick();
+                else Results(false, false)(form);
+            }, "INTERFERE", "all", "");
+
+            Assert.Equal(2, shown);
+            Assert.Contains("Orbit", Output);
+            Assert.Equal(4, Solids.Count);
+        }
+
+        [Fact]
         public void SettingsKeywordSetsTheColourAndStylesALaterRunUses()
         {
             OpenDrawing();

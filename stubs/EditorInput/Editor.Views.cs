@@ -17,16 +17,21 @@ namespace Autodesk.AutoCAD.EditorInput
 
         /// <summary>
         /// Lets the user work in the drawing while the modal dialog is open, until the result is disposed; the
-        /// stand-in has no drawing window to work in, so the dialog stays as it is.
+        /// stand-in has no drawing window to work in. A dialog that hid itself meanwhile is shown again.
         /// </summary>
-        public EditorUserInteraction StartUserInteraction(Control modalForm) => new EditorUserInteraction();
+        public EditorUserInteraction StartUserInteraction(Control modalForm) => new EditorUserInteraction(modalForm as Form);
     }
 
     public sealed partial class EditorUserInteraction : IDisposable
     {
-        internal EditorUserInteraction() { }
+        private readonly Form modalForm;
 
-        public void Dispose() { }
+        internal EditorUserInteraction(Form modalForm) { this.modalForm = modalForm; }
+
+        public void Dispose()
+        {
+            if (modalForm != null && !modalForm.Visible) HostStandIn.Host.ShowAgain.Add(modalForm);
+        }
     }
 }
 
