@@ -16,7 +16,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public ObjectId OwnerId => database == null || owner == 0 ? ObjectId.Null : new ObjectId(database, owner);
         public Handle Handle => new Handle(handle);
         public bool IsErased => erased;
-        public bool IsNewObject => database != null && database.TransactionManager.IsNew(this);
 
         public void Erase() => Erase(true);
         public virtual void Erase(bool erasing)
@@ -26,7 +25,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
 
         public void UpgradeOpen() { if (database != null) database.TransactionManager.Touch(this); }
-        public void DowngradeOpen() { }
         public void Dispose() { }
     }
 }

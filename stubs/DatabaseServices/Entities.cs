@@ -118,7 +118,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public double Height { get; set; }
         public Point2d ViewCenter { get; set; }
         public double ViewHeight { get; set; }
-        public double CustomScale => Height / ViewHeight;
         public override Extents3d GeometricExtents => new Extents3d(
             new Point3d(CenterPoint.X - Width / 2, CenterPoint.Y - Height / 2, 0), new Point3d(CenterPoint.X + Width / 2, CenterPoint.Y + Height / 2, 0));
     }

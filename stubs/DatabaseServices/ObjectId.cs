@@ -65,6 +65,5 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         ForRead = 0,
         ForWrite = 1,
-        ForNotify = 2,
     }
 }

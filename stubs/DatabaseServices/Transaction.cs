@@ -22,7 +22,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
 
         public Transaction TopTransaction => stack.Count == 0 ? null : stack[stack.Count - 1];
-        public int NumberOfActiveTransactions => stack.Count;
         internal Database Database => database;
 
         public DBObject GetObject(ObjectId id, OpenMode mode) => GetObject(id, mode, false);
@@ -43,13 +42,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal void Added(DBObject obj)
         {
             TopTransaction?.Created.Add(obj);
-        }
-
-        internal bool IsNew(DBObject obj)
-        {
-            foreach (Transaction tr in stack)
-                if (tr.Created.Contains(obj)) return true;
-            return false;
         }
 
         internal void End(Transaction tr, bool commit)

@@ -17,7 +17,6 @@ namespace Autodesk.AutoCAD.EditorInput
         Error = -5001,
         Keyword = -5005,
         OK = 5100,
-        Other = 5000 + 28,
     }
 
     public partial class Keyword
@@ -60,7 +59,6 @@ namespace Autodesk.AutoCAD.EditorInput
     {
         public PromptStringOptions(string message) : base(message) { }
         public bool AllowSpaces { get; set; }
-        public string DefaultValue { get; set; }
     }
 
     public partial class PromptKeywordOptions : PromptOptions
@@ -112,7 +110,6 @@ namespace Autodesk.AutoCAD.EditorInput
         public PromptResult GetString(PromptStringOptions options)
         {
             string line = Prompt(options.Message, out PromptStatus status);
-            if (status == PromptStatus.None && options.DefaultValue != null) return new PromptResult(PromptStatus.OK, options.DefaultValue);
             if (status == PromptStatus.None) return new PromptResult(PromptStatus.OK, "");
             if (status != PromptStatus.OK) return new PromptResult(status, null);
             Keyword keyword = options.Keywords.Match(line);

@@ -20,12 +20,10 @@ namespace Autodesk.AutoCAD.EditorInput
     public partial class PromptSelectionOptions
     {
         public string MessageForAdding { get; set; } = "Select objects";
-        public string MessageForRemoval { get; set; }
         public KeywordCollection Keywords { get; } = new KeywordCollection();
         public bool RejectObjectsFromNonCurrentSpace { get; set; }
         public bool RejectObjectsOnLockedLayers { get; set; }
         public bool RejectPaperspaceViewport { get; set; }
-        public bool SingleOnly { get; set; }
         public event SelectionTextInputEventHandler KeywordInput;
 
         /// <summary>Keywords as "[Local1/Local2]" in the message and "Global1 Global2".</summary>
@@ -104,7 +102,6 @@ namespace Autodesk.AutoCAD.EditorInput
             }
             ids.RemoveAll(id => (options.RejectObjectsOnLockedLayers && ((Entity)id.Target).LayerId.Target is LayerTableRecord layer && layer.IsLocked)
                 || (options.RejectPaperspaceViewport && id.Target is Viewport));
-            if (options.SingleOnly && ids.Count > 1) ids.RemoveRange(1, ids.Count - 1);
             return ids;
         }
     }
