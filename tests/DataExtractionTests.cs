@@ -63,7 +63,7 @@ namespace Tests
             if (form is WizardBase)
             {
                 try { steps(form); }
-                catch (Exception e) { failure = e; form.Close(); }
+                catch (Exception e) { failure = e; messageAnswer = "Yes"; form.Close(); }
             }
             else if (dialogs != null) dialogs(form);
             else form.Close();

@@ -51,6 +51,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
         internal Document Open(string fileName)
         {
             Document doc = new Document(string.IsNullOrEmpty(fileName) ? new Database(true, false) : DrawingFile.Read(fileName));
+            doc.Database.AddStandardTableStyle();
             documents.Add(doc);
             MdiActiveDocument = doc;
             return doc;

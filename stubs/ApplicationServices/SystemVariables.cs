@@ -14,6 +14,10 @@ namespace HostStandIn
             { "CMDECHO", (short)1 },
             { "CVPORT", (short)2 },
             { "BLOCKEDITOR", (short)0 },
+            { "LAYERFILTERALERT", (short)2 },
+            { "SHOWLAYERUSAGE", (short)0 },
+            { "LAYEREVAL", (short)0 },
+            { "LAYERNOTIFY", (short)0 },
             { "PSTYLEMODE", (short)1 },
             { "SETBYLAYERMODE", (short)127 },
         };

@@ -15,9 +15,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public partial class Database
     {
         internal ObjectId tableStyleDictionary;
-        internal bool tileMode = true;
 
-        public bool TileMode { get => tileMode; set => tileMode = value; }
         public Vector3d Ucsxdir => new Vector3d(1, 0, 0);
         public Vector3d Ucsydir => new Vector3d(0, 1, 0);
         public Vector3d Pucsxdir => new Vector3d(1, 0, 0);
@@ -29,17 +27,15 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal void OnSaveComplete() => SaveComplete?.Invoke(this, new DatabaseIOEventArgs(fileName));
 
         /// <summary>The table styles by name; a drawing always has the Standard style.</summary>
-        public ObjectId TableStyleDictionaryId
+        public ObjectId TableStyleDictionaryId => tableStyleDictionary;
+
+        /// <summary>Gives an open drawing that has none the table style dictionary with the Standard style.</summary>
+        internal void AddStandardTableStyle()
         {
-            get
-            {
-                if (tableStyleDictionary.IsValid) return tableStyleDictionary;
-                DBDictionary styles = new DBDictionary();
-                tableStyleDictionary = Add(styles, 0);
-                styles.Entries.Add("Standard", Add(new TableStyle { Name = "Standard" }, tableStyleDictionary.HandleValue));
-                TransactionManager.TopTransaction?.Created.RemoveAll(o => o == styles || o.owner == styles.handle);
-                return tableStyleDictionary;
-            }
+            if (tableStyleDictionary.IsValid) return;
+            DBDictionary styles = new DBDictionary();
+            tableStyleDictionary = Add(styles, 0);
+            styles.Entries.Add("Standard", Add(new TableStyle { Name = "Standard" }, tableStyleDictionary.HandleValue));
         }
 
         /// <summary>The current table style: Standard.</summary>

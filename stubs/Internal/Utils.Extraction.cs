@@ -9,7 +9,7 @@ namespace Autodesk.AutoCAD.Internal
 {
     public enum UndoBoundaryEnum { BeginBoundary = 0, EndBoundary = 1 }
 
-    public static partial class Utils
+    public partial class Utils
     {
         /// <summary>Floating palettes are not rebuilt: nothing to show or hide.</summary>
         public static void EnableFloatingWindows(bool enable) { }
