@@ -296,6 +296,20 @@ namespace Tests
         }
 
         [Fact]
+        public void AnUntitledDrawingIsSavedFirstAndTheWizardStartsAgain()
+        {
+            Host.Open(null);
+            string saved = Path.Combine(dir, "New.dwg");
+            messageAnswer = "Yes";
+            bool shown = false;
+            Run(form => { shown = form is WizardBase; form.Close(); }, "DATAEXTRACTION", saved);
+
+            Assert.Contains("The drawing must be saved before data extraction. Save it now?", messages);
+            Assert.True(File.Exists(saved));
+            Assert.True(shown);
+        }
+
+        [Fact]
         public void CommandLineFormRunsTheSettingsFileAgainAndRefusesAMissingFile()
         {
             string dxe = Path.Combine(dir, "doors.dxe"), csv = Path.Combine(dir, "doors.csv");
