@@ -163,8 +163,8 @@ namespace Tests
                 }
                 else
                 {
-                    FilterOptionsDialog filter = (FilterOptionsDialog)form;
-                    filter.ValuesList.SetItemChecked(filter.ValuesList.Items.IndexOf("80"), false);
+                    CheckedListBox values = Find<CheckedListBox>(form, "valuesListBox");
+                    values.SetItemChecked(values.Items.IndexOf("80"), false);
                 }
                 Find<Button>(form, "okButton").PerformClick();
             };
@@ -345,7 +345,7 @@ namespace Tests
             upgrade.PerformClick();
 
             Assert.True(File.Exists(dxe));
-            Assert.Equal(dxe, ((DataLink)old.DataLink.GetObject(OpenMode.ForRead)).ConnectionString);
+            Assert.Equal(dxe, ((DataLink)old.dataLink.GetObject(OpenMode.ForRead)).ConnectionString);
             Assert.Equal(new[] { "Count,Name,NUMBER,WIDTH", "2,Door,D1,90", "1,Door,D2,80" }, TableRows(old, 1));
             Assert.Null(old.extractionTemplate);
         }

@@ -146,11 +146,6 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
 
         public string Filter { get; private set; }
 
-        public CheckedListBox ValuesList
-        {
-            get { return valuesListBox; }
-        }
-
         protected override bool Accept()
         {
             if (valuesListBox.CheckedIndices.Count == m_values.Count)
@@ -320,11 +315,6 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
         public void RemoveImage(string name)
         {
             m_images.Remove(name);
-        }
-
-        public bool HasImage(string name)
-        {
-            return m_images.ContainsKey(name);
         }
 
         public override object Clone()

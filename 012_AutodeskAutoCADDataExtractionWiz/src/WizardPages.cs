@@ -57,7 +57,8 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
         }
 
         /// <summary>
-        /// A grid over a table; only the named columns show, the first ones read-only as asked.
+        /// A grid over a table showing the named columns: a check box column, then text columns,
+        /// each read-only as asked.
         /// </summary>
         protected DataGridView AddGrid(string name, int x, int y, int w, int h, string[] columns, string[] headers, bool[] readOnly)
         {

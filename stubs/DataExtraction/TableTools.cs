@@ -24,10 +24,8 @@ namespace Autodesk.AutoCAD.DataExtraction
 
     public class TableInfo
     {
-        public TableInfo(ObjectId tableStyleId, DataTable data, string title) { TableStyleId = tableStyleId; Data = data; Title = title; }
-        public ObjectId TableStyleId { get; }
+        public TableInfo(ObjectId tableStyleId, DataTable data, string title) { Data = data; }
         public DataTable Data { get; }
-        public string Title { get; }
         public bool HasTitleRow { get; set; }
     }
 
@@ -70,8 +68,8 @@ namespace Autodesk.AutoCAD.DataExtraction
     {
         private static readonly DxNotificationManager instance = new DxNotificationManager();
         public static DxNotificationManager GetNotificationManager() => instance;
-        public List<Document> Documents { get; } = new List<Document>();
-        public void AddDocument(Document doc) { if (!Documents.Contains(doc)) Documents.Add(doc); }
+        private readonly List<Document> documents = new List<Document>();
+        public void AddDocument(Document doc) { if (!documents.Contains(doc)) documents.Add(doc); }
     }
 
     /// <summary>The data link adapter of extraction tables: runs the settings file's extraction again and gives its rows.</summary>

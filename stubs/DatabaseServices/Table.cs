@@ -126,7 +126,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         /// <summary>The cell style of a row (a column of -1 means the whole row); the stand-in keeps one style a row.</summary>
         public void SetCellStyle(int row, int column, string cellStyle) => rowStyles[row] = cellStyle ?? "";
-        public string CellStyle(int row) => rowStyles[row];
         public void ClearTableStyleOverrides(int options) { }
         public void MergeCells(CellRange range) => merged.Add(range.TopRow + " " + range.LeftColumn + " " + range.BottomRow + " " + range.RightColumn);
 
@@ -153,7 +152,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 for (int c = 0; c < data[r].Length; c++) SetTextString(row + r, column + c, data[r][c]);
         }
 
-        public ObjectId DataLink => dataLink;
         public void RecomputeTableBlock(bool forceUpdate) { }
         public void GenerateLayout() { }
     }

@@ -7,7 +7,6 @@ namespace Autodesk.AutoCAD.Runtime
     {
         internal RXClass(Type type) { Type = type; }
         internal Type Type { get; }
-        public string Name => Type.Name;
         public override bool Equals(object obj) => obj is RXClass other && other.Type == Type;
         public override int GetHashCode() => Type.GetHashCode();
     }
