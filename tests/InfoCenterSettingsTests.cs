@@ -143,7 +143,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ACheckedChannelIsSignedUpAtTheServiceAndItsItemsReachTheCommCenter()
+        public void ACheckedChannelIsSignedUpAtTheServiceAndItsItemsReachTheOpenCommCenterAtOnce()
         {
             OpenSettings(dlg =>
             {
@@ -154,7 +154,7 @@ namespace Tests
             try
             {
                 Assert.Equal(new[] { WebServices.FeedUrl("support") }, WebServices.SignedUp);
-                OpenCommCenter();
+                Application.DoEvents();
                 Assert.Contains(PaletteMgr.mManager.Palette.Panel.InfoNode.SubInfoTree.Cast<CollectionNode>(), g => g.Title == "Product Support");
             }
             finally { lock (WebServices.Feeds) WebServices.SignedUp.Clear(); }

@@ -33,6 +33,7 @@ namespace Autodesk.InfoCenter
         private Timer mPollTimer;
         private List<ResultItem> mFavorites = new List<ResultItem>();
         private List<ResultItem> mCommCenterItems = new List<ResultItem>();
+        private string mQuery;
 
         public PaletteMgr()
         {
@@ -141,6 +142,7 @@ namespace Autodesk.InfoCenter
         private void Search(string text)
         {
             if (string.IsNullOrEmpty(text)) return;
+            mQuery = text;
             List<ResultItem> results = new List<ResultItem>();
             SearchResultPanelConfiguration search = mConfig.mSearchConfiguration;
             string url = (string)new ConfigManager(RootKey, false).ReadProperty("", "SearchServiceUrl", "");
@@ -288,21 +290,32 @@ namespace Autodesk.InfoCenter
         }
 
         /// <summary>
-        /// Opens the settings dialog; what it saves takes effect at once. Search locations not in
-        /// the local index yet are added to it.
+        /// Opens the settings dialog; what it saves takes effect at once (OnSettingsChanged).
         /// </summary>
         private void ShowSettings()
         {
             InfoCenterSettingsDlg dlg = InfoCenterSettingsDlg.GetInstance(mConfig, mCommCntrSource);
-            if (ShowDialog(AcApplication.MainWindow, dlg, true, true) == DialogResult.OK)
-            {
-                if (dlg.IsNeedToUpdatePaletteSearch)
-                    foreach (ConfigurationUnit unit in mConfig.mSearchConfiguration.mSearchResultUnitCollection)
-                        if (!IsysUtility.FileInIndex(unit.Url)) IsysUtility.AddFileToIndex(unit.Url);
-                LoadConfiguration();
-                ResetPollTimer();
-            }
+            dlg.SettingsChanged = new SettingsChangedEventHandler(OnSettingsChanged);
+            ShowDialog(AcApplication.MainWindow, dlg, true, true);
             dlg.Dispose();
+        }
+
+        /// <summary>
+        /// The settings dialog saved its settings: search locations not in the local index yet are
+        /// added to it, the poll timer follows the new frequency, and the open palette is built
+        /// again with the new settings once the dialog has closed.
+        /// </summary>
+        private void OnSettingsChanged(SettingsChangedEventArgs e)
+        {
+            if (InfoCenterSettingsDlg.GetInstance().IsNeedToUpdatePaletteSearch)
+                foreach (ConfigurationUnit unit in e.Configuration.mSearchConfiguration.mSearchResultUnitCollection)
+                    if (!IsysUtility.FileInIndex(unit.Url)) IsysUtility.AddFileToIndex(unit.Url);
+            LoadConfiguration();
+            ResetPollTimer();
+            if (Palette == null) return;
+            InfoToolbarItemClickedEventArgs again = new InfoToolbarItemClickedEventArgs(mQuery, false);
+            again.ButtonIndex = (int)mPalette.Type;
+            mToolbar.BeginInvoke(new MethodInvoker(delegate { OnToolbarButtonClicked(this, again); }));
         }
     }
 }
