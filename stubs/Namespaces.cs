@@ -1,3 +1,4 @@
 // Part of the host stand-in: namespaces of the host's API that the parts name in using lines and whose types no part calls yet.
 namespace Autodesk.AutoCAD.GraphicsInterface { internal static class NamespaceAnchor { } }
 namespace Autodesk.AutoCAD.Windows { internal static class NamespaceAnchor { } }
+namespace Autodesk.AutoCAD.ApplicationServices.Core { internal static class NamespaceAnchor { } }

@@ -927,7 +927,7 @@ namespace Autodesk.AutoCAD.ScaleList
 		{
 			Database db = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.Database;
 			Autodesk.AutoCAD.ApplicationServices.ScaleListHelpers.GetReferencedScaleNames(db, scaleReferencedStr, scaleReferencedCount);
-			Autodesk.AutoCAD.ApplicationServices.ScaleListHelpers.GetUnitScaleName(db, unitScaleName);
+			Autodesk.AutoCAD.ApplicationServices.ScaleListHelpers.GetUnitScaleName(db, ref unitScaleName);
 		}
 
 		private void InitXrefScalesList()

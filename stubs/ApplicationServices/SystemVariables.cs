@@ -12,6 +12,7 @@ namespace HostStandIn
         private static readonly Dictionary<string, object> Defaults = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase)
         {
             { "CMDECHO", (short)1 },
+            { "CANNOSCALE", "1:1" },
         };
 
         public static object Get(Database db, string name)
