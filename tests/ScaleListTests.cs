@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Autodesk.AutoCAD.ApplicationServices;
+using AcApplication = Autodesk.AutoCAD.ApplicationServices.Application;
+using Application = System.Windows.Forms.Application;
+using Autodesk.AutoCAD.ScaleList;
+using HostStandIn;
+using Xunit;
+
+namespace Tests
+{
+    public class ScaleListTests : HostTest, IDisposable
+    {
+        private static readonly string[] Defaults = { "1:1", "1:2", "1:4", "1:5", "1:8", "1:10", "1:16", "1:20", "1:30", "1:40", "1:50", "1:100", "2:1", "4:1", "8:1", "10:1", "100:1" };
+
+        // Message boxes are answered as they open: the text is kept, the reply is Yes (or the one given).
+        private readonly List<string> messages = new List<string>();
+        private DialogResult reply = DialogResult.Yes;
+        private readonly Timer watch = new Timer { Interval = 50 };
+
+        public ScaleListTests()
+        {
+            watch.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
+                {
+                    messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
+                    box.DialogResult = reply;
+                }
+            };
+            watch.Start();
+            OpenExample();
+            ScaleListHelpers.setHideScaleListResetConfirmWarning(false);
+        }
+
+        void IDisposable.Dispose()
+        {
+            watch.Dispose();
+            Dispose();
+        }
+
+        /// <summary>Each dialog shown gets the next handler, in order.</summary>
+        private static Action<Form> Dialogs(params Action<Form>[] handlers)
+        {
+            Queue<Action<Form>> queue = new Queue<Action<Form>>(handlers);
+            return form => queue.Dequeue()(form);
+        }
+
+        private static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
+        private static void Click(Form form, string button) => Find<Button>(form, button).PerformClick();
+        private static ListBox List(Form form) => Find<ListBox>(form, "ScaleListBox");
+        private static string[] Items(Form form) => List(form).Items.Cast<string>().ToArray();
+
+        private static void Select(Form form, params string[] names)
+        {
+            ListBox list = List(form);
+            list.ClearSelected();
+            foreach (string name in names) list.SetSelected(list.Items.IndexOf(name), true);
+        }
+
+        private static Action<Form> Scale(string name, string paper, string drawing) => form =>
+        {
+            Control nameBox = form.Controls.Find("ScaleNameComboBox", true).FirstOrDefault() ?? Find<TextBox>(form, "ScaleNameTextBox");
+            nameBox.Text = name;
+            Find<TextBox>(form, "PaperUnitsTextBox").Text = paper;
+            Find<TextBox>(form, "DrawingUnitsTextBox").Text = drawing;
+            Click(form, "okButton");
+        };
+
+        [Fact]
+        public void ScaleListEditChangesTheListAndOkSavesItInTheDrawing()
+        {
+            string[] shown = null;
+            Run(Dialogs(form =>
+            {
+                shown = Items(form);
+                Select(form, "1:2");
+                Click(form, "Add");
+                Select(form, "1:4");
+                Click(form, "EditButton");
+                Select(form, "1:5");
+                Click(form, "Delete");
+                Select(form, "1:1");
+                Click(form, "Down");
+                Select(form, "100:1");
+                Click(form, "Up");
+                Click(form, "OK");
+            }, Scale("1:3", "1", "3"), Scale("1:4 detail", "1", "4.5")), "SCALELISTEDIT");
+
+            Assert.Equal(Defaults, shown);
+            string[] expected = { "1:2", "1:1", "1:3", "1:4 detail", "1:8", "1:10", "1:16", "1:20", "1:30", "1:40", "1:50", "1:100", "2:1", "4:1", "8:1", "100:1", "10:1" };
+            Assert.Equal(expected, Db.scaleNames);
+            Assert.Equal(new[] { 1, 4.5 }, new[] { Db.scalePaperUnits[3], Db.scaleDrawingUnits[3] });
+
+            Run(Dialogs(form => { shown = Items(form); form.Close(); }), "SCALELISTEDIT");
+            Assert.Equal(expected, shown);
+            string file = TempFile("scales.txt");
+            Run("SAVEAS", file);
+            Assert.Equal(expected, DrawingFile.Read(file).scaleNames);
+        }
+
+        [Fact]
+        public void AddScaleSaysWhyItRefusesAName()
+        {
+            reply = DialogResult.No;
+            Run(Dialogs(form => { Click(form, "Add"); Click(form, "OK"); }, form =>
+            {
+                Scale("", "1", "3")(form);
+                Scale("1:2", "1", "3")(form);
+                Scale("1:3", "1", "none")(form);
+                Scale("1:3", "1", "3")(form);
+            }), "SCALELISTEDIT");
+
+            Assert.Equal(new[] { "Enter a name for the scale.", "A scale named \"1:2\" already exists. Do you want to replace it?",
+                "Paper units and drawing units must be numbers greater than zero." }, messages);
+            Assert.Equal(Defaults.Length + 1, Db.scaleNames.Count);
+            Assert.Contains("1:3", Db.scaleNames);
+        }
+
+        [Fact]
+        public void ObjectScaleListAddFormReturnsThePickedScales()
+        {
+            ObjectScaleListAddForm picker = new ObjectScaleListAddForm(new List<string> { "1:2", "1:5", "1:10" });
+            // Answers the dialog that the caller opens next.
+            Run(form =>
+            {
+                ListBox list = Find<ListBox>(form, "AddObjectScalesListBox");
+                list.SetSelected(2, true);
+                list.SetSelected(0, true);
+                Click(form, "OK");
+            });
+            Assert.Equal(DialogResult.OK, AcApplication.ShowModalDialog(AcApplication.MainWindow, picker));
+            Assert.Equal(new[] { "1:2", "1:10" }, picker.selectedScales);
+        }
+    }
+}
