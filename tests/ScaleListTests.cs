@@ -135,5 +135,154 @@ namespace Tests
             Assert.Equal(DialogResult.OK, AcApplication.ShowModalDialog(AcApplication.MainWindow, picker));
             Assert.Equal(new[] { "1:2", "1:10" }, picker.selectedScales);
         }
+
+        /// <summary>The default scales and an xref's scale 1:2_XREF in the drawing; the current annotation scale 1:50 is in use.</summary>
+        private void DefaultsWithXrefScaleAndCurrentScale()
+        {
+            Run(Dialogs(form => Click(form, "OK")), "SCALELISTEDIT");
+            Db.scaleNames.Add("1:2_XREF");
+            Db.scalePaperUnits.Add(1);
+            Db.scaleDrawingUnits.Add(2);
+            Db.xrefScaleNames.Add("1:2_XREF");
+            AcApplication.SetSystemVariable("CANNOSCALE", "1:50");
+        }
+
+        private static void Key(Form form, Keys key)
+        {
+            List(form).Focus();
+            Message m = Message.Create(form.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+            ((IMessageFilter)form).PreFilterMessage(ref m);
+        }
+
+        [Fact]
+        public void DeleteRemovesOnlyScalesNotInUse()
+        {
+            DefaultsWithXrefScaleAndCurrentScale();
+            var enabled = new List<string>();
+            Run(Dialogs(form =>
+            {
+                foreach (string[] selection in new[] { new[] { "1:2" }, new[] { "1:50" }, new[] { "1:1" }, new[] { "1:2_XREF" }, new[] { "1:2", "1:50" } })
+                {
+                    Select(form, selection);
+                    enabled.Add(Find<Button>(form, "Delete").Enabled + " " + Find<Button>(form, "EditButton").Enabled);
+                }
+                Click(form, "Delete");
+                Key(form, Keys.Delete);
+                Click(form, "OK");
+            }), "SCALELISTEDIT");
+
+            Assert.Equal(new[] { "True True", "False True", "False True", "False False", "False False" }, enabled);
+            Assert.Equal(new[] { "Some of the selected scales are in use and will not be deleted. Delete the others?" }, messages);
+            Assert.Equal(Defaults.Where(n => n != "1:2").Concat(new[] { "1:2_XREF" }), Db.scaleNames);
+        }
+
+        [Fact]
+        public void AddRefusesNamesInUseOrFromXrefsAndReplacesAScaleOnYes()
+        {
+            DefaultsWithXrefScaleAndCurrentScale();
+            Run(Dialogs(form => { Click(form, "Add"); Click(form, "OK"); }, form =>
+            {
+                Scale("1:50", "1", "3")(form);
+                Scale("1:2_xref", "1", "3")(form);
+                Scale("1:2", "1", "2.5")(form);
+            }), "SCALELISTEDIT");
+
+            Assert.Equal(new[] { "The scale \"1:50\" is in use and cannot be redefined.",
+                "The scale \"1:2_xref\" comes from an external reference and cannot be redefined.",
+                "A scale named \"1:2\" already exists. Do you want to replace it?" }, messages);
+            Assert.Equal(Defaults.Length + 1, Db.scaleNames.Count);
+            Assert.Equal(2.5, Db.scaleDrawingUnits[Db.scaleNames.IndexOf("1:2")]);
+        }
+
+        [Fact]
+        public void EditRenamesAScaleInUseButKeepsItsUnits()
+        {
+            DefaultsWithXrefScaleAndCurrentScale();
+            bool unitsLocked = false;
+            Run(Dialogs(form =>
+            {
+                Select(form, "1:50");
+                Click(form, "EditButton");
+                Click(form, "OK");
+            }, form =>
+            {
+                unitsLocked = Find<TextBox>(form, "PaperUnitsTextBox").ReadOnly;
+                Scale("1:2", "1", "50")(form);
+                Scale("Detail", "1", "50")(form);
+            }), "SCALELISTEDIT");
+
+            Assert.True(unitsLocked);
+            Assert.Equal(new[] { "A scale named \"1:2\" already exists." }, messages);
+            Assert.Equal("Detail", Db.scaleNames[10]);
+            Assert.Equal("Detail", AcApplication.GetSystemVariable("CANNOSCALE"));
+        }
+
+        [Fact]
+        public void ResetAsksThenRestoresTheDefaultsKeepingScalesInUse()
+        {
+            DefaultsWithXrefScaleAndCurrentScale();
+            Run(Dialogs(form =>
+            {
+                Click(form, "Add");
+                Select(form, "1:5");
+                Click(form, "Delete");
+                Click(form, "OK");
+            }, Scale("1:7", "1", "7")), "SCALELISTEDIT");
+            AcApplication.SetSystemVariable("CANNOSCALE", "1:7");
+            string[] before = Db.scaleNames.ToArray();
+
+            Run(Dialogs(form =>
+            {
+                Click(form, "ResetButton");
+                Assert.Equal(before, Items(form));
+                Click(form, "ResetButton");
+                Click(form, "ResetButton");
+                Click(form, "Cancel");
+            }, form => Click(form, "noButton"), form =>
+            {
+                Find<CheckBox>(form, "hideCheckBox").Checked = true;
+                Click(form, "yesButton");
+            }), "SCALELISTEDIT");
+
+            Assert.Equal(Defaults.Concat(new[] { "1:7", "1:2_XREF" }), Db.scaleNames);
+            Assert.True(ScaleListHelpers.getHideScaleListResetConfirmWarning());
+        }
+
+        [Fact]
+        public void CancelPutsBackTheListAsOpened()
+        {
+            Run(Dialogs(form => Click(form, "OK")), "SCALELISTEDIT");
+            Run(Dialogs(form =>
+            {
+                Click(form, "Add");
+                Select(form, "1:2");
+                Click(form, "Delete");
+                Select(form, "1:4");
+                Click(form, "Up");
+                Click(form, "Cancel");
+            }, Scale("1:3", "1", "3")), "SCALELISTEDIT");
+
+            Assert.Equal(Defaults, Db.scaleNames);
+        }
+
+        [Fact]
+        public void RenameInPlaceRefusesANameInUseByAnotherScale()
+        {
+            Run(Dialogs(form =>
+            {
+                foreach (string name in new[] { "1:4", "Half" })
+                {
+                    Select(form, "1:2");
+                    Key(form, Keys.F2);
+                    TextBox edit = List(form).Controls.OfType<TextBox>().Single();
+                    edit.Text = name;
+                    Find<Button>(form, "OK").Focus();
+                }
+                Click(form, "OK");
+            }), "SCALELISTEDIT");
+
+            Assert.Equal(new[] { "A scale named \"1:4\" already exists." }, messages);
+            Assert.Equal("Half", Db.scaleNames[1]);
+        }
     }
 }
