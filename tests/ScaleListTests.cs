@@ -266,6 +266,29 @@ namespace Tests
         }
 
         [Fact]
+        public void AddOffersTheDefaultScalesThatWereDeleted()
+        {
+            string[] offered = null;
+            Run(Dialogs(form =>
+            {
+                Select(form, "1:4", "1:20");
+                Click(form, "Delete");
+                Click(form, "Add");
+                Click(form, "OK");
+            }, form =>
+            {
+                ComboBox names = Find<ComboBox>(form, "ScaleNameComboBox");
+                offered = names.Items.Cast<string>().ToArray();
+                names.SelectedIndex = 1;
+                Click(form, "okButton");
+            }), "SCALELISTEDIT");
+
+            Assert.Equal(new[] { "1:4", "1:20" }, offered);
+            int at = Db.scaleNames.IndexOf("1:20");
+            Assert.Equal(new[] { 1.0, 20 }, new[] { Db.scalePaperUnits[at], Db.scaleDrawingUnits[at] });
+        }
+
+        [Fact]
         public void RenameInPlaceRefusesANameInUseByAnotherScale()
         {
             Run(Dialogs(form =>

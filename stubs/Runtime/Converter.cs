@@ -8,7 +8,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
 {
     public enum DistanceUnitFormat
     {
-        Current = -1,
         Scientific = 1,
         Decimal = 2,
         Engineering = 3,
@@ -29,7 +28,7 @@ namespace Autodesk.AutoCAD.Runtime
         public static double StringToDistance(string value, DistanceUnitFormat format)
         {
             string text = (value ?? "").Trim();
-            if (format == DistanceUnitFormat.Scientific || format == DistanceUnitFormat.Decimal || format == DistanceUnitFormat.Current)
+            if (format == DistanceUnitFormat.Scientific || format == DistanceUnitFormat.Decimal)
             {
                 NumberStyles styles = format == DistanceUnitFormat.Decimal ? NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint : NumberStyles.Float;
                 if (double.TryParse(text, styles, CultureInfo.InvariantCulture, out double number)) return number;
