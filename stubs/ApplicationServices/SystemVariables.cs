@@ -13,6 +13,8 @@ namespace HostStandIn
         {
             { "CMDECHO", (short)1 },
             { "CANNOSCALE", "1:1" },
+            { "PSTYLEMODE", (short)1 },
+            { "SETBYLAYERMODE", (short)127 },
         };
 
         public static object Get(Database db, string name)
