@@ -44,20 +44,23 @@ namespace Tests
             typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(settings, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
         }
 
-        /// <summary>Answers the message boxes shown meanwhile with their default button, collecting their texts.</summary>
-        private static List<string> AnswerMessageBoxes()
+        /// <summary>Runs the action, answering the message boxes shown meanwhile with their default button; returns their texts.</summary>
+        private static List<string> AnswerMessageBoxes(Action action)
         {
             List<string> texts = new List<string>();
-            Timer timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
+            using (Timer timer = new Timer { Interval = 100 })
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                timer.Tick += (s, e) =>
                 {
-                    texts.Add(string.Join(" ", box.Controls.Cast<Control>().Select(c => c.Text)) + " " + (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box));
-                    box.Close();
-                }
-            };
-            timer.Start();
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        texts.Add(string.Join(" ", box.Controls.Cast<Control>().Select(c => c.Text)) + " " + (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box));
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
             return texts;
         }
 
@@ -86,9 +89,8 @@ namespace Tests
         public void RssFeedsAreValidatedAgainstTheFeedBeforeTheyAreAdded()
         {
             string bad = Url + "/feeds/none", good = WebServices.FeedUrl("news");
-            List<string> messages = AnswerMessageBoxes();
             int tries = 0;
-            OpenSettings(dlg =>
+            List<string> messages = AnswerMessageBoxes(() => OpenSettings(dlg =>
             {
                 if (dlg is AddRSSSubscriptionDlg)
                 {
@@ -104,7 +106,7 @@ namespace Tests
                     Find<Button>(dlg, "mNewButton").PerformClick();
                     Find<Button>(dlg, "mOkButton").PerformClick();
                 }
-            });
+            }));
             Assert.Contains(messages, m => m.Contains("No RSS feed found at " + bad));
 
             List<string> listed = null;

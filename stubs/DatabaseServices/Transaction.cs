@@ -1,6 +1,6 @@
 // Stand-in for the host CAD program's transactions (Autodesk.AutoCAD.DatabaseServices).
-// Each object is snapshot when a transaction first opens it; Abort, or Dispose without Commit,
-// puts the snapshots back and drops the objects the transaction added.
+// Each object is snapshot when a transaction first opens it, the drawing's own fields when it starts; Abort,
+// or Dispose without Commit, puts the snapshots back and drops the objects the transaction added.
 using System;
 using System.Collections.Generic;
 using HostStandIn;
@@ -22,7 +22,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
 
         public Transaction TopTransaction => stack.Count == 0 ? null : stack[stack.Count - 1];
-        public int NumberOfActiveTransactions => stack.Count;
         internal Database Database => database;
 
         public DBObject GetObject(ObjectId id, OpenMode mode) => GetObject(id, mode, false);
@@ -45,13 +44,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
             TopTransaction?.Created.Add(obj);
         }
 
-        internal bool IsNew(DBObject obj)
-        {
-            foreach (Transaction tr in stack)
-                if (tr.Created.Contains(obj)) return true;
-            return false;
-        }
-
         internal void End(Transaction tr, bool commit)
         {
             int at = stack.IndexOf(tr);
@@ -71,6 +63,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             }
             foreach (KeyValuePair<DBObject, string> snapshot in tr.Snapshots)
                 DrawingFile.Restore(snapshot.Key, snapshot.Value);
+            DrawingFile.Restore(database, tr.Header);
             foreach (DBObject created in tr.Created)
                 database.Objects.Remove(created.handle);
         }
@@ -81,9 +74,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
         private readonly TransactionManager manager;
         internal readonly Dictionary<DBObject, string> Snapshots = new Dictionary<DBObject, string>();
         internal readonly List<DBObject> Created = new List<DBObject>();
+        internal readonly string Header;
         private bool ended;
 
-        internal Transaction(TransactionManager manager) { this.manager = manager; }
+        internal Transaction(TransactionManager manager) { this.manager = manager; Header = DrawingFile.Fields(manager.Database); }
 
         public TransactionManager TransactionManager => manager;
 

@@ -14,22 +14,7 @@ namespace Autodesk.AutoCAD.Runtime
     {
         Modal = 0,
         Transparent = 1,
-        UsePickSet = 2,
-        Redraw = 4,
-        NoPaperSpace = 0x40,
-        NoOem = 0x100,
-        Undefined = 0x200,
-        InProgress = 0x400,
-        Defun = 0x800,
-        NoNewStack = 0x10000,
-        NoInternalLock = 0x20000,
-        DocReadLock = 0x80000,
-        DocExclusiveLock = 0x100000,
         Session = 0x200000,
-        Interruptible = 0x400000,
-        NoHistory = 0x800000,
-        NoUndoMarker = 0x1000000,
-        NoBlockEditor = 0x2000000,
     }
 
     /// <summary>Marks a method the host runs when its command name is typed.</summary>
@@ -60,12 +45,12 @@ namespace Autodesk.AutoCAD.Runtime
     public enum ErrorStatus
     {
         OK = 0,
-        NotImplementedYet = 3,
+        Ok = 0,
+        InvalidName = 0x5a,
         InvalidInput = 5,
         KeyNotFound = 0x12b,
         DuplicateKey = 0x12c,
         WasErased = 0x142,
-        InvalidKey = 0x1b9,
         FileNotFound = 0x3e8,
         NotApplicable = 0x8b,
         NullObjectId = 0x5d,
