@@ -2,3 +2,4 @@
 namespace Autodesk.AutoCAD.GraphicsInterface { internal static class NamespaceAnchor { } }
 namespace Autodesk.AutoCAD.GraphicsSystem { internal static class NamespaceAnchor { } }
 namespace Autodesk.AutoCAD.PlottingServices { internal static class NamespaceAnchor { } }
+namespace Autodesk.AutoCAD.ApplicationServices.Core { internal static class NamespaceAnchor { } }

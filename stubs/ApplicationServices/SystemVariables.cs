@@ -16,6 +16,7 @@ namespace HostStandIn
             { "SHOWLAYERUSAGE", (short)0 },
             { "LAYEREVAL", (short)0 },
             { "LAYERNOTIFY", (short)0 },
+            { "CANNOSCALE", "1:1" },
             { "PSTYLEMODE", (short)1 },
             { "SETBYLAYERMODE", (short)127 },
         };
