@@ -66,7 +66,7 @@ namespace Autodesk.AutoCAD.DataExtraction
         public IDxFileReference CurrentFile { get; set; } = new DxFileReference("", "");
 
         /// <summary>The drawing files the list names: its files, and the drawings (*.dwg) in its folders.</summary>
-        public List<string> Resolve(string rootDir)
+        internal List<string> Resolve(string rootDir)
         {
             List<string> files = new List<string>();
             foreach (IDxFileReference file in Files)
