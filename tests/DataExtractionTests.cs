@@ -310,6 +310,34 @@ namespace Tests
         }
 
         [Fact]
+        public void EditingASettingsFileKeepsItsChoicesAndPlacesNoNewTable()
+        {
+            string dxe = Path.Combine(dir, "doors.dxe"), csv = Path.Combine(dir, "doors.csv");
+            RunWizard(dxe, csv);
+            File.Delete(csv);
+            string[] checkedTypes = null, checkedProperties = null;
+            Run(Wizard(wizard =>
+            {
+                Find<RadioButton>(wizard, "editRadio").Checked = true;
+                Find<TextBox>(wizard, "editTextBox").Text = dxe;
+                Click(wizard, "nextButton");
+                Assert.Equal(new[] { Path.Combine(dir, "Second.dwg") }, Find<ListBox>(wizard, "drawingsListBox").Items.Cast<string>());
+                Click(wizard, "nextButton");
+                checkedTypes = ((DataView)Find<DataGridView>(wizard, "objectsGrid").DataSource).Cast<DataRowView>().Where(r => (bool)r["CheckBox"]).Select(r => (string)r["Object"]).ToArray();
+                Click(wizard, "nextButton");
+                checkedProperties = ((DataView)Find<DataGridView>(wizard, "propertiesGrid").DataSource).Cast<DataRowView>().Where(r => (bool)r["CheckBox"]).Select(r => (string)r["GlobalName"]).ToArray();
+                for (int page = 0; page < 4; page++) Click(wizard, "nextButton");
+                Click(wizard, "finishButton");
+            }), "DATAEXTRACTION");
+            if (failure != null) throw failure;
+
+            Assert.Equal(new[] { "Door" }, checkedTypes);
+            Assert.Equal(new[] { "NUMBER", "WIDTH" }, checkedProperties);
+            Assert.Equal(DoorRows, File.ReadAllLines(csv));
+            Assert.Single(Db.Objects.Values.OfType<Table>());
+        }
+
+        [Fact]
         public void CommandLineFormRunsTheSettingsFileAgainAndRefusesAMissingFile()
         {
             string dxe = Path.Combine(dir, "doors.dxe"), csv = Path.Combine(dir, "doors.csv");
