@@ -142,6 +142,7 @@ namespace Tests
             RunWizard(dxe, csv);
 
             Assert.Contains("Select at least one object type to extract.", messages);
+            Assert.DoesNotContain("Quit the data extraction wizard?", messages);
             Assert.Equal(DoorRows, File.ReadAllLines(csv));
             Table table = Db.Objects.Values.OfType<Table>().Single();
             Assert.Equal("Doors", table.TextString(0, 0));
