@@ -117,5 +117,34 @@ namespace Tests
             Assert.Equal(new[] { "All", "4 OK", "Pick", "1 OK", "Pick cancelled", "0 Cancel" }, seen);
             Assert.Equal(0, monitor.LastNotifiedSSGetCount);
         }
+
+        [Fact]
+        public void ASelectionKeywordIsToldAroundItsHandlerAndListedUntilTheNextSelection()
+        {
+            OpenExample();
+            CommandLineMonitor monitor = Monitor;
+            var seen = new List<string>();
+            string Used() => string.Join(",", monitor.CurrentSSGetKeywordsUsed.ToArray());
+            InputStringEventHandler onBegin = (s, e) => seen.Add("begin " + e.Value + " " + Used()), onEnd = (s, e) => seen.Add("end " + e.Value);
+            GetInputEventHandler onEnded = (s, e) => seen.Add("ended " + Used());
+            Host.Commands["KWPICK"] = () =>
+            {
+                PromptSelectionOptions options = new PromptSelectionOptions();
+                options.SetKeywords("[Settings/Undo]", "Settings Undo");
+                options.KeywordInput += (s, e) => seen.Add("handler " + e.Input);
+                Doc.Editor.GetSelection(options);
+            };
+            monitor.BeginSSGetCustomKeywordCallback += onBegin;
+            monitor.EndSSGetCustomKeywordCallback += onEnd;
+            monitor.SelectEnded += onEnded;
+            Run("KWPICK", "s", "u", "all", "KWPICK", "12");
+            monitor.BeginSSGetCustomKeywordCallback -= onBegin;
+            monitor.EndSSGetCustomKeywordCallback -= onEnd;
+            monitor.SelectEnded -= onEnded;
+            Host.Commands.Remove("KWPICK");
+
+            Assert.Equal(new[] { "begin Settings Settings", "handler Settings", "end Settings", "begin Undo Settings,Undo", "handler Undo", "end Undo",
+                "ended Settings,Undo", "ended " }, seen);
+        }
     }
 }

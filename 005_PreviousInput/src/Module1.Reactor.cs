@@ -96,6 +96,13 @@ internal partial class Module1
 		{
 			if (Has(AcPiMonitorReactorImpl.ReactorFlags.kFireSelectEnded)) OnSelectEnded(Impl, (Acad.PromptStatus)status, count);
 		}
+
+		public override void CustomKeyword(string keyword, bool ended)
+		{
+			fixed (char* p = keyword)
+				if (!ended && Has(AcPiMonitorReactorImpl.ReactorFlags.kFireBeginSSGetCustomKeywordCallback)) OnBeginSSGetCustomKeyword(Impl, p);
+				else if (ended && Has(AcPiMonitorReactorImpl.ReactorFlags.kFireEndSSGetCustomKeywordCallback)) OnEndSSGetCustomKeyword(Impl, p);
+		}
 	}
 
 	internal static uint __native_dllmain_reason, __native_vcclrit_reason;

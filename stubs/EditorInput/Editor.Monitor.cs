@@ -15,6 +15,16 @@ namespace Autodesk.AutoCAD.EditorInput
         /// <summary>A selection prompt ends: the line that made the selection and its result.</summary>
         internal static event Action<Editor, string, PromptSelectionResult> SelectionEnded;
 
+        /// <summary>A selection prompt takes a keyword: before its handlers run (false) and after (true).</summary>
+        internal static event Action<Editor, string, bool> SelectionKeyword;
+
+        private void TakeKeyword(PromptSelectionOptions options, string keyword)
+        {
+            SelectionKeyword?.Invoke(this, keyword, false);
+            options.OnKeyword(keyword);
+            SelectionKeyword?.Invoke(this, keyword, true);
+        }
+
         private PromptSelectionResult Selected(string input, PromptSelectionResult result)
         {
             SelectionEnded?.Invoke(this, input, result);

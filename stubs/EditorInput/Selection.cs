@@ -76,7 +76,7 @@ namespace Autodesk.AutoCAD.EditorInput
                 string line = Prompt(options.MessageForAdding, out PromptStatus status);
                 if (status != PromptStatus.OK) return Selected(line, new PromptSelectionResult(status == PromptStatus.None ? PromptStatus.Error : status, null));
                 Keyword keyword = options.Keywords.Match(line);
-                if (keyword != null && !line.Equals("all", StringComparison.OrdinalIgnoreCase)) { options.OnKeyword(keyword.GlobalName); continue; }
+                if (keyword != null && !line.Equals("all", StringComparison.OrdinalIgnoreCase)) { TakeKeyword(options, keyword.GlobalName); continue; }
                 List<ObjectId> ids = Pick(line, options);
                 Host.WriteLine(ids.Count + " found");
                 if (ids.Count > 0) return Selected(line, new PromptSelectionResult(PromptStatus.OK, new SelectionSet(ids)));

@@ -31,6 +31,8 @@ namespace HostStandIn
         public virtual void SelectOperation(SelectionMode mode, PromptStatus status) { }
         /// <summary>... and ends with the number of objects selected.</summary>
         public virtual void SelectionEnded(PromptStatus status, int count) { }
+        /// <summary>A selection prompt takes a keyword: before its handlers run, then after (ended).</summary>
+        public virtual void CustomKeyword(string keyword, bool ended) { }
     }
 
     public static class MonitorService
@@ -39,13 +41,19 @@ namespace HostStandIn
         private static readonly Dictionary<string, int> modes = new Dictionary<string, int> { { "GetString", 64 }, { "GetKeywords", 128 }, { "GetSelection", 16384 } };
 
         /// <summary>Byte offsets in the input state block: UTF-16 texts end with a 0 character, numbers are 32-bit.</summary>
-        private const int CommandName = 0, Mode = 2052, Prompt = 2056, StringOut = 8234, Modes = 10336, Nesting = 10340, SSGetCount = 10348, Size = 10392;
+        private const int CommandName = 0, Mode = 2052, Prompt = 2056, StringOut = 8234, Modes = 10336, Nesting = 10340, SSGetCount = 10348, KeywordsUsed = 10352, Size = 10392;
 
         private static readonly List<MonitorReactor> reactors = new List<MonitorReactor>();
         private static readonly Dictionary<IntPtr, IntPtr> inputStates = new Dictionary<IntPtr, IntPtr>();
         /// <summary>The commands running, the innermost last: one typed while another runs is nested (transparent).</summary>
         private static readonly List<string> commands = new List<string>();
         private static int lastSelectionLength;
+        /// <summary>The keywords taken in the selection prompt running or last run, and the low memory that their list in the input
+        /// state points to (32-bit addresses): an array of entries, each the address of a text, then the texts.</summary>
+        private static readonly List<string> keywordsUsed = new List<string>();
+        private static IntPtr keywordList;
+        private const int KeywordListSize = 4096, KeywordEntries = 64;
+        private static bool selecting;
 
         [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
         private delegate int Query(int argument);
@@ -62,6 +70,9 @@ namespace HostStandIn
 
         [DllImport("hostnative")]
         private static extern void hostnative_register(Query active, Query depth, Query flags, Query ssLength);
+
+        [DllImport("hostnative")]
+        private static extern IntPtr hostnative_low(uint size);
 
         internal static void Start()
         {
@@ -83,6 +94,12 @@ namespace HostStandIn
             {
                 IntPtr document = editor.Document.UnmanagedObject, state = InputState(document);
                 int mode = ModeOf(kind);
+                if (kind == "GetSelection" && !selecting)
+                {
+                    selecting = true;
+                    keywordsUsed.Clear();
+                    WriteKeywordsUsed(document);
+                }
                 WriteText(state, Prompt, message);
                 Marshal.WriteInt32(state, Mode, mode);
                 Marshal.WriteInt32(state, Modes, mode);
@@ -100,11 +117,22 @@ namespace HostStandIn
             Editor.SelectionEnded += (editor, input, result) =>
             {
                 IntPtr document = editor.Document.UnmanagedObject;
+                selecting = false;
                 lastSelectionLength = result.Value?.Count ?? 0;
                 Marshal.WriteInt32(InputState(document), SSGetCount, lastSelectionLength);
                 SelectionMode mode = string.Equals(input, "all", StringComparison.OrdinalIgnoreCase) ? SelectionMode.All : SelectionMode.Pick;
                 ForDocument(document, r => r.SelectOperation(mode, result.Status));
                 ForDocument(document, r => r.SelectionEnded(result.Status, lastSelectionLength));
+            };
+            Editor.SelectionKeyword += (editor, keyword, ended) =>
+            {
+                IntPtr document = editor.Document.UnmanagedObject;
+                if (!ended)
+                {
+                    keywordsUsed.Add(keyword);
+                    WriteKeywordsUsed(document);
+                }
+                ForDocument(document, r => r.CustomKeyword(keyword, ended));
             };
         }
 
@@ -137,6 +165,23 @@ namespace HostStandIn
             IntPtr state = InputState(Active);
             WriteText(state, CommandName, commands.LastOrDefault() ?? "");
             Marshal.WriteInt32(state, Nesting, commands.Count);
+        }
+
+        /// <summary>Writes the keywords used into their low memory and their list's start and end into its input state.</summary>
+        private static void WriteKeywordsUsed(IntPtr document)
+        {
+            if (keywordList == IntPtr.Zero) keywordList = hostnative_low(KeywordListSize);
+            IntPtr list = keywordList;
+            int count = 0, at = 4 * KeywordEntries;
+            foreach (string keyword in keywordsUsed)
+            {
+                if (count == KeywordEntries || at + 2 * keyword.Length + 2 > KeywordListSize) break;
+                Marshal.WriteInt32(list, 4 * count++, (int)(list + at));
+                WriteText(list, at, keyword);
+                at += 2 * keyword.Length + 2;
+            }
+            Marshal.WriteInt32(InputState(document), KeywordsUsed + 4, (int)list);
+            Marshal.WriteInt32(InputState(document), KeywordsUsed + 8, (int)list + 4 * count);
         }
 
         /// <summary>Writes the text (at most 1023 characters) and its ending 0 character.</summary>
