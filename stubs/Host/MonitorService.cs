@@ -167,21 +167,20 @@ namespace HostStandIn
             Marshal.WriteInt32(state, Nesting, commands.Count);
         }
 
-        /// <summary>Writes the keywords used into their low memory and their list's start and end into its input state.</summary>
+        /// <summary>Writes the keywords used into their low memory and their list's start and end into the document's input state.</summary>
         private static void WriteKeywordsUsed(IntPtr document)
         {
             if (keywordList == IntPtr.Zero) keywordList = hostnative_low(KeywordListSize);
-            IntPtr list = keywordList;
             int count = 0, at = 4 * KeywordEntries;
             foreach (string keyword in keywordsUsed)
             {
                 if (count == KeywordEntries || at + 2 * keyword.Length + 2 > KeywordListSize) break;
-                Marshal.WriteInt32(list, 4 * count++, (int)(list + at));
-                WriteText(list, at, keyword);
+                Marshal.WriteInt32(keywordList, 4 * count++, (int)(keywordList + at));
+                WriteText(keywordList, at, keyword);
                 at += 2 * keyword.Length + 2;
             }
-            Marshal.WriteInt32(InputState(document), KeywordsUsed + 4, (int)list);
-            Marshal.WriteInt32(InputState(document), KeywordsUsed + 8, (int)list + 4 * count);
+            Marshal.WriteInt32(InputState(document), KeywordsUsed + 4, (int)keywordList);
+            Marshal.WriteInt32(InputState(document), KeywordsUsed + 8, (int)keywordList + 4 * count);
         }
 
         /// <summary>Writes the text (at most 1023 characters) and its ending 0 character.</summary>
