@@ -8,6 +8,7 @@ namespace Autodesk.AutoCAD.Internal
     {
         public static void Assert(bool condition) => Assert(condition, "");
         public static void Assert(bool condition, string message) { if (!condition) Host.WriteLine("Assertion failed. " + message); }
+        public static void Assert(bool condition, string message, string detail) => Assert(condition, message + " " + detail);
 
         /// <summary>The condition, checked as Assert does.</summary>
         public static bool Verify(bool condition) { Assert(condition); return condition; }
