@@ -119,7 +119,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ASelectionKeywordIsToldAroundItsHandlerAndListedUntilTheNextSelection()
+        public void ThePickfirstReadAndASelectionKeywordAreToldAndTheKeywordListedUntilTheNextSelection()
         {
             OpenExample();
             CommandLineMonitor monitor = Monitor;
@@ -127,24 +127,29 @@ namespace Tests
             string Used() => string.Join(",", monitor.CurrentSSGetKeywordsUsed.ToArray());
             InputStringEventHandler onBegin = (s, e) => seen.Add("begin " + e.Value + " " + Used()), onEnd = (s, e) => seen.Add("end " + e.Value);
             GetInputEventHandler onEnded = (s, e) => seen.Add("ended " + Used());
+            SelectEventHandler onPickfirst = (s, e) => seen.Add("pickfirst starts"), onPickfirstEnded = (s, e) => seen.Add("pickfirst ended");
             Host.Commands["KWPICK"] = () =>
             {
                 PromptSelectionOptions options = new PromptSelectionOptions();
                 options.SetKeywords("[Settings/Undo]", "Settings Undo");
                 options.KeywordInput += (s, e) => seen.Add("handler " + e.Input);
-                Doc.Editor.GetSelection(options);
+                if (Doc.Editor.SelectImplied().Status != PromptStatus.OK) Doc.Editor.GetSelection(options);
             };
             monitor.BeginSSGetCustomKeywordCallback += onBegin;
             monitor.EndSSGetCustomKeywordCallback += onEnd;
             monitor.SelectEnded += onEnded;
+            monitor.PickfirstWillStart += onPickfirst;
+            monitor.PickfirstEnded += onPickfirstEnded;
             Run("KWPICK", "s", "u", "all", "KWPICK", "12");
+            monitor.PickfirstWillStart -= onPickfirst;
+            monitor.PickfirstEnded -= onPickfirstEnded;
             monitor.BeginSSGetCustomKeywordCallback -= onBegin;
             monitor.EndSSGetCustomKeywordCallback -= onEnd;
             monitor.SelectEnded -= onEnded;
             Host.Commands.Remove("KWPICK");
 
-            Assert.Equal(new[] { "begin Settings Settings", "handler Settings", "end Settings", "begin Undo Settings,Undo", "handler Undo", "end Undo",
-                "ended Settings,Undo", "ended " }, seen);
+            Assert.Equal(new[] { "pickfirst starts", "pickfirst ended", "begin Settings Settings", "handler Settings", "end Settings",
+                "begin Undo Settings,Undo", "handler Undo", "end Undo", "ended Settings,Undo", "pickfirst starts", "pickfirst ended", "ended " }, seen);
         }
     }
 }

@@ -103,6 +103,12 @@ internal partial class Module1
 				if (!ended && Has(AcPiMonitorReactorImpl.ReactorFlags.kFireBeginSSGetCustomKeywordCallback)) OnBeginSSGetCustomKeyword(Impl, p);
 				else if (ended && Has(AcPiMonitorReactorImpl.ReactorFlags.kFireEndSSGetCustomKeywordCallback)) OnEndSSGetCustomKeyword(Impl, p);
 		}
+
+		public override void Pickfirst(bool ended)
+		{
+			if (!ended && Has(AcPiMonitorReactorImpl.ReactorFlags.kFirePickfirstWillStart)) OnPickfirstWillStart(Impl);
+			else if (ended && Has(AcPiMonitorReactorImpl.ReactorFlags.kFirePickfirstEnded)) OnPickfirstEnded(Impl);
+		}
 	}
 
 	internal static uint __native_dllmain_reason, __native_vcclrit_reason;

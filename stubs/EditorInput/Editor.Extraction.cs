@@ -20,9 +20,9 @@ namespace Autodesk.AutoCAD.EditorInput
 
         public void SetImpliedSelection(ObjectId[] selectedObjects) => implied = selectedObjects ?? new ObjectId[0];
 
-        public PromptSelectionResult SelectImplied() => implied.Length == 0
+        public PromptSelectionResult SelectImplied() => ReadPickfirst(() => implied.Length == 0
             ? new PromptSelectionResult(PromptStatus.Error, null)
-            : new PromptSelectionResult(PromptStatus.OK, new SelectionSet(new List<ObjectId>(implied)));
+            : new PromptSelectionResult(PromptStatus.OK, new SelectionSet(new List<ObjectId>(implied))));
 
         public PromptSelectionResult GetSelection(PromptSelectionOptions options, SelectionFilter filter) => GetSelection(options);
     }

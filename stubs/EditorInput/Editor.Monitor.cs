@@ -25,6 +25,17 @@ namespace Autodesk.AutoCAD.EditorInput
             SelectionKeyword?.Invoke(this, keyword, true);
         }
 
+        /// <summary>The pickfirst selection is read: before (false) and after (true).</summary>
+        internal static event Action<Editor, bool> PickfirstRead;
+
+        private PromptSelectionResult ReadPickfirst(Func<PromptSelectionResult> read)
+        {
+            PickfirstRead?.Invoke(this, false);
+            PromptSelectionResult result = read();
+            PickfirstRead?.Invoke(this, true);
+            return result;
+        }
+
         private PromptSelectionResult Selected(string input, PromptSelectionResult result)
         {
             SelectionEnded?.Invoke(this, input, result);

@@ -33,6 +33,8 @@ namespace HostStandIn
         public virtual void SelectionEnded(PromptStatus status, int count) { }
         /// <summary>A selection prompt takes a keyword: before its handlers run, then after (ended).</summary>
         public virtual void CustomKeyword(string keyword, bool ended) { }
+        /// <summary>The pickfirst selection is read: before, then after (ended).</summary>
+        public virtual void Pickfirst(bool ended) { }
     }
 
     public static class MonitorService
@@ -134,6 +136,7 @@ namespace HostStandIn
                 }
                 ForDocument(document, r => r.CustomKeyword(keyword, ended));
             };
+            Editor.PickfirstRead += (editor, ended) => ForDocument(editor.Document.UnmanagedObject, r => r.Pickfirst(ended));
         }
 
         public static void AddReactor(MonitorReactor reactor) => reactors.Add(reactor);
