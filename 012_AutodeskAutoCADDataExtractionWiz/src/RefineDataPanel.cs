@@ -1324,8 +1324,7 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
             return idx;
         }
 
-        // The grid's columns in display order, hidden ones too. (Mono's GetFirstColumn and
-        // GetNextColumn match no column with the None filter, so the walk is done here.)
+        // The grid's columns in display order, hidden ones too.
         private DataGridViewColumn FirstColumn()
         {
             return dataGridView.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).FirstOrDefault();

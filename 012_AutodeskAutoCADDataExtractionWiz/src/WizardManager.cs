@@ -430,8 +430,8 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
 
             using (WizardBase wb = wizardDialog as WizardBase)
             {
-                // Owned by the host main window, the dialog stays tied to the application window
-                // (a top-level form cannot take a parent).
+                // Ownership by the host main window keeps the dialog tied to the application
+                // window.
                 wb.Owner = Control.FromHandle(Autodesk.AutoCAD.ApplicationServices.Application.MainWindow.Handle) as Form;
 
                 // Show wizard
