@@ -27,11 +27,6 @@ namespace Autodesk.InfoCenter
             BackColor = Color.White;
         }
 
-        public PanelCtrl Panel
-        {
-            get { return mPanel; }
-        }
-
         /// <summary>
         /// Builds the panel's controls from the node; the footer's Settings button calls settings,
         /// its Close button and the panel's tail close the palette.

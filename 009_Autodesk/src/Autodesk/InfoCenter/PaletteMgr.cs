@@ -59,11 +59,6 @@ namespace Autodesk.InfoCenter
             mPollTimer.Start();
         }
 
-        public InfoToolbar Toolbar
-        {
-            get { return mToolbar; }
-        }
-
         /// <summary>
         /// The palette open now, or null.
         /// </summary>
