@@ -29,7 +29,7 @@ namespace Tests
             {
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                 {
-                    messages.Add((string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(box));
+                    messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
                     Button answer = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text == messageAnswer);
                     if (answer != null) answer.PerformClick(); else box.Close();
                 }

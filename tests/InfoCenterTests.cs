@@ -161,7 +161,7 @@ namespace Tests
             typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(settings, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
         }
 
-        /// <summary>Runs the action, answering the message boxes shown meanwhile with their default button; returns their texts.</summary>
+        /// <summary>Runs the action, closing the message boxes shown meanwhile; returns their texts (Mono keeps them in a field of its message box form).</summary>
         private static List<string> AnswerMessageBoxes(Action action)
         {
             List<string> texts = new List<string>();
@@ -171,7 +171,7 @@ namespace Tests
                 {
                     foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                     {
-                        texts.Add(string.Join(" ", box.Controls.Cast<Control>().Select(c => c.Text)) + " " + (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box));
+                        texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
                         box.Close();
                     }
                 };
