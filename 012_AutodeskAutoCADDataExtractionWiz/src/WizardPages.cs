@@ -82,6 +82,20 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
             return grid;
         }
 
+        /// <summary>
+        /// The global names of the grid's checked rows become the selection.
+        /// </summary>
+        protected static void ReadChecked(DataGridView grid, DataView view, List<string> selection)
+        {
+            grid.EndEdit();
+            selection.Clear();
+            foreach (DataRowView row in view)
+            {
+                if ((bool)row["CheckBox"])
+                    selection.Add((string)row["GlobalName"]);
+            }
+        }
+
         protected void Message(string text)
         {
             MessageBox.Show(text, LocalResources.GetString("ExtractAlert"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -347,14 +361,8 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
         /// </summary>
         private void SaveSelection()
         {
-            grid.EndEdit();
             ObjectPanelData objects = Data.ObjectPanelData;
-            objects.SelectedTypes.Clear();
-            foreach (DataRowView row in view)
-            {
-                if ((bool)row["CheckBox"])
-                    objects.SelectedTypes.Add((string)row["GlobalName"]);
-            }
+            ReadChecked(grid, view, objects.SelectedTypes);
             objects.SaveCommittedSelection();
             objects.SelectAllType = false;
         }
@@ -438,15 +446,8 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
 
         private void SaveSelection()
         {
-            grid.EndEdit();
-            PropertyPanelData properties = Data.PropertyPanelData;
-            properties.SelectedProperties.Clear();
-            foreach (DataRowView row in view)
-            {
-                if ((bool)row["CheckBox"])
-                    properties.SelectedProperties.Add((string)row["GlobalName"]);
-            }
-            properties.SaveCommittedSelection();
+            ReadChecked(grid, view, Data.PropertyPanelData.SelectedProperties);
+            Data.PropertyPanelData.SaveCommittedSelection();
         }
 
         public override bool TryPrevious()
