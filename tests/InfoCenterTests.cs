@@ -98,7 +98,7 @@ namespace Tests
             AddFeed(feed, titles[0]);
             lock (WebServices.Feeds) WebServices.Feeds[feed].Add(titles[1]);
 
-            PaletteMgr.mManager.CheckCommCenter();
+            ClickButton(1);
             Assert.NotNull(Balloon);
             while (!titles.Contains(Balloon.ResultItem.Title)) Press("mNextButton");
             int index = Balloon.BalloonIdx;
@@ -110,7 +110,6 @@ namespace Tests
             Press("mCloseButton");
             Assert.Null(Balloon);
 
-            ClickButton(1);
             Assert.Equal(PaletteType.CommCenter, Palette.Type);
             Assert.Equal(titles, Links.Where(l => titles.Contains(l.Title)).Select(l => l.Title));
         }

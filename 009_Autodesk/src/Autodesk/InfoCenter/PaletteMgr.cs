@@ -175,7 +175,7 @@ namespace Autodesk.InfoCenter
         /// Reads the communication center's sources: the CAD manager's channel, the channels
         /// signed up to, and the RSS feeds. Items not seen before are new and get a balloon.
         /// </summary>
-        public void CheckCommCenter()
+        private void CheckCommCenter()
         {
             LoadConfiguration();
             BalloonPanelConfiguration balloon = mConfig.mBalloonConfiguration;
