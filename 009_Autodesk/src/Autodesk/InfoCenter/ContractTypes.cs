@@ -23,7 +23,5 @@ namespace Autodesk.InfoCenter
 
     public enum InetStatus
     {
-        Success,
-        Failed,
     }
 }
