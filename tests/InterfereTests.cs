@@ -34,19 +34,10 @@ namespace Tests
         public void InterfereAddsTheOverlapAndErasesItOnCloseWhenChecked()
         {
             OpenDrawing();
-            var seen = new List<string>();
-            Run(Results(false, true, form =>
-            {
-                seen.Add(Find<Label>(form, "labelResultsCount").Text);
-                Label index = Find<Label>(form, "labelCurrentIndex");
-                foreach (string button in new[] { "btNext", "btNext", "btNext", "btBack", "btBack" })
-                {
-                    Find<Button>(form, button).PerformClick();
-                    seen.Add(index.Visible ? index.Text : "all");
-                }
-            }), "INTERFERE", "all", "");
+            string count = null;
+            Run(Results(false, true, form => count = Find<Label>(form, "labelResultsCount").Text), "INTERFERE", "all", "");
 
-            Assert.Equal(new[] { "1", "1 of 1", "all", "1 of 1", "all", "1 of 1" }, seen);
+            Assert.Equal("1", count);
             Assert.Contains("Interfering pairs: 1", Output);
             Assert.Equal(4, Solids.Count);
             Assert.Equal("((5,5,5),(10,10,10))", Added.GeometricExtents.ToString());
@@ -121,17 +112,21 @@ namespace Tests
         public void SteppingHighlightsAndZoomsToThePairAndClosingUnhighlights()
         {
             OpenDrawing();
-            var highlighted = new List<string>();
+            var seen = new List<string>();
             string view = null;
             Run(Results(false, true, form =>
             {
-                Find<Button>(form, "btNext").PerformClick();
-                highlighted.Add(string.Join(",", Solids.Where(s => s.highlighted).Select(s => s.Handle.ToString())));
+                Label index = Find<Label>(form, "labelCurrentIndex");
+                foreach (string button in new[] { "btNext", "btNext", "btNext", "btBack", "btBack" })
+                {
+                    Find<Button>(form, button).PerformClick();
+                    seen.Add((index.Visible ? index.Text : "all") + " " + string.Join(",", Solids.Where(s => s.highlighted).Select(s => s.Handle.ToString())));
+                }
                 ViewTableRecord current = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.Editor.currentView;
                 view = current.CenterPoint.X + " " + current.CenterPoint.Y + " " + current.Width;
             }), "INTERFERE", "all", "");
 
-            Assert.Equal(new[] { "20,21" }, highlighted);
+            Assert.Equal(new[] { "1 of 1 20,21", "all ", "1 of 1 20,21", "all ", "1 of 1 20,21" }, seen);
             Assert.Equal("7.5 7.5 15", view);
             Assert.DoesNotContain(Solids, s => s.highlighted);
         }

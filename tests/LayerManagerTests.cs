@@ -300,23 +300,33 @@ namespace Tests
         }
 
         [Fact]
-        public void LayerGroupFilterTakesTheLayersOfTheSelectedObjects()
+        public void LayerGroupFilterTakesTheLayersOfTheSelectedObjectsAndPlusLayerOpensOnIt()
         {
-            string[] listed = null, tree = null;
+            string[] listed = null, reopened = null, tree = null;
             Run(form =>
             {
                 MainForm dialog = (MainForm)form;
-                Item(dialog.TreeContextMenu, "New Group Filter").PerformClick();
-                Tree(form).SelectedNode.EndEdit(true);
-                Item(Item(dialog.TreeContextMenu, "Select Layers"), "Add").PerformClick();
-                listed = Names(Grid(form));
-                Item(dialog.TreeContextMenu, "Delete").PerformClick();
-                tree = Tree(form).Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+                if (listed == null)
+                {
+                    Item(dialog.TreeContextMenu, "New Group Filter").PerformClick();
+                    Tree(form).SelectedNode.EndEdit(true);
+                    Item(Item(dialog.TreeContextMenu, "Select Layers"), "Add").PerformClick();
+                    listed = Names(Grid(form));
+                }
+                else
+                {
+                    reopened = new[] { Tree(form).SelectedNode.Text }.Concat(Names(Grid(form))).ToArray();
+                    Item(dialog.TreeContextMenu, "Delete").PerformClick();
+                    tree = Tree(form).Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+                }
                 Find<Button>(form, "btnOK_").PerformClick();
-            }, "LAYER", "10,13");
+            }, "LAYER", "10,13", "+LAYER", "group filter1", "+LAYER", "nosuch");
 
             Assert.Equal(new[] { "A", "B" }, listed);
+            Assert.Equal(new[] { "Group Filter1", "A", "B" }, reopened);
             Assert.Equal(new[] { "All Used Layers" }, tree);
+            Assert.Contains("Enter a layer filter name [All/All Used Layers/Unreconciled New Layers/Viewport Overrides/Group Filter1] <All>", Output);
+            Assert.Contains("No layer filter of that name.", Output);
         }
 
         [Fact]
@@ -334,31 +344,6 @@ namespace Tests
 
             Assert.Equal(new[] { "A", "B" }, quick);
             Assert.Equal(new[] { "0" }, inverted);
-        }
-
-        [Fact]
-        public void PlusLayerOpensTheDialogOnTheNamedFilter()
-        {
-            string[] listed = null;
-            Run(form =>
-            {
-                MainForm dialog = (MainForm)form;
-                if (listed == null)
-                {
-                    Item(dialog.TreeContextMenu, "New Group Filter").PerformClick();
-                    Tree(form).SelectedNode.EndEdit(true);
-                    Item(Item(dialog.TreeContextMenu, "Select Layers"), "Add").PerformClick();
-                    Find<Button>(form, "btnOK_").PerformClick();
-                    listed = new string[0];
-                    return;
-                }
-                listed = new[] { Tree(form).SelectedNode.Text }.Concat(Names(Grid(form))).ToArray();
-                Find<Button>(form, "btnCancel_").PerformClick();
-            }, "LAYER", "13", "+LAYER", "group filter1", "+LAYER", "nosuch");
-
-            Assert.Equal(new[] { "Group Filter1", "B" }, listed);
-            Assert.Contains("Enter a layer filter name [All/All Used Layers/Unreconciled New Layers/Viewport Overrides/Group Filter1] <All>", Output);
-            Assert.Contains("No layer filter of that name.", Output);
         }
 
         [Fact]

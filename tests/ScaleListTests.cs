@@ -103,24 +103,6 @@ namespace Tests
         }
 
         [Fact]
-        public void AddScaleSaysWhyItRefusesAName()
-        {
-            reply = DialogResult.No;
-            Run(Dialogs(form => { Click(form, "Add"); Click(form, "OK"); }, form =>
-            {
-                Scale("", "1", "3")(form);
-                Scale("1:2", "1", "3")(form);
-                Scale("1:3", "1", "none")(form);
-                Scale("1:3", "1", "3")(form);
-            }), "SCALELISTEDIT");
-
-            Assert.Equal(new[] { "Enter a name for the scale.", "A scale named \"1:2\" already exists. Do you want to replace it?",
-                "Paper units and drawing units must be numbers greater than zero." }, messages);
-            Assert.Equal(Defaults.Length + 1, Db.scaleNames.Count);
-            Assert.Contains("1:3", Db.scaleNames);
-        }
-
-        [Fact]
         public void ObjectScaleListAddFormReturnsThePickedScales()
         {
             ObjectScaleListAddForm picker = new ObjectScaleListAddForm(new List<string> { "1:2", "1:5", "1:10" });
@@ -177,19 +159,25 @@ namespace Tests
         }
 
         [Fact]
-        public void AddRefusesNamesInUseOrFromXrefsAndReplacesAScaleOnYes()
+        public void AddSaysWhyItRefusesANameOrUnitsAndReplacesAScaleOnYes()
         {
             DefaultsWithXrefScaleAndCurrentScale();
             Run(Dialogs(form => { Click(form, "Add"); Click(form, "OK"); }, form =>
             {
+                Scale("", "1", "3")(form);
                 Scale("1:50", "1", "3")(form);
                 Scale("1:2_xref", "1", "3")(form);
+                reply = DialogResult.No;
+                Scale("1:2", "1", "2.5")(form);
+                reply = DialogResult.Yes;
+                Scale("1:2", "1", "none")(form);
                 Scale("1:2", "1", "2.5")(form);
             }), "SCALELISTEDIT");
 
-            Assert.Equal(new[] { "The scale \"1:50\" is in use and cannot be redefined.",
-                "The scale \"1:2_xref\" comes from an external reference and cannot be redefined.",
-                "A scale named \"1:2\" already exists. Do you want to replace it?" }, messages);
+            string replace = "A scale named \"1:2\" already exists. Do you want to replace it?";
+            Assert.Equal(new[] { "Enter a name for the scale.", "The scale \"1:50\" is in use and cannot be redefined.",
+                "The scale \"1:2_xref\" comes from an external reference and cannot be redefined.", replace, replace,
+                "Paper units and drawing units must be numbers greater than zero.", replace }, messages);
             Assert.Equal(Defaults.Length + 1, Db.scaleNames.Count);
             Assert.Equal(2.5, Db.scaleDrawingUnits[Db.scaleNames.IndexOf("1:2")]);
         }

@@ -50,10 +50,7 @@ namespace Autodesk.AutoCAD.ScaleList
 			PaperUnitsTextBox.Text = ScaleListForm.scaleNum[index].ToString(CultureInfo.InvariantCulture);
 			DrawingUnitsTextBox.Text = ScaleListForm.scaleDenom[index].ToString(CultureInfo.InvariantCulture);
 			PaperUnitsTextBox.ReadOnly = DrawingUnitsTextBox.ReadOnly = referenced;
-
 			outString = "";
-			outNum = 0.0;
-			outDenom = 0.0;
 		}
 
 		private void InitializeComponent()
@@ -186,9 +183,6 @@ namespace Autodesk.AutoCAD.ScaleList
 
 		private void cancelClick(Object sender, System.EventArgs e)
 		{
-			outString = "";
-			outNum = 0.0;
-			outDenom = 0.0;
 			Close();
 		}
 	}
