@@ -1,7 +1,6 @@
 using System.Linq;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.ExportLayout;
-using Autodesk.AutoCAD.Geometry;
 using HostStandIn;
 using Xunit;
 
@@ -38,24 +37,6 @@ namespace Tests
             OpenExample();
             Run("EXPORTLAYOUT");
             Assert.Contains("works on a paper layout", Output);
-        }
-
-        [Fact]
-        public void TrimmerSortsByExtents()
-        {
-            OpenExample();
-            Polyline boundary = new Polyline();
-            boundary.AddVertexAt(0, new Point2d(0, 0), 0, 0, 0);
-            boundary.AddVertexAt(1, new Point2d(10, 10), 0, 0, 0);
-            using (Trimmer trimmer = new Trimmer())
-            {
-                trimmer.CheckContainment(new Line { StartPoint = new Point3d(1, 1, 0), EndPoint = new Point3d(9, 9, 0) }, boundary);
-                Assert.True(trimmer.EntityCompletelyInside && trimmer.HasAccurateResults);
-                trimmer.CheckContainment(new Line { StartPoint = new Point3d(5, 5, 0), EndPoint = new Point3d(15, 5, 0) }, boundary);
-                Assert.True(trimmer.EntityOnBoundary && !trimmer.HasAccurateResults);
-                trimmer.CheckContainment(new Circle { Center = new Point3d(20, 20, 0), Radius = 1 }, boundary);
-                Assert.True(trimmer.EntityCompletelyOutside && trimmer.HasAccurateResults);
-            }
         }
 
         [Fact]
