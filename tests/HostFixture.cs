@@ -37,8 +37,8 @@ namespace Tests
         protected static Database Db => Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.Database;
         protected string Output => output.ToString();
 
-        /// <summary>Opens a copy of the example drawing, or a new drawing.</summary>
-        protected static void OpenExample(bool example = true) => Host.Open(example ? Path.Combine(Folder, "Example.txt") : null);
+        /// <summary>Opens a copy of the example drawing.</summary>
+        protected static void OpenExample() => Host.Open(Path.Combine(Folder, "Example.txt"));
 
         protected static string TempFile(string name) => Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + "-" + name);
 
