@@ -164,7 +164,7 @@ namespace Autodesk.AutoCAD.DataExtraction
         public Type Type { get; set; }
         public string GlobalName { get; set; }
         public string DisplayName { get; set; }
-        public bool IsInUse { get; set; } = true;
+        public bool IsInUse => true;
         public Dictionary<string, IDxPropertyDescriptor> PropertyMap { get; } = new Dictionary<string, IDxPropertyDescriptor>();
     }
 

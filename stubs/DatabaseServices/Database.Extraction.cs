@@ -4,11 +4,7 @@ using Autodesk.AutoCAD.Geometry;
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {
-    public partial class DatabaseIOEventArgs : EventArgs
-    {
-        internal DatabaseIOEventArgs(string fileName) { FileName = fileName; }
-        public string FileName { get; }
-    }
+    public partial class DatabaseIOEventArgs : EventArgs { }
 
     public delegate void DatabaseIOEventHandler(object sender, DatabaseIOEventArgs e);
 
@@ -24,7 +20,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         /// <summary>Raised after the drawing has been saved to a file.</summary>
         public event DatabaseIOEventHandler SaveComplete;
-        internal void OnSaveComplete() => SaveComplete?.Invoke(this, new DatabaseIOEventArgs(fileName));
+        internal void OnSaveComplete() => SaveComplete?.Invoke(this, new DatabaseIOEventArgs());
 
         /// <summary>The table styles by name; a drawing always has the Standard style.</summary>
         public ObjectId TableStyleDictionaryId => tableStyleDictionary;

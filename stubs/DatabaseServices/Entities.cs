@@ -61,7 +61,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public ObjectId LinetypeId { get => linetypeId; set => linetypeId = value; }
         public Color Color { get => color; set => color = value; }
         public LineWeight LineWeight { get => lineWeight; set => lineWeight = value; }
-        public ObjectId BlockId => OwnerId;
 
         /// <summary>The box that holds the entity; each kind of entity works out its own.</summary>
         public virtual Extents3d GeometricExtents => throw new Runtime.Exception(Runtime.ErrorStatus.NotApplicable, GetType().Name + " has no extents");
@@ -100,7 +99,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         private readonly List<Point2d> vertices = new List<Point2d>();
 
         public bool Closed { get; set; }
-        public int NumberOfVertices => vertices.Count;
 
         public void AddVertexAt(int index, Point2d point, double bulge, double startWidth, double endWidth)
         {

@@ -1,5 +1,4 @@
 // Stand-in for the host CAD program's result buffers (Autodesk.AutoCAD.DatabaseServices): only the members the parts call.
-using System.Collections.Generic;
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {
@@ -11,27 +10,19 @@ namespace Autodesk.AutoCAD.DatabaseServices
     /// <summary>One value of a result buffer and its DXF type code.</summary>
     public struct TypedValue
     {
-        public TypedValue(int typeCode, object value) { TypeCode = (short)typeCode; Value = value; }
+        public TypedValue(int typeCode, object value) { TypeCode = (short)typeCode; }
         public short TypeCode { get; }
-        public object Value { get; }
     }
 
-    /// <summary>A list of typed values.</summary>
+    /// <summary>A list of typed values; the stand-in's are empty.</summary>
     public partial class ResultBuffer
     {
-        private readonly List<TypedValue> values = new List<TypedValue>();
-
-        public ResultBufferEnumerator GetEnumerator() => new ResultBufferEnumerator(values);
+        public ResultBufferEnumerator GetEnumerator() => new ResultBufferEnumerator();
     }
 
     public partial class ResultBufferEnumerator
     {
-        private readonly List<TypedValue> values;
-        private int at = -1;
-
-        internal ResultBufferEnumerator(List<TypedValue> values) { this.values = values; }
-
-        public bool MoveNext() => ++at < values.Count;
-        public TypedValue Current => values[at];
+        public bool MoveNext() => false;
+        public TypedValue Current => throw new System.InvalidOperationException();
     }
 }

@@ -101,14 +101,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
             return Entries[key];
         }
 
-        public ObjectId SetAt(string key, DBObject value)
-        {
-            Database.TransactionManager.Touch(this);
-            ObjectId id = value.database == null ? Database.Add(value, handle) : value.ObjectId;
-            Entries[key] = id;
-            return id;
-        }
-
         public IEnumerator GetEnumerator()
         {
             foreach (KeyValuePair<string, ObjectId> entry in Entries)
@@ -121,7 +113,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public string LayoutName { get; set; } = "";
         public int TabOrder { get; set; }
         public ObjectId BlockTableRecordId { get; set; }
-        public bool ModelType => TabOrder == 0;
     }
 
     /// <summary>The layouts of the working drawing.</summary>

@@ -79,7 +79,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         internal Transaction(TransactionManager manager) { this.manager = manager; Header = DrawingFile.Fields(manager.Database); }
 
-        public TransactionManager TransactionManager => manager;
 
         public DBObject GetObject(ObjectId id, OpenMode mode) => GetObject(id, mode, false);
         public DBObject GetObject(ObjectId id, OpenMode mode, bool openErased) => GetObject(id, mode, openErased, false);

@@ -31,7 +31,6 @@ namespace Autodesk.AutoCAD.EditorInput
         private readonly List<Keyword> keywords = new List<Keyword>();
 
         public string Default { get; set; }
-        public int Count => keywords.Count;
         public void Add(string globalAndLocalName) => keywords.Add(new Keyword(globalAndLocalName, globalAndLocalName));
         public void Add(string globalName, string localName) => keywords.Add(new Keyword(globalName, localName));
 

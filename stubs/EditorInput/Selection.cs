@@ -49,7 +49,6 @@ namespace Autodesk.AutoCAD.EditorInput
         internal SelectionSet(List<ObjectId> ids) { this.ids = ids; }
 
         public int Count => ids.Count;
-        public SelectedObject this[int index] => new SelectedObject(ids[index]);
         public ObjectId[] GetObjectIds() => ids.ToArray();
 
         public IEnumerator GetEnumerator()

@@ -7,11 +7,7 @@ namespace Autodesk.AutoCAD.Runtime
 {
     public sealed partial class CommandMethodAttribute
     {
-        public CommandMethodAttribute(string groupName, string globalName, string localizedNameId, CommandFlags flags) : this(groupName, globalName, flags)
-        {
-            LocalizedNameId = localizedNameId;
-        }
-        public string LocalizedNameId { get; }
+        public CommandMethodAttribute(string groupName, string globalName, string localizedNameId, CommandFlags flags) : this(groupName, globalName, flags) { }
     }
 
     public static partial class SystemObjects

@@ -25,11 +25,9 @@ namespace Autodesk.AutoCAD.Runtime
         public CommandMethodAttribute(string globalName, CommandFlags flags) : this(null, globalName, flags) { }
         public CommandMethodAttribute(string groupName, string globalName, CommandFlags flags)
         {
-            GroupName = groupName;
             GlobalName = globalName;
             Flags = flags;
         }
-        public string GroupName { get; }
         public string GlobalName { get; }
         public CommandFlags Flags { get; }
     }
@@ -38,8 +36,7 @@ namespace Autodesk.AutoCAD.Runtime
     [AttributeUsage(AttributeTargets.All)]
     public sealed partial class WrapperAttribute : Attribute
     {
-        public WrapperAttribute(string wrappedClass) { WrappedClass = wrappedClass; }
-        public string WrappedClass { get; }
+        public WrapperAttribute(string wrappedClass) { }
     }
 
     public enum ErrorStatus
