@@ -10,7 +10,6 @@ namespace Autodesk.AutoCAD.Colors
         ByLayer = 0xC1,
         ByColor = 0xC2,
         ByAci = 0xC3,
-        None = 0xC8,
     }
 
     /// <summary>A colour: by layer, by block, an index colour (1-255) or a true colour.</summary>

@@ -7,10 +7,10 @@ using System.Linq;
 namespace Autodesk.AutoCAD.DatabaseServices
 {
     [Flags]
-    public enum DataLinkOption { None = 0, Anonymous = 1, PersistCache = 2, DisableInLongTransaction = 4 }
+    public enum DataLinkOption { Anonymous = 1, DisableInLongTransaction = 4 }
 
     [Flags]
-    public enum UpdateOption { None = 0, SkipFormat = 0x20000 }
+    public enum UpdateOption { SkipFormat = 0x20000 }
 
     public sealed partial class DataLink : DBObject
     {

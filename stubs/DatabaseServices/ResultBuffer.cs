@@ -2,10 +2,7 @@
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {
-    public enum DxfCode
-    {
-        Start = 0,
-    }
+    public enum DxfCode { }
 
     /// <summary>One value of a result buffer and its DXF type code.</summary>
     public struct TypedValue

@@ -10,13 +10,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public enum CellClass { Data = 1, Label = 2 }
 
     [Flags]
-    public enum TableCopyOptions { None = 0, FillTarget = 0x40, ColumnWidth = 0x80000, RowHeight = 0x100000 }
+    public enum TableCopyOptions { FillTarget = 0x40, ColumnWidth = 0x80000, RowHeight = 0x100000 }
 
-    public enum DataType { Unknown = 0, Long = 1, Double = 2, String = 4, Date = 8, Point = 0x10, ObjectId = 0x40, General = 0x200 }
+    public enum DataType { Long = 1, Double = 2, String = 4, Date = 8, General = 0x200 }
 
-    public enum UnitType { Unitless = 0, Distance = 1, Angle = 2, Area = 4, Volume = 8 }
+    public enum UnitType { Unitless = 0 }
 
-    public enum ReservedStringEnumType { Unknown = 0, GeneralFormat = 18 }
+    public enum ReservedStringEnumType { GeneralFormat = 18 }
 
     public sealed partial class CellRange
     {

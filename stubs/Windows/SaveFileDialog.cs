@@ -9,7 +9,7 @@ namespace Autodesk.AutoCAD.Windows
     public partial class SaveFileDialog
     {
         [Flags]
-        public enum SaveFileDialogFlags { None = 0, DefaultIsFolder = 1, AllowUrls = 2, NoUrls = 4, NoTestFileCreate = 8, NoNetworkButton = 0x10 }
+        public enum SaveFileDialogFlags { AllowUrls = 2, NoTestFileCreate = 8, NoNetworkButton = 0x10 }
 
         private readonly string title, defaultName, extension;
 
