@@ -338,11 +338,11 @@ namespace Autodesk.AutoCAD.DataExtraction
             foreach (XElement c in element.Elements("Column"))
                 report.cols.Add(new DxColumn2
                 {
-                    GlobalName = (string)c.Attribute("name"), DisplayName = (string)c.Attribute("display"), Flags = (DxFlag)Enum.Parse(typeof(DxFlag), (string)c.Attribute("flags")),
-                    Filter = (string)c.Attribute("filter"), SubTotalMode = (DxSubTotalMode)Enum.Parse(typeof(DxSubTotalMode), (string)c.Attribute("footer")),
-                    CombineMode = (DxCombineMode)Enum.Parse(typeof(DxCombineMode), (string)c.Attribute("combine")), Formula = (string)c.Attribute("formula"),
+                    GlobalName = (string)c.Attribute("name"), DisplayName = (string)c.Attribute("display"), Flags = DxExtractionSettings.Enum<DxFlag>(c.Attribute("flags")),
+                    Filter = (string)c.Attribute("filter"), SubTotalMode = DxExtractionSettings.Enum<DxSubTotalMode>(c.Attribute("footer")),
+                    CombineMode = DxExtractionSettings.Enum<DxCombineMode>(c.Attribute("combine")), Formula = (string)c.Attribute("formula"),
                     DisplayedFormula = (string)c.Attribute("displayedFormula"), Type = (string)c.Attribute("name") == CountColumn ? typeof(int) : typeof(double),
-                    FormatInfo = new FormatInfo { Format = (string)c.Attribute("format"), DataType = (DataType)Enum.Parse(typeof(DataType), (string)c.Attribute("dataType")) },
+                    FormatInfo = new FormatInfo { Format = (string)c.Attribute("format"), DataType = DxExtractionSettings.Enum<DataType>(c.Attribute("dataType")) },
                 });
             return report;
         }

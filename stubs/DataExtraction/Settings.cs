@@ -156,7 +156,7 @@ namespace Autodesk.AutoCAD.DataExtraction
             return settings;
         }
 
-        private static T Enum<T>(XAttribute value) => (T)System.Enum.Parse(typeof(T), value.Value);
+        internal static T Enum<T>(XAttribute value) => (T)System.Enum.Parse(typeof(T), value.Value);
 
         /// <summary>Settings from an old extraction template: its block names and attributes, from the current drawing.</summary>
         public static IDxExtractionSettings FromTemplate(Template template) => FromTemplate(template, false);

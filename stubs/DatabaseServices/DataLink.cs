@@ -1,5 +1,5 @@
 // Stand-in for the host CAD program's data links (Autodesk.AutoCAD.DatabaseServices): only the members the parts call.
-// A link names a data adapter by id and a connection string; the adapter registered under that id gives the link's data.
+// A link names a data adapter by id and a connection string; the data extraction's adapter gives the link's data.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,12 +14,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
     public sealed partial class DataLink : DBObject
     {
-        /// <summary>The data adapters by id: each turns a connection string into rows of cell texts.</summary>
-        public static readonly Dictionary<string, Func<string, string[][]>> Adapters = new Dictionary<string, Func<string, string[][]>>
-        {
-            { DataExtraction.DxDataLinkAdapter.Id, DataExtraction.DxDataLinkAdapter.Fetch },
-        };
-
         public string DataAdapterId { get; set; } = "";
         public DataLinkOption DataLinkOption { get; set; }
         public string ConnectionString { get; set; } = "";
@@ -27,7 +21,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public string ToolTip { get; set; } = "";
         public int UpdateOption { get; set; }
 
-        internal string[][] Fetch() => Adapters.TryGetValue(DataAdapterId, out var adapter) ? adapter(ConnectionString) : new string[0][];
+        /// <summary>The rows of cell texts its data adapter gives; the stand-in knows the extraction's adapter only.</summary>
+        internal string[][] Fetch() => DataAdapterId == DataExtraction.DxDataLinkAdapter.Id ? DataExtraction.DxDataLinkAdapter.Fetch(ConnectionString) : new string[0][];
     }
 
     /// <summary>The drawing's data links, kept in a dictionary of their own.</summary>

@@ -27,17 +27,12 @@ namespace Autodesk.AutoCAD.Internal
         public static DialogResult InvokeDataTypeDialog(DataType dataType, UnitType unitType, string format, object value, int options, Form parent,
             string title, string helpTopic, out DataType newDataType, out UnitType newUnitType, out string newFormat)
         {
-            using (Form form = new Form { Text = title, Width = 320, Height = 150, FormBorderStyle = FormBorderStyle.FixedDialog, Name = "DataTypeDialog" })
+            ComboBox type = new ComboBox { Name = "dataType", DropDownStyle = ComboBoxStyle.DropDownList };
+            type.Items.AddRange(new object[] { DataType.General, DataType.Long, DataType.Double, DataType.String, DataType.Date });
+            type.SelectedItem = dataType;
+            TextBox text = new TextBox { Name = "format", Text = format ?? "" };
+            using (Form form = new FieldsForm(title, "OK", type, text))
             {
-                ComboBox type = new ComboBox { Name = "dataType", DropDownStyle = ComboBoxStyle.DropDownList, Left = 10, Top = 10, Width = 280 };
-                type.Items.AddRange(new object[] { DataType.General, DataType.Long, DataType.Double, DataType.String, DataType.Date });
-                type.SelectedItem = dataType;
-                TextBox text = new TextBox { Name = "format", Left = 10, Top = 40, Width = 280, Text = format ?? "" };
-                Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Left = 130, Top = 75 };
-                Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Left = 215, Top = 75 };
-                form.Controls.AddRange(new Control[] { type, text, ok, cancel });
-                form.AcceptButton = ok;
-                form.CancelButton = cancel;
                 DialogResult result = Host.ShowDialog(parent ?? Host.MainWindow, form);
                 newDataType = type.SelectedItem is DataType t ? t : dataType;
                 newUnitType = unitType;

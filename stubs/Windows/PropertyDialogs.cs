@@ -11,23 +11,14 @@ using AcColor = Autodesk.AutoCAD.Colors.Color;
 namespace Autodesk.AutoCAD.Windows
 {
     /// <summary>The form of the property dialogs: a title, a box of choices and OK/Cancel.</summary>
-    internal sealed class ChoiceForm : Form
+    internal sealed class ChoiceForm : FieldsForm
     {
-        internal readonly ComboBox Choice = new ComboBox { Left = 12, Top = 12, Width = 260 };
+        internal ComboBox Choice => (ComboBox)Controls[0];
 
-        internal ChoiceForm(string title, object[] choices, string current)
+        internal ChoiceForm(string title, object[] choices, string current) : base(title, "OK", new ComboBox())
         {
-            Text = title;
-            ClientSize = new System.Drawing.Size(284, 80);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
             Choice.Items.AddRange(choices);
             Choice.Text = current ?? "";
-            Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Left = 116, Top = 44 };
-            Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Left = 197, Top = 44 };
-            Controls.AddRange(new Control[] { Choice, ok, cancel });
-            AcceptButton = ok;
-            CancelButton = cancel;
         }
 
         /// <summary>Shows the form; the text chosen, or null when cancelled.</summary>

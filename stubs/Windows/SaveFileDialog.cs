@@ -22,14 +22,9 @@ namespace Autodesk.AutoCAD.Windows
 
         public DialogResult ShowDialog()
         {
-            using (Form form = new Form { Text = title, Name = "SaveFileDialog", Width = 420, Height = 120, FormBorderStyle = FormBorderStyle.FixedDialog })
+            TextBox name = new TextBox { Name = "fileName", Text = defaultName ?? "" };
+            using (Form form = new FieldsForm(title, "Save", name))
             {
-                TextBox name = new TextBox { Name = "fileName", Left = 10, Top = 10, Width = 390, Text = defaultName ?? "" };
-                Button save = new Button { Text = "Save", DialogResult = DialogResult.OK, Left = 240, Top = 45 };
-                Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Left = 325, Top = 45 };
-                form.Controls.AddRange(new Control[] { name, save, cancel });
-                form.AcceptButton = save;
-                form.CancelButton = cancel;
                 DialogResult result = Host.ShowDialog(Host.MainWindow, form);
                 Filename = Path.HasExtension(name.Text) ? name.Text : name.Text + "." + extension;
                 return result;
