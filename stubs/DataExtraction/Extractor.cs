@@ -68,19 +68,14 @@ namespace Autodesk.AutoCAD.DataExtraction
         /// <summary>The drawing files the list names: its files, and the drawings (*.dwg) in its folders.</summary>
         internal List<string> Resolve(string rootDir)
         {
-            List<string> files = new List<string>();
-            foreach (IDxFileReference file in Files)
+            string Found(IDxFileReference reference)
             {
-                string path = file.Resolve(rootDir);
-                if (path.Length == 0) throw new Runtime.Exception(Runtime.ErrorStatus.FileNotFound, file.ToString());
-                files.Add(path);
+                string path = reference.Resolve(rootDir);
+                return path.Length > 0 ? path : throw new Runtime.Exception(Runtime.ErrorStatus.FileNotFound, reference.ToString());
             }
+            List<string> files = Files.Select(Found).ToList();
             foreach (IDxFolder folder in Folders)
-            {
-                string path = folder.Folder.Resolve(rootDir);
-                if (path.Length == 0) throw new Runtime.Exception(Runtime.ErrorStatus.FileNotFound, folder.Folder.ToString());
-                files.AddRange(Directory.GetFiles(path, "*.dwg", folder.IncludeSubFolders ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly).OrderBy(f => f));
-            }
+                files.AddRange(Directory.GetFiles(Found(folder.Folder), "*.dwg", folder.IncludeSubFolders ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly).OrderBy(f => f));
             return files.Distinct(StringComparer.OrdinalIgnoreCase).ToList();
         }
     }
@@ -154,7 +149,7 @@ namespace Autodesk.AutoCAD.DataExtraction
             {
                 case BlockAttributePropertyDescriptor attribute: return attribute.GetValue(entity);
                 case PropertyInfo property: return PropertyType == typeof(string) ? property.GetValue(entity)?.ToString() : property.GetValue(entity);
-                default: return GlobalName == "AcDxObjectTypeName" || GlobalName == "AcDxObjectTypeGlobalName" ? typeName : null;
+                default: return typeName; // the name and type name columns
             }
         }
     }
@@ -292,8 +287,8 @@ namespace Autodesk.AutoCAD.DataExtraction
             {
                 type = new DxTypeDescriptor { Type = entity.GetType(), GlobalName = name, DisplayName = name };
                 DiscoveredTypesAndProperties.Add(type);
-                Add(type, "AcDxObjectTypeName", "Name", "General", typeof(string), null);
-                Add(type, "AcDxObjectTypeGlobalName", "Type name", "General", typeof(string), null);
+                Add(type, DxReport.NameColumn, "Name", "General", typeof(string), null);
+                Add(type, DxReport.TypeColumn, "Type name", "General", typeof(string), null);
                 foreach (string general in new[] { "Layer", "Color" })
                     Add(type, general, general, "General", typeof(string), typeof(Entity).GetProperty(general));
                 foreach (PropertyInfo property in entity.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))

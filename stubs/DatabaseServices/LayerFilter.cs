@@ -203,7 +203,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 root.AllowNested = true;
                 root.NestedFilters.Add(BuiltIn("All Used Layers", "USED==TRUE"));
                 root.NestedFilters.Add(BuiltIn("Unreconciled New Layers", "RECONCILED==FALSE"));
-                root.NestedFilters.Add(new ViewportOverridesFilter());
+                root.NestedFilters.Add(BuiltIn("Viewport Overrides", null, new ViewportOverridesFilter()));
                 List<LayerFilter> read = new List<LayerFilter>();
                 foreach (string line in layerFilters ?? new List<string>())
                 {
@@ -235,10 +235,15 @@ namespace Autodesk.AutoCAD.DatabaseServices
             }
         }
 
-        private static LayerFilter BuiltIn(string name, string expression) => new LayerFilter
+        private static LayerFilter BuiltIn(string name, string expression, LayerFilter filter = null)
         {
-            Name = name, FilterExpression = expression, AllowDelete = false, AllowRename = false, AllowNested = false, DynamicallyGenerated = true,
-        };
+            filter = filter ?? new LayerFilter();
+            filter.Name = name;
+            filter.FilterExpression = expression;
+            filter.AllowDelete = filter.AllowRename = filter.AllowNested = false;
+            filter.DynamicallyGenerated = true;
+            return filter;
+        }
 
         private static void Store(LayerFilter parent, int parentIndex, List<string> lines)
         {
@@ -254,13 +259,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         /// <summary>The built-in filter of the layers that have overrides in the current viewport.</summary>
         private sealed class ViewportOverridesFilter : LayerFilter
         {
-            public ViewportOverridesFilter()
-            {
-                Name = "Viewport Overrides";
-                AllowDelete = AllowRename = AllowNested = false;
-                DynamicallyGenerated = true;
-            }
-
             public override bool Filter(LayerTableRecord layer)
             {
                 ObjectIdCollection viewports = layer.Database.GetViewports(false);
