@@ -19,7 +19,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public DataLinkManager DataLinkManager => new DataLinkManager(this);
 
         /// <summary>Raised after the drawing has been saved to a file.</summary>
-        public event DatabaseIOEventHandler SaveComplete;
+        [field: NonSerialized] public event DatabaseIOEventHandler SaveComplete;
         internal void OnSaveComplete() => SaveComplete?.Invoke(this, new DatabaseIOEventArgs());
 
         /// <summary>The table styles by name; a drawing always has the Standard style.</summary>

@@ -44,7 +44,7 @@ namespace HostStandIn
         public static void Write(Database db, string path)
         {
             StringBuilder text = new StringBuilder();
-            text.Append("Database ").AppendLine(Save(db));
+            text.Append("Database ").AppendLine(Fields(db));
             text.Append("SystemVariables");
             foreach (KeyValuePair<string, object> sysvar in db.systemVariables)
                 text.Append(' ').Append(sysvar.Key).Append('=').Append(Quote(Format(sysvar.Value)));
@@ -60,9 +60,6 @@ namespace HostStandIn
             return (DBObject)Activator.CreateInstance(type, true);
         }
 
-        /// <summary>The object's fields as one line of text.</summary>
-        internal static string Fields(object obj) => Save(obj);
-
         /// <summary>Puts back the fields that Fields wrote; those it left out were null.</summary>
         internal static void Restore(DBObject obj, string fields) => Load(obj, fields, obj.database, true);
         internal static void Restore(Database db, string fields) => Load(db, fields, db, true);
@@ -76,7 +73,8 @@ namespace HostStandIn
 
         private static string Key(FieldInfo field) => field.Name.StartsWith("<") ? field.Name.Substring(1, field.Name.IndexOf('>') - 1) : field.Name;
 
-        private static string Save(object obj)
+        /// <summary>The object's fields as one line of text.</summary>
+        internal static string Fields(object obj)
         {
             List<string> parts = new List<string>();
             foreach (FieldInfo field in Persistent(obj.GetType()))
@@ -107,7 +105,7 @@ namespace HostStandIn
                 foreach (DictionaryEntry entry in map) { atoms.Add(Quote(Format(entry.Key))); atoms.Add(Quote(Format(entry.Value))); }
                 return string.Join(",", atoms);
             }
-            if (value is IList list && !(value is string))
+            if (value is IList list)
                 return string.Join(",", list.Cast<object>().Select(v => Quote(Format(v))));
             return Quote(Format(value));
         }
@@ -130,20 +128,17 @@ namespace HostStandIn
         private static object Parse(Type type, List<string> atoms, Database db)
         {
             if (type != typeof(string) && typeof(IEnumerable).IsAssignableFrom(type) && atoms.Count == 1 && atoms[0].Length == 0) atoms.Clear();
-            if (type.IsGenericType && typeof(IDictionary).IsAssignableFrom(type))
+            if (typeof(IDictionary).IsAssignableFrom(type))
             {
-                IDictionary map = (IDictionary)Activator.CreateInstance(type);
-                if (type.GetConstructor(new[] { typeof(IEqualityComparer<string>) }) != null)
-                    map = (IDictionary)Activator.CreateInstance(type, StringComparer.OrdinalIgnoreCase);
+                IDictionary map = (IDictionary)Activator.CreateInstance(type, StringComparer.OrdinalIgnoreCase);
                 Type[] args = type.GetGenericArguments();
                 for (int i = 0; i + 1 < atoms.Count; i += 2) map[Atom(args[0], atoms[i], db)] = Atom(args[1], atoms[i + 1], db);
                 return map;
             }
-            if (typeof(IList).IsAssignableFrom(type) && type != typeof(string))
+            if (typeof(IList).IsAssignableFrom(type))
             {
                 IList list = (IList)Activator.CreateInstance(type);
-                Type item = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
-                foreach (string atom in atoms) list.Add(Atom(item, atom, db));
+                foreach (string atom in atoms) list.Add(Atom(type.GetGenericArguments()[0], atom, db));
                 return list;
             }
             return Atom(type, atoms[0], db);
@@ -151,8 +146,6 @@ namespace HostStandIn
 
         private static object Atom(Type type, string text, Database db)
         {
-            Type inner = Nullable.GetUnderlyingType(type);
-            if (inner != null) type = inner;
             if (type == typeof(string)) return text;
             if (type == typeof(ObjectId)) return db == null || text == "0" ? ObjectId.Null : new ObjectId(db, long.Parse(text, NumberStyles.HexNumber));
             if (type == typeof(long)) return long.Parse(text, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
