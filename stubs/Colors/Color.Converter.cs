@@ -9,7 +9,8 @@ namespace Autodesk.AutoCAD.Colors
     [TypeConverter(typeof(ColorTypeConverter))]
     public sealed partial class Color : IComparable, IDisposable
     {
-        private static readonly string[] Names = { "red", "yellow", "green", "cyan", "blue", "magenta", "white" };
+        /// <summary>The names of the index colours 1 to 7.</summary>
+        internal static readonly string[] Names = { "red", "yellow", "green", "cyan", "blue", "magenta", "white" };
 
         /// <summary>The colour on screen: the first nine index colours as the host shows them, other indexes grey.</summary>
         public System.Drawing.Color ColorValue

@@ -6,12 +6,10 @@ namespace Autodesk.AutoCAD.Internal
 {
     public partial class TrueColorPicker : ComboBox
     {
-        private static readonly string[] Named = { "Red", "Yellow", "Green", "Cyan", "Blue", "Magenta", "White" };
-
         public TrueColorPicker()
         {
             DropDownStyle = ComboBoxStyle.DropDownList;
-            for (short i = 1; i <= 255; i++) Items.Add(i <= Named.Length ? i + " " + Named[i - 1] : i.ToString());
+            for (short i = 1; i <= 255; i++) Items.Add(i <= Color.Names.Length ? i + " " + Color.Names[i - 1] : i.ToString());
         }
 
         /// <summary>Selects the colour's entry; a colour that is not an index colour selects none.</summary>

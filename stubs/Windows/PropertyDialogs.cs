@@ -37,8 +37,8 @@ namespace Autodesk.AutoCAD.Windows
         /// <summary>Takes an index (1-255), a colour name, "r,g,b", and BYLAYER/BYBLOCK where included.</summary>
         public DialogResult ShowDialog()
         {
-            string[] choices = { "red", "yellow", "green", "cyan", "blue", "magenta", "white" };
-            using (ChoiceForm form = new ChoiceForm("Select Color", IncludeByBlockByLayer ? choices.Concat(new[] { "BYLAYER", "BYBLOCK" }).ToArray() : choices, Color.ToString()))
+            string[] choices = IncludeByBlockByLayer ? AcColor.Names.Concat(new[] { "BYLAYER", "BYBLOCK" }).ToArray() : AcColor.Names;
+            using (ChoiceForm form = new ChoiceForm("Select Color", choices, Color.ToString()))
             {
                 string text = form.Ask();
                 if (text == null) return DialogResult.Cancel;
