@@ -1,6 +1,8 @@
 // Stand-in for the host CAD program's visual styles (Autodesk.AutoCAD.DatabaseServices): named objects of the
 // drawing's visual style dictionary, only their names and ids.
+using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Linq;
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {
@@ -10,12 +12,14 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         internal ObjectId visualStyleDictionary;
 
-        /// <summary>The names of the drawing's visual styles; none when the drawing has no visual style dictionary.</summary>
+        /// <summary>The drawing's visual styles; none when the drawing has no visual style dictionary.</summary>
+        internal IEnumerable<DBDictionaryEntry> VisualStyles => visualStyleDictionary.IsValid
+            ? ((DBDictionary)visualStyleDictionary.Target).Cast<DBDictionaryEntry>() : Enumerable.Empty<DBDictionaryEntry>();
+
         public StringCollection GetVisualStyleList()
         {
             StringCollection names = new StringCollection();
-            if (visualStyleDictionary.IsValid)
-                foreach (DBDictionaryEntry entry in (DBDictionary)visualStyleDictionary.Target) names.Add(entry.Key);
+            names.AddRange(VisualStyles.Select(e => e.Key).ToArray());
             return names;
         }
     }

@@ -57,6 +57,4 @@ namespace Autodesk.AutoCAD.Internal
         /// <summary>Product flags: none is set in the stand-in.</summary>
         public static bool IsFlagOn(int flag) => false;
     }
-
-    public partial class ResourceUtil { }
 }

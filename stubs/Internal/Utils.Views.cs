@@ -17,22 +17,16 @@ namespace Autodesk.AutoCAD.Internal
         /// <summary>The name of the working drawing's visual style, or "" where the id names none.</summary>
         public static string visualStyleName(ObjectId id)
         {
-            foreach (DBDictionaryEntry entry in VisualStyles())
+            foreach (DBDictionaryEntry entry in HostApplicationServices.WorkingDatabase.VisualStyles)
                 if (entry.Value == id) return entry.Key;
             return "";
         }
 
         public static ObjectId visualStyleId(string name)
         {
-            foreach (DBDictionaryEntry entry in VisualStyles())
+            foreach (DBDictionaryEntry entry in HostApplicationServices.WorkingDatabase.VisualStyles)
                 if (string.Equals(entry.Key, name, System.StringComparison.OrdinalIgnoreCase)) return entry.Value;
             return ObjectId.Null;
-        }
-
-        private static System.Collections.IEnumerable VisualStyles()
-        {
-            ObjectId dictionary = HostApplicationServices.WorkingDatabase.visualStyleDictionary;
-            return dictionary.IsValid ? (DBDictionary)dictionary.Target : (System.Collections.IEnumerable)new DBDictionaryEntry[0];
         }
     }
 }
