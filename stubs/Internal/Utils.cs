@@ -10,10 +10,7 @@ namespace Autodesk.AutoCAD.Internal
     {
         /// <summary>Adds a command at run time, as a part does that has no [CommandMethod] for it.</summary>
         public static void AddCommand(string cmdGroupName, string cmdGlobalName, string cmdLocalName, CommandFlags cmdFlags, CommandCallback func)
-        {
-            Host.Commands[cmdGlobalName] = () => func();
-            Host.CommandFlagsByName[cmdGlobalName] = cmdFlags;
-        }
+            => Host.AddCommand(cmdGlobalName, cmdFlags, () => func());
 
         public static void RemoveCommand(string cmdGroupName, string cmdGlobalName)
         {
