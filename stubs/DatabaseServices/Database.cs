@@ -103,8 +103,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             foreach (ObjectId id in ids)
             {
                 Entity source = (Entity)id.Target;
-                Entity copy = (Entity)DrawingFile.Create(source.GetType().Name);
-                DrawingFile.Restore(copy, DrawingFile.Fields(source));
+                Entity copy = (Entity)DrawingFile.Copy(source);
                 copy.layerId = CopyRecord(source.layerId, target.layerTable);
                 copy.linetypeId = CopyRecord(source.linetypeId, target.linetypeTable);
                 target.Add(copy, modelSpace);
@@ -118,8 +117,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             SymbolTableRecord record = (SymbolTableRecord)source.Target;
             SymbolTable table = (SymbolTable)targetTable.Target;
             if (table.Has(record.Name)) return table[record.Name];
-            SymbolTableRecord copy = (SymbolTableRecord)DrawingFile.Create(record.GetType().Name);
-            DrawingFile.Restore(copy, DrawingFile.Fields(record));
+            SymbolTableRecord copy = (SymbolTableRecord)DrawingFile.Copy(record);
             if (copy is LayerTableRecord layer)
                 layer.LinetypeObjectId = CopyRecord(((LayerTableRecord)record).LinetypeObjectId, targetTable.Database.linetypeTable);
             return targetTable.Database.Add(copy, targetTable.HandleValue);

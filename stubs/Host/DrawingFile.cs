@@ -54,10 +54,18 @@ namespace HostStandIn
             File.WriteAllText(path, text.ToString());
         }
 
-        internal static DBObject Create(string kind)
+        private static DBObject Create(string kind)
         {
             if (!Kinds.TryGetValue(kind, out Type type)) throw new InvalidDataException("unknown kind of object: " + kind);
             return (DBObject)Activator.CreateInstance(type, true);
+        }
+
+        /// <summary>A new object of the same kind with the same fields, in no database; its object ids are null.</summary>
+        internal static DBObject Copy(DBObject source)
+        {
+            DBObject copy = Create(source.GetType().Name);
+            Restore(copy, Fields(source));
+            return copy;
         }
 
         /// <summary>Puts back the fields that Fields wrote; those it left out were null.</summary>
