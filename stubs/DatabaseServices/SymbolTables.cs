@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using Autodesk.AutoCAD.Colors;
 
 namespace Autodesk.AutoCAD.DatabaseServices
@@ -36,10 +37,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             return Database.Add(record, handle);
         }
 
-        public IEnumerator GetEnumerator()
-        {
-            foreach (DBObject obj in Database.Owned(handle)) yield return obj.ObjectId;
-        }
+        public IEnumerator GetEnumerator() => Database.Owned(handle).Select(obj => obj.ObjectId).GetEnumerator();
     }
 
     public abstract partial class SymbolTableRecord : DBObject
@@ -75,10 +73,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public ObjectId AppendEntity(Entity entity) => Database.Add(entity, handle);
 
-        public IEnumerator GetEnumerator()
-        {
-            foreach (DBObject obj in Database.Owned(handle)) yield return obj.ObjectId;
-        }
+        public IEnumerator GetEnumerator() => Database.Owned(handle).Select(obj => obj.ObjectId).GetEnumerator();
     }
 
     public struct DBDictionaryEntry
