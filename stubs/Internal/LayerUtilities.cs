@@ -48,7 +48,7 @@ namespace Autodesk.AutoCAD.Internal
         public static int LineWeightToPixel(LineWeight lineWeight) => Math.Max(1, (int)lineWeight / 25);
 
         /// <summary>Layer states are not part of the stand-in: the dialogs print that they are absent.</summary>
-        public static void ShowLayerStateSaveDialog() => Host.WriteLine("Layer states are not available in the host stand-in.");
+        public static void ShowLayerStateSaveDialog() => ShowLayerStateManagerDialog();
         public static void ShowLayerStateManagerDialog() => Host.WriteLine("Layer states are not available in the host stand-in.");
     }
 
