@@ -9,7 +9,7 @@ namespace Autodesk.AutoCAD.Windows
     public partial class SaveFileDialog
     {
         [Flags]
-        public enum SaveFileDialogFlags { None = 0, DefaultIsFolder = 1, AllowUrls = 2, NoUrls = 4, NoTestFileCreate = 8, NoNetworkButton = 0x10 }
+        public enum SaveFileDialogFlags { AllowUrls = 2, NoTestFileCreate = 8, NoNetworkButton = 0x10 }
 
         private readonly string title, defaultName, extension;
 
@@ -22,14 +22,9 @@ namespace Autodesk.AutoCAD.Windows
 
         public DialogResult ShowDialog()
         {
-            using (Form form = new Form { Text = title, Name = "SaveFileDialog", Width = 420, Height = 120, FormBorderStyle = FormBorderStyle.FixedDialog })
+            TextBox name = new TextBox { Name = "fileName", Text = defaultName ?? "" };
+            using (Form form = new FieldsForm(title, "Save", name))
             {
-                TextBox name = new TextBox { Name = "fileName", Left = 10, Top = 10, Width = 390, Text = defaultName ?? "" };
-                Button save = new Button { Text = "Save", DialogResult = DialogResult.OK, Left = 240, Top = 45 };
-                Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Left = 325, Top = 45 };
-                form.Controls.AddRange(new Control[] { name, save, cancel });
-                form.AcceptButton = save;
-                form.CancelButton = cancel;
                 DialogResult result = Host.ShowDialog(Host.MainWindow, form);
                 Filename = Path.HasExtension(name.Text) ? name.Text : name.Text + "." + extension;
                 return result;
