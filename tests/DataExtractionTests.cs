@@ -378,5 +378,18 @@ namespace Tests
             Assert.Equal(new[] { "Count,Name,NUMBER,WIDTH", "2,Door,D1,90", "1,Door,D2,80" }, TableRows(old, 1));
             Assert.Null(old.extractionTemplate);
         }
+
+        [Fact]
+        public void NewDrawingFoundDialogReturnsTheCheckedDrawings()
+        {
+            NewDrawingFoundDialog dialog = new NewDrawingFoundDialog(new List<string> { Path.Combine(dir, "Blocks.dwg"), Path.Combine(dir, "Second.dwg") });
+            Run(form =>
+            {
+                Find<ListView>(form, "newDrawinglistView").Items[1].Checked = true;
+                Find<Button>(form, "okButton").PerformClick();
+            });
+            Assert.Equal(DialogResult.OK, Autodesk.AutoCAD.ApplicationServices.Application.ShowModalDialog(dialog));
+            Assert.Equal(new[] { dir + "\\Second.dwg" }, dialog.SelectedFiles);
+        }
     }
 }
