@@ -362,16 +362,13 @@ namespace Tests
                 ((BlockTableRecord)tr.GetObject(Db.CurrentSpaceId, OpenMode.ForWrite)).AppendEntity(old);
                 tr.Commit();
             }
-            Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.Editor.SetImpliedSelection(new[] { old.ObjectId });
             string dxe = Path.Combine(dir, "old.dxe");
             messageAnswer = "Yes";
             Run(form =>
             {
                 Find<TextBox>(form, "fileName").Text = dxe;
                 form.DialogResult = DialogResult.OK;
-            });
-            var upgrade = Autodesk.AutoCAD.ApplicationServices.Application.ShowObjectContextMenu(old.ObjectId).Single().MenuItems.Single();
-            upgrade.PerformClick();
+            }, "CONTEXTMENU", old.Handle.ToString(), "1");
 
             Assert.True(File.Exists(dxe));
             Assert.Equal(dxe, ((DataLink)old.dataLink.GetObject(OpenMode.ForRead)).ConnectionString);
