@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Globalization;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using Autodesk.AutoCAD.DataExtraction;
+
+namespace Autodesk.AutoCAD.DataExtractionWizard
+{
+    /// <summary>
+    /// The output table as it will be: a read-only grid.
+    /// </summary>
+    public class FullDxPreviewDialog : Form
+    {
+        public FullDxPreviewDialog()
+        {
+            InitializeComponent();
+            dataGridView.BindingContext = new BindingContext();
+        }
+
+        public DataGridView DataGridView
+        {
+            get { return dataGridView; }
+        }
+
+        private System.Windows.Forms.DataGridView dataGridView;
+
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FullDxPreviewDialog));
+            this.dataGridView = new System.Windows.Forms.DataGridView();
+            this.SuspendLayout();
+            // 
+            // dataGridView
+            // 
+            resources.ApplyResources(this.dataGridView, "dataGridView");
+            this.dataGridView.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.dataGridView.AllowUserToAddRows = false;
+            this.dataGridView.ReadOnly = true;
+            this.dataGridView.RowHeadersVisible = false;
+            this.dataGridView.Name = "dataGridView";
+            // 
+            // FullDxPreviewDialog
+            // 
+            this.ShowInTaskbar = false;
+            resources.ApplyResources(this, "$this");
+            this.Controls.Add(this.dataGridView);
+            this.ResumeLayout(false);
+        }
+    }
+}
