@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
-using System.Drawing;
 using System.Globalization;
-using System.Linq;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Autodesk.AutoCAD.DataExtraction;
 

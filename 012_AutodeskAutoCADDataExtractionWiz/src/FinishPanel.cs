@@ -1,10 +1,4 @@
-using System;
-using System.Collections.Generic;
-using System.Data;
-using System.IO;
-using System.Linq;
 using System.Windows.Forms;
-using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.DataExtraction;
 
 namespace Autodesk.AutoCAD.DataExtractionWizard
