@@ -52,7 +52,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
             ObjectIdCollection ids = new ObjectIdCollection();
             foreach (DBObject obj in Database.Objects.Values)
                 if (obj is BlockReference reference && !obj.IsErased && reference.BlockTableRecord == ObjectId) ids.Add(obj.ObjectId);
-            ids.Sort();
             return ids;
         }
     }

@@ -31,7 +31,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         private readonly Database db;
         internal DataLinkManager(Database db) { this.db = db; }
 
-        private IEnumerable<DataLink> Links => db.Objects.Values.OfType<DataLink>().Where(l => !l.IsErased).OrderBy(l => l.handle);
+        private IEnumerable<DataLink> Links => db.Objects.Values.OfType<DataLink>().Where(l => !l.IsErased);
 
         public int DataLinkCount => Links.Count();
         public ObjectId[] GetDataLink() => Links.Select(l => l.ObjectId).ToArray();

@@ -15,7 +15,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
     public partial class Database : IDisposable
     {
-        [NonSerialized] internal readonly Dictionary<long, DBObject> Objects = new Dictionary<long, DBObject>();
+        [NonSerialized] internal readonly SortedDictionary<long, DBObject> Objects = new SortedDictionary<long, DBObject>();
         [NonSerialized] private readonly TransactionManager transactionManager;
         [NonSerialized] internal string fileName = "";
         internal long nextHandle = 1;
@@ -64,13 +64,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
         /// <summary>The live objects owned by the given one, in the order they were added.</summary>
         internal IEnumerable<DBObject> Owned(long ownerHandle)
         {
-            List<long> handles = new List<long>(Objects.Keys);
-            handles.Sort();
-            foreach (long h in handles)
-            {
-                DBObject obj = Objects[h];
+            foreach (DBObject obj in new List<DBObject>(Objects.Values))
                 if (obj.owner == ownerHandle && !obj.IsErased) yield return obj;
-            }
         }
 
         public TransactionManager TransactionManager => transactionManager;

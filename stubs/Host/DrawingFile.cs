@@ -49,7 +49,7 @@ namespace HostStandIn
             foreach (KeyValuePair<string, object> sysvar in db.systemVariables)
                 text.Append(' ').Append(sysvar.Key).Append('=').Append(Quote(Format(sysvar.Value)));
             text.AppendLine();
-            foreach (DBObject obj in db.Objects.Values.OrderBy(o => o.handle))
+            foreach (DBObject obj in db.Objects.Values)
                 text.Append(obj.GetType().Name).Append(' ').AppendLine(Fields(obj));
             File.WriteAllText(path, text.ToString());
         }
