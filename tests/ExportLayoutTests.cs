@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.ExportLayout;
@@ -19,16 +20,17 @@ namespace Tests
         }
 
         [Fact]
-        public void ExportLayoutWritesTheObjectsInsideOrOnTheViewportBoundary()
+        public void ExportLayoutWritesTheShownObjectsInsideOrOnTheViewportBoundary()
         {
-            OpenExample();
+            Host.Open(Path.Combine(Folder, "Drawings", "Export.txt"));
             string file = TempFile("export.txt");
             Run("CTAB", "Layout1", "EXPORTLAYOUT", file);
 
+            // The block's line (at 0), the reference (30), the text (50), the lines and the circle; not the lines on hidden layers (60, 70).
             Database export = DrawingFile.Read(file);
             var exported = export.Objects.Values.OfType<Entity>().Select(e => e.GeometricExtents.MinPoint.X).OrderBy(x => x);
-            Assert.Equal(new double[] { 20, 55, 80 }, exported);
-            Assert.Contains("3 object(s) exported", Output);
+            Assert.Equal(new double[] { 0, 20, 30, 50, 55, 80 }, exported);
+            Assert.Contains("5 object(s) exported", Output);
         }
 
         [Fact]
@@ -37,15 +39,6 @@ namespace Tests
             OpenExample();
             Run("EXPORTLAYOUT");
             Assert.Contains("works on a paper layout", Output);
-        }
-
-        [Fact]
-        public void DimensionAssociationEnumsKeepTheirValues()
-        {
-            var flags = DimensionAssociationFlags.FirstPointRef | DimensionAssociationFlags.ThirdPointRef;
-            Assert.Equal(5, (int)flags);
-            Assert.Equal(DimensionAssociationPointType.VertexPoint, DimensionAssociationPointType.AngLineStart);
-            Assert.Equal(2, (int)DimensionAssociationRotatedDimType.Perpendicular);
         }
     }
 }

@@ -1,7 +1,8 @@
 // Stand-in for the host CAD program's blocks (Autodesk.AutoCAD.DatabaseServices): block references with their
-// attributes, texts, and the xref flags and references of block definitions; only the members the parts call.
+// attributes, texts with their extents, and the xref flags and references of block definitions; only the members the parts call.
 // A reference's attributes are the live objects it owns.
 using System.Collections;
+using System.Linq;
 using Autodesk.AutoCAD.Geometry;
 
 namespace Autodesk.AutoCAD.DatabaseServices
@@ -9,6 +10,12 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public partial class DBText : Entity
     {
         public string TextString { get; set; } = "";
+        internal Point3d Position { get; set; }
+        internal double Height { get; set; } = 1;
+
+        /// <summary>From the insertion point, each character as wide as the text is high.</summary>
+        public override Extents3d GeometricExtents =>
+            new Extents3d(Position, new Point3d(Position.X + TextString.Length * Height, Position.Y + Height, Position.Z));
     }
 
     /// <summary>An attribute of a block reference: its tag and its text.</summary>
@@ -22,7 +29,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         public ObjectId BlockTableRecord { get; set; }
         public Point3d Position { get; set; }
+        internal double ScaleFactor { get; set; } = 1;
         public string Name => ((BlockTableRecord)BlockTableRecord.Target).Name;
+
+        /// <summary>The extents of the block's entities, scaled and moved to the reference's position.</summary>
+        public override Extents3d GeometricExtents => Around(Database.Owned(BlockTableRecord.HandleValue).Cast<Entity>()
+            .Select(e => e.GeometricExtents).SelectMany(box => new[] { box.MinPoint, box.MaxPoint })
+            .Select(p => new Point3d(Position.X + p.X * ScaleFactor, Position.Y + p.Y * ScaleFactor, Position.Z + p.Z * ScaleFactor)));
         public AttributeCollection AttributeCollection => new AttributeCollection(this);
     }
 

@@ -90,20 +90,27 @@ namespace Autodesk.AutoCAD.DatabaseServices
             OnSaveComplete();
         }
 
-        /// <summary>Copies the given entities into model space of a new drawing, with the layers and linetypes they use.</summary>
+        /// <summary>Copies the given entities into model space of a new drawing, with the layers, linetypes and blocks they use.</summary>
         public Database Wblock(ObjectIdCollection ids, Point3d basePoint)
         {
             Database target = new Database(true, true);
             long modelSpace = SymbolUtilityServices.GetBlockModelSpaceId(target).HandleValue;
             foreach (ObjectId id in ids)
-            {
-                Entity source = (Entity)id.Target;
-                Entity copy = (Entity)DrawingFile.Copy(source);
-                copy.layerId = CopyRecord(source.layerId, target.layerTable);
-                copy.linetypeId = CopyRecord(source.linetypeId, target.linetypeTable);
-                target.Add(copy, modelSpace);
-            }
+                CopyEntity((Entity)id.Target, target, modelSpace);
             return target;
+        }
+
+        /// <summary>Copies the entity with the objects it owns (a reference's attributes) and the block that a reference names.</summary>
+        private static void CopyEntity(Entity source, Database target, long owner)
+        {
+            Entity copy = (Entity)DrawingFile.Copy(source);
+            copy.layerId = CopyRecord(source.layerId, target.layerTable);
+            copy.linetypeId = CopyRecord(source.linetypeId, target.linetypeTable);
+            if (copy is BlockReference reference)
+                reference.BlockTableRecord = CopyRecord(((BlockReference)source).BlockTableRecord, target.blockTable);
+            long handle = target.Add(copy, owner).HandleValue;
+            foreach (DBObject owned in source.Database.Owned(source.handle))
+                CopyEntity((Entity)owned, target, handle);
         }
 
         private static ObjectId CopyRecord(ObjectId source, ObjectId targetTable)
@@ -115,7 +122,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
             SymbolTableRecord copy = (SymbolTableRecord)DrawingFile.Copy(record);
             if (copy is LayerTableRecord layer)
                 layer.LinetypeObjectId = CopyRecord(((LayerTableRecord)record).LinetypeObjectId, targetTable.Database.linetypeTable);
-            return targetTable.Database.Add(copy, targetTable.HandleValue);
+            ObjectId id = targetTable.Database.Add(copy, targetTable.HandleValue);
+            if (copy is BlockTableRecord)
+                foreach (DBObject entity in record.Database.Owned(record.handle))
+                    CopyEntity((Entity)entity, targetTable.Database, id.HandleValue);
+            return id;
         }
 
         public void Dispose() { }

@@ -30,7 +30,7 @@ namespace Autodesk.AutoCAD.ExportLayout
         /// <summary>
         /// Writes the current layout's content to a new drawing file: its paper space objects, and
         /// the model objects that each viewport shows, as Trimmer sorts them against the viewport's
-        /// boundary.
+        /// boundary. Objects on hidden layers are left out.
         /// </summary>
         private static void ExportLayout()
         {
@@ -58,15 +58,17 @@ namespace Autodesk.AutoCAD.ExportLayout
                     Viewport viewport = tr.GetObject(id, OpenMode.ForRead) as Viewport;
                     if (viewport == null)
                     {
-                        ids.Add(id);
+                        if (!Hidden(tr, (Entity)tr.GetObject(id, OpenMode.ForRead), null))
+                            ids.Add(id);
                         continue;
                     }
                     Polyline boundary = ModelBoundary(viewport);
                     foreach (ObjectId modelId in model)
                     {
-                        if (ids.Contains(modelId))
+                        Entity entity = (Entity)tr.GetObject(modelId, OpenMode.ForRead);
+                        if (ids.Contains(modelId) || Hidden(tr, entity, viewport))
                             continue;
-                        trimmer.CheckContainment((Entity)tr.GetObject(modelId, OpenMode.ForRead), boundary);
+                        trimmer.CheckContainment(entity, boundary);
                         if (!trimmer.EntityCompletelyOutside)
                             ids.Add(modelId);
                     }
@@ -76,6 +78,13 @@ namespace Autodesk.AutoCAD.ExportLayout
             using (Database export = db.Wblock(ids, Point3d.Origin))
                 export.SaveAs(file.StringResult, DwgVersion.Current);
             ed.WriteMessage("\n{0} object(s) exported to {1}.", ids.Count, file.StringResult);
+        }
+
+        /// <summary>An entity on a layer that is off or frozen, or frozen in the viewport, is not shown.</summary>
+        private static bool Hidden(Transaction tr, Entity entity, Viewport viewport)
+        {
+            LayerTableRecord layer = (LayerTableRecord)tr.GetObject(entity.LayerId, OpenMode.ForRead);
+            return layer.IsOff || layer.IsFrozen || viewport != null && viewport.IsLayerFrozenInViewport(entity.LayerId);
         }
 
         /// <summary>The area of model space that the viewport shows, as a closed rectangle.</summary>
