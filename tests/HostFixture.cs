@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
+using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using HostStandIn;
 using Xunit;
@@ -12,6 +13,7 @@ namespace Tests
     {
         public HostFixture()
         {
+            UserConfigurationManager.FileName = Path.GetTempFileName(); // the tests' settings stay out of the user's profile
             Host.Start(null, Path.GetDirectoryName(typeof(HostFixture).Assembly.Location));
             Host.MainWindow.Show();
         }

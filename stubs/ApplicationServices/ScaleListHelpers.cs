@@ -1,6 +1,6 @@
 // Stand-in for the host CAD program's scale list services (Autodesk.AutoCAD.ApplicationServices.ScaleListHelpers):
 // the scale list of the active drawing (kept in the drawing, see Database.Scales.cs), the default scales and the
-// user's choice to skip the reset warning. Arrays are filled in place; one-element int arrays return the counts.
+// user's choice to skip the reset warning, kept in the host's profile. Arrays are filled in place; one-element int arrays return the counts.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,13 +18,13 @@ namespace Autodesk.AutoCAD.ApplicationServices
             ("2:1", 2, 1), ("4:1", 4, 1), ("8:1", 8, 1), ("10:1", 10, 1), ("100:1", 100, 1),
         };
 
-        /// <summary>A user setting, as in the host's profile: kept for the session, not in the drawing.</summary>
-        private static bool hideResetConfirmWarning;
+        /// <summary>User settings, kept in the host's profile, not in the drawing.</summary>
+        private static IConfigurationSection Settings => UserConfigurationManager.OpenSection("ScaleList");
 
         private static Database Db => Application.DocumentManager.MdiActiveDocument.Database;
 
-        public static bool getHideScaleListResetConfirmWarning() => hideResetConfirmWarning;
-        public static void setHideScaleListResetConfirmWarning(bool hide) => hideResetConfirmWarning = hide;
+        public static bool getHideScaleListResetConfirmWarning() => (bool)Settings.ReadProperty("HideResetConfirmWarning", false);
+        public static void setHideScaleListResetConfirmWarning(bool hide) => Settings.WriteProperty("HideResetConfirmWarning", hide);
 
         public static void getDefaultScaleList(string[] names, double[] paper, double[] drawing, int[] count)
         {

@@ -1,11 +1,15 @@
 // Stand-in of the host's command-line monitor service (native in the host program). Reactors registered for a document hear
 // each command start, end or stay unknown and each prompt start and end; per document it keeps the input state block that a
-// monitor's properties read; and it answers the command-state queries of the host's native API (Native/hostnative.c), which
-// calls back here through the function pointers registered at start.
+// monitor's properties read; and it answers the command-state queries of the host's native API (Native/hostnative.c), and
+// the key state and double-click time of the Windows API functions that it stands in for, which call back here through the
+// function pointers registered at start.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
+using Control = System.Windows.Forms.Control;
+using Keys = System.Windows.Forms.Keys;
+using SystemInformation = System.Windows.Forms.SystemInformation;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Runtime;
 using AcApplication = Autodesk.AutoCAD.ApplicationServices.Application;
@@ -61,24 +65,28 @@ namespace HostStandIn
         private delegate int Query(int argument);
 
         /// <summary>acedCommandActive (1 while a command runs, 3 while a nested one does), acedGetCommandNestedDepth,
-        /// acedGetActiveCommandFlags (the innermost command's flags) and acedGetLastNotifiedSSLength.</summary>
+        /// acedGetActiveCommandFlags (the innermost command's flags) and acedGetLastNotifiedSSLength; then the Windows API's
+        /// GetKeyState (negative while a Shift or Ctrl key, by virtual-key code, is down; Mono tells no left from right) and GetDoubleClickTime.</summary>
         private static readonly Query[] queries =
         {
             argument => (commands.Count > 0 ? 1 : 0) | (commands.Count > 1 ? 2 : 0),
             argument => commands.Count,
             argument => commands.Count > 0 && Host.CommandFlagsByName.TryGetValue(commands.Last(), out CommandFlags flags) ? (int)flags : 0,
             argument => lastSelectionLength,
+            key => (Control.ModifierKeys & (new[] { Keys.ShiftKey, Keys.LShiftKey, Keys.RShiftKey }.Contains((Keys)key) ? Keys.Shift
+                : new[] { Keys.ControlKey, Keys.LControlKey, Keys.RControlKey }.Contains((Keys)key) ? Keys.Control : Keys.None)) != 0 ? -128 : 0,
+            argument => SystemInformation.DoubleClickTime,
         };
 
         [DllImport("hostnative")]
-        private static extern void hostnative_register(Query active, Query depth, Query flags, Query ssLength);
+        private static extern void hostnative_register(Query active, Query depth, Query flags, Query ssLength, Query keyState, Query doubleClickTime);
 
         [DllImport("hostnative")]
         private static extern IntPtr hostnative_low(uint size);
 
         internal static void Start()
         {
-            hostnative_register(queries[0], queries[1], queries[2], queries[3]);
+            hostnative_register(queries[0], queries[1], queries[2], queries[3], queries[4], queries[5]);
             Host.CommandWillStart += name =>
             {
                 commands.Add(name);

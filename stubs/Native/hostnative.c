@@ -1,18 +1,21 @@
 /* Stand-in of the host program's native API that the parts call through DllImport("hostnative"): memory and the
-   command-state queries. The queries call back into the host stand-in (HostStandIn.MonitorService) through the
-   function pointers it registers at start. */
+   command-state queries; and of the Windows API functions that they import from user32.dll, which Mono lacks
+   (user32.dll.config maps them here). The queries call back into the host stand-in (HostStandIn.MonitorService)
+   through the function pointers it registers at start. */
 #include <stdlib.h>
 #include <sys/mman.h>
 
 typedef int (*query)(int);
-static query commandActive, nestedDepth, activeCommandFlags, lastNotifiedSSLength;
+static query commandActive, nestedDepth, activeCommandFlags, lastNotifiedSSLength, keyState, doubleClickTime;
 
-void hostnative_register(query active, query depth, query flags, query ssLength)
+void hostnative_register(query active, query depth, query flags, query ssLength, query keys, query doubleClick)
 {
     commandActive = active;
     nestedDepth = depth;
     activeCommandFlags = flags;
     lastNotifiedSSLength = ssLength;
+    keyState = keys;
+    doubleClickTime = doubleClick;
 }
 
 void *new(unsigned int size) { return malloc(size); }
@@ -34,3 +37,6 @@ unsigned int acedCommandActive(void) { return (unsigned int)commandActive(0); }
 int acedGetCommandNestedDepth(void) { return nestedDepth(0); }
 unsigned int acedGetActiveCommandFlags(int command) { return (unsigned int)activeCommandFlags(command); }
 int acedGetLastNotifiedSSLength(void) { return lastNotifiedSSLength(0); }
+
+short GetKeyState(int virtualKey) { return (short)keyState(virtualKey); }
+unsigned int GetDoubleClickTime(void) { return (unsigned int)doubleClickTime(0); }
