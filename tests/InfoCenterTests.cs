@@ -62,6 +62,16 @@ namespace Tests
 
         private static void Press(string button) => ((Button)Balloon.Controls[button]).PerformClick();
 
+        /// <summary>True when the control draws something dark, such as its text, on its light background.</summary>
+        private static bool ShowsText(Control control)
+        {
+            using (Bitmap bitmap = new Bitmap(control.Width, control.Height))
+            {
+                control.DrawToBitmap(bitmap, new Rectangle(Point.Empty, control.Size));
+                return Enumerable.Range(0, bitmap.Width * bitmap.Height).Any(i => bitmap.GetPixel(i % bitmap.Width, i / bitmap.Width).GetBrightness() < 0.5f);
+            }
+        }
+
         private static InfoBalloon Balloon => Application.OpenForms.OfType<InfoBalloon>().SingleOrDefault(b => b.Visible);
 
         [Fact]
@@ -100,6 +110,7 @@ namespace Tests
 
             ClickButton(1);
             Assert.NotNull(Balloon);
+            Assert.All(new[] { "mFavButton", "mPrevButton", "mNextButton", "mCloseButton" }, name => Assert.True(ShowsText(Balloon.Controls[name])));
             while (!titles.Contains(Balloon.ResultItem.Title)) Press("mNextButton");
             int index = Balloon.BalloonIdx;
             Press("mNextButton");

@@ -63,7 +63,7 @@ namespace Autodesk.InfoCenter
         }
 
         /// <summary>
-        /// The text shows where the button's icon is blank.
+        /// The text shows where the button's icon is blank; below 22 pixels Mono draws no text.
         /// </summary>
         private Button NewButton(string name, string text, EventHandler click)
         {
@@ -72,7 +72,7 @@ namespace Autodesk.InfoCenter
             button.Text = text;
             button.FlatStyle = FlatStyle.Flat;
             button.FlatAppearance.BorderSize = 0;
-            button.Size = new Size(InfoToolbarButton.BUTTON_ICON_SIZE + 4, InfoToolbarButton.BUTTON_ICON_SIZE + 4);
+            button.Size = new Size(InfoToolbarButton.BUTTON_ICON_SIZE + 8, InfoToolbarButton.BUTTON_ICON_SIZE + 8);
             button.Click += click;
             return button;
         }
