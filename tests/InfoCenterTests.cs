@@ -62,6 +62,16 @@ namespace Tests
 
         private static void Press(string button) => ((Button)Balloon.Controls[button]).PerformClick();
 
+        /// <summary>The colour on screen at the point: that of the window in front there.</summary>
+        private static Color ScreenColor(Point at)
+        {
+            using (Bitmap pixel = new Bitmap(1, 1))
+            {
+                using (Graphics g = Graphics.FromImage(pixel)) g.CopyFromScreen(at, Point.Empty, pixel.Size);
+                return pixel.GetPixel(0, 0);
+            }
+        }
+
         /// <summary>True when the control draws something dark, such as its text, on its light background.</summary>
         private static bool ShowsText(Control control)
         {
@@ -109,7 +119,9 @@ namespace Tests
             lock (WebServices.Feeds) WebServices.Feeds[feed].Add(titles[1]);
 
             ClickButton(1);
+            Application.DoEvents();
             Assert.NotNull(Balloon);
+            Assert.Equal(Balloon.BackColor.ToArgb(), ScreenColor(Balloon.PointToScreen(new Point(2, Balloon.Height - 3))).ToArgb());
             Assert.All(new[] { "mFavButton", "mPrevButton", "mNextButton", "mCloseButton" }, name => Assert.True(ShowsText(Balloon.Controls[name])));
             while (!titles.Contains(Balloon.ResultItem.Title)) Press("mNextButton");
             int index = Balloon.BalloonIdx;

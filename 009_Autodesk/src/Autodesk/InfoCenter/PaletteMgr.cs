@@ -209,9 +209,10 @@ namespace Autodesk.InfoCenter
                 {
                     item.IsNew = true;
                     item.IsFavorite = IsFavorite(item);
+                    // Shown after the palette that this check may open, so that the balloon is in front of it.
                     if (showBalloon && mConfig.mBalloonConfiguration.IsEnableBalloon)
-                        mToolbar.ShowBalloon(item, mConfig.mBalloonConfiguration.DisplaySecond, 1 - mConfig.mBalloonConfiguration.Transparency / 100f,
-                            new LinkItemTailClickedEventHandler(UpdateFavorites));
+                        mToolbar.BeginInvoke(new MethodInvoker(delegate { mToolbar.ShowBalloon(item, mConfig.mBalloonConfiguration.DisplaySecond,
+                            1 - mConfig.mBalloonConfiguration.Transparency / 100f, new LinkItemTailClickedEventHandler(UpdateFavorites)); }));
                 }
                 found.Add(known ?? item);
             }
