@@ -227,7 +227,7 @@ namespace Tests
         [Fact]
         public void RssFeedsAreValidatedAgainstTheFeedBeforeTheyAreAdded()
         {
-            string bad = Url + "/feeds/none", good = WebServices.FeedUrl("news");
+            string bad = Url + "/search", good = WebServices.FeedUrl("news");
             int tries = 0;
             List<string> messages = AnswerMessageBoxes(() => OpenSettings(dlg =>
             {

@@ -8,6 +8,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using System.Xml;
 using System.Xml.Linq;
 
 namespace HostStandIn
@@ -67,15 +68,19 @@ namespace HostStandIn
                 string path = context.Request.Url.AbsolutePath;
                 string body = new StreamReader(context.Request.InputStream).ReadToEnd();
                 string reply, type = "text/xml";
-                lock (Feeds)
+                try
                 {
-                    if (path == "/search") reply = Answer(XDocument.Parse(body));
-                    else if (path == "/channels") reply = ChannelList();
-                    else if (path == "/signup") reply = SignUp(XDocument.Parse(body));
-                    else if (path.StartsWith("/feeds/") && Feeds.ContainsKey(path.Substring(7))) reply = Rss(path.Substring(7));
-                    else if (path.StartsWith("/docs/")) { reply = "<html><body>" + path + "</body></html>"; type = "text/html"; }
-                    else { context.Response.StatusCode = 404; reply = ""; }
+                    lock (Feeds)
+                    {
+                        if (path == "/search") reply = Answer(XDocument.Parse(body));
+                        else if (path == "/channels") reply = ChannelList();
+                        else if (path == "/signup") reply = SignUp(XDocument.Parse(body));
+                        else if (path.StartsWith("/feeds/") && Feeds.ContainsKey(path.Substring(7))) reply = Rss(path.Substring(7));
+                        else if (path.StartsWith("/docs/")) { reply = "<html><body>" + path + "</body></html>"; type = "text/html"; }
+                        else { context.Response.StatusCode = 404; reply = ""; }
+                    }
                 }
+                catch (XmlException ex) { context.Response.StatusCode = 400; reply = ex.Message; type = "text/plain"; }
                 byte[] bytes = Encoding.UTF8.GetBytes(reply);
                 context.Response.ContentType = type + "; charset=utf-8";
                 context.Response.OutputStream.Write(bytes, 0, bytes.Length);
