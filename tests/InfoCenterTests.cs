@@ -99,7 +99,7 @@ namespace Tests
             Click(link, new Point(link.Width / 2, 2));
             Assert.Contains(Url + "/docs/0", File.ReadAllText(InfoLog.FileName));
 
-            Search("zebra");
+            Search("   ");
             LinkItemCtrl error = Links.Single();
             Assert.Equal(ResultType.Error, error.LinkItemNode.Type);
             Assert.Contains("No results found", error.Title);

@@ -88,12 +88,12 @@ namespace HostStandIn
             }
         }
 
-        /// <summary>searchContent: the documents whose title or text holds the search text, or an error when none does.</summary>
+        /// <summary>searchContent: the documents whose title or text holds the search text (none for empty text), or an error when none does.</summary>
         private static string Answer(XDocument request)
         {
             string text = request.Descendants("searchText").First().Value;
             int count = int.Parse(request.Descendants("noOfResults").Select(e => e.Value).FirstOrDefault() ?? "10");
-            var found = Documents.Where(d => (d[0] + " " + d[1]).IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0).Take(count).ToList();
+            var found = Documents.Where(d => text.Trim() != "" && (d[0] + " " + d[1]).IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0).Take(count).ToList();
             XElement response = new XElement(Search + "SearchResponse");
             if (found.Count == 0)
                 response.Add(new XElement("error", new XElement("errorCode", 1), new XElement("errorMessage", "No results found for \"" + text + "\".")));
