@@ -12,10 +12,12 @@ namespace HostStandIn
         [STAThread]
         private static void Main(string[] args)
         {
-            // The InfoCenter's web services stand in on this machine, and its settings point at them.
-            string services = WebServices.Start();
+            // The InfoCenter's web services stand in on this machine, on the port of the saved settings when it is
+            // free (feeds added from them keep working), and its settings point at them.
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Autodesk\InfoCenter"))
             {
+                string saved = (string)key.GetValue("CommCenterUrl");
+                string services = WebServices.Start(saved == null ? 0 : new Uri(saved).Port);
                 key.SetValue("SearchServiceUrl", services + "/search");
                 key.SetValue("CommCenterUrl", services);
             }

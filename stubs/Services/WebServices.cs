@@ -42,13 +42,14 @@ namespace HostStandIn
         /// <summary>The base address, http://127.0.0.1:port; null until started.</summary>
         public static string Url { get; private set; }
 
-        /// <summary>Starts the services on a free loopback port, once; returns the base address.</summary>
-        public static string Start()
+        /// <summary>Starts the services on the given loopback port when it is free, else on a free one, once; returns the base address.</summary>
+        public static string Start(int port = 0)
         {
             if (listener != null) return Url;
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            TcpListener probe = new TcpListener(IPAddress.Loopback, port);
+            try { probe.Start(); }
+            catch (SocketException) { probe = new TcpListener(IPAddress.Loopback, 0); probe.Start(); }
+            port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             Url = "http://127.0.0.1:" + port;
             listener = new HttpListener();
