@@ -62,6 +62,26 @@ namespace Tests
 
         private static void Press(string button) => ((Button)Balloon.Controls[button]).PerformClick();
 
+        /// <summary>The colour on screen at the point: that of the window in front there.</summary>
+        private static Color ScreenColor(Point at)
+        {
+            using (Bitmap pixel = new Bitmap(1, 1))
+            {
+                using (Graphics g = Graphics.FromImage(pixel)) g.CopyFromScreen(at, Point.Empty, pixel.Size);
+                return pixel.GetPixel(0, 0);
+            }
+        }
+
+        /// <summary>True when the control draws something dark, such as its text, on its light background.</summary>
+        private static bool ShowsText(Control control)
+        {
+            using (Bitmap bitmap = new Bitmap(control.Width, control.Height))
+            {
+                control.DrawToBitmap(bitmap, new Rectangle(Point.Empty, control.Size));
+                return Enumerable.Range(0, bitmap.Width * bitmap.Height).Any(i => bitmap.GetPixel(i % bitmap.Width, i / bitmap.Width).GetBrightness() < 0.5f);
+            }
+        }
+
         private static InfoBalloon Balloon => Application.OpenForms.OfType<InfoBalloon>().SingleOrDefault(b => b.Visible);
 
         [Fact]
@@ -79,7 +99,7 @@ namespace Tests
             Click(link, new Point(link.Width / 2, 2));
             Assert.Contains(Url + "/docs/0", File.ReadAllText(InfoLog.FileName));
 
-            Search("zebra");
+            Search("   ");
             LinkItemCtrl error = Links.Single();
             Assert.Equal(ResultType.Error, error.LinkItemNode.Type);
             Assert.Contains("No results found", error.Title);
@@ -99,7 +119,10 @@ namespace Tests
             lock (WebServices.Feeds) WebServices.Feeds[feed].Add(titles[1]);
 
             ClickButton(1);
+            Application.DoEvents();
             Assert.NotNull(Balloon);
+            Assert.Equal(Balloon.BackColor.ToArgb(), ScreenColor(Balloon.PointToScreen(new Point(2, Balloon.Height - 3))).ToArgb());
+            Assert.All(new[] { "mFavButton", "mPrevButton", "mNextButton", "mCloseButton" }, name => Assert.True(ShowsText(Balloon.Controls[name])));
             while (!titles.Contains(Balloon.ResultItem.Title)) Press("mNextButton");
             int index = Balloon.BalloonIdx;
             Press("mNextButton");
@@ -204,7 +227,7 @@ namespace Tests
         [Fact]
         public void RssFeedsAreValidatedAgainstTheFeedBeforeTheyAreAdded()
         {
-            string bad = Url + "/feeds/none", good = WebServices.FeedUrl("news");
+            string bad = Url + "/search", good = WebServices.FeedUrl("news");
             int tries = 0;
             List<string> messages = AnswerMessageBoxes(() => OpenSettings(dlg =>
             {

@@ -8,6 +8,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using System.Xml;
 using System.Xml.Linq;
 
 namespace HostStandIn
@@ -41,13 +42,14 @@ namespace HostStandIn
         /// <summary>The base address, http://127.0.0.1:port; null until started.</summary>
         public static string Url { get; private set; }
 
-        /// <summary>Starts the services on a free loopback port, once; returns the base address.</summary>
-        public static string Start()
+        /// <summary>Starts the services on the given loopback port when it is free, else on a free one, once; returns the base address.</summary>
+        public static string Start(int port = 0)
         {
             if (listener != null) return Url;
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            TcpListener probe = new TcpListener(IPAddress.Loopback, port);
+            try { probe.Start(); }
+            catch (SocketException) { probe = new TcpListener(IPAddress.Loopback, 0); probe.Start(); }
+            port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             Url = "http://127.0.0.1:" + port;
             listener = new HttpListener();
@@ -67,15 +69,19 @@ namespace HostStandIn
                 string path = context.Request.Url.AbsolutePath;
                 string body = new StreamReader(context.Request.InputStream).ReadToEnd();
                 string reply, type = "text/xml";
-                lock (Feeds)
+                try
                 {
-                    if (path == "/search") reply = Answer(XDocument.Parse(body));
-                    else if (path == "/channels") reply = ChannelList();
-                    else if (path == "/signup") reply = SignUp(XDocument.Parse(body));
-                    else if (path.StartsWith("/feeds/") && Feeds.ContainsKey(path.Substring(7))) reply = Rss(path.Substring(7));
-                    else if (path.StartsWith("/docs/")) { reply = "<html><body>" + path + "</body></html>"; type = "text/html"; }
-                    else { context.Response.StatusCode = 404; reply = ""; }
+                    lock (Feeds)
+                    {
+                        if (path == "/search") reply = Answer(XDocument.Parse(body));
+                        else if (path == "/channels") reply = ChannelList();
+                        else if (path == "/signup") reply = SignUp(XDocument.Parse(body));
+                        else if (path.StartsWith("/feeds/") && Feeds.ContainsKey(path.Substring(7))) reply = Rss(path.Substring(7));
+                        else if (path.StartsWith("/docs/")) { reply = "<html><body>" + path + "</body></html>"; type = "text/html"; }
+                        else { context.Response.StatusCode = 404; reply = ""; }
+                    }
                 }
+                catch (XmlException ex) { context.Response.StatusCode = 400; reply = ex.Message; type = "text/plain"; }
                 byte[] bytes = Encoding.UTF8.GetBytes(reply);
                 context.Response.ContentType = type + "; charset=utf-8";
                 context.Response.OutputStream.Write(bytes, 0, bytes.Length);
@@ -83,12 +89,12 @@ namespace HostStandIn
             }
         }
 
-        /// <summary>searchContent: the documents whose title or text holds the search text, or an error when none does.</summary>
+        /// <summary>searchContent: the documents whose title or text holds the search text (none for empty text), or an error when none does.</summary>
         private static string Answer(XDocument request)
         {
             string text = request.Descendants("searchText").First().Value;
             int count = int.Parse(request.Descendants("noOfResults").Select(e => e.Value).FirstOrDefault() ?? "10");
-            var found = Documents.Where(d => (d[0] + " " + d[1]).IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0).Take(count).ToList();
+            var found = Documents.Where(d => text.Trim() != "" && (d[0] + " " + d[1]).IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0).Take(count).ToList();
             XElement response = new XElement(Search + "SearchResponse");
             if (found.Count == 0)
                 response.Add(new XElement("error", new XElement("errorCode", 1), new XElement("errorMessage", "No results found for \"" + text + "\".")));
