@@ -198,6 +198,7 @@ namespace Autodesk.AutoCAD.DataExtraction
             if (link == null || !File.Exists(link.FileName)) return rows;
             string[][] lines = File.ReadAllLines(link.FileName).Where(l => l.Length > 0).Select(l => l.Split(',')).ToArray();
             int key = Array.IndexOf(lines[0], link.ExternalColumn);
+            if (key < 0) return rows;
             header = lines[0].Where((h, i) => i != key).ToArray();
             foreach (string[] line in lines.Skip(1)) rows[line[key]] = line.Where((v, i) => i != key).ToArray();
             return rows;
@@ -328,7 +329,7 @@ namespace Autodesk.AutoCAD.DataExtraction
             cols.Select(c => new XElement("Column", new XAttribute("name", c.GlobalName), new XAttribute("display", c.DisplayName), new XAttribute("flags", c.Flags),
                 new XAttribute("filter", c.Filter), new XAttribute("footer", c.SubTotalMode), new XAttribute("combine", c.CombineMode),
                 new XAttribute("formula", c.Formula), new XAttribute("displayedFormula", c.DisplayedFormula), new XAttribute("format", c.FormatInfo.Format ?? ""),
-                new XAttribute("dataType", c.FormatInfo.DataType))));
+                new XAttribute("dataType", c.FormatInfo.DataType), new XAttribute("type", c.Type))));
 
         internal static DxReport Load(XElement element)
         {
@@ -341,7 +342,7 @@ namespace Autodesk.AutoCAD.DataExtraction
                     GlobalName = (string)c.Attribute("name"), DisplayName = (string)c.Attribute("display"), Flags = DxExtractionSettings.Enum<DxFlag>(c.Attribute("flags")),
                     Filter = (string)c.Attribute("filter"), SubTotalMode = DxExtractionSettings.Enum<DxSubTotalMode>(c.Attribute("footer")),
                     CombineMode = DxExtractionSettings.Enum<DxCombineMode>(c.Attribute("combine")), Formula = (string)c.Attribute("formula"),
-                    DisplayedFormula = (string)c.Attribute("displayedFormula"), Type = (string)c.Attribute("name") == CountColumn ? typeof(int) : typeof(double),
+                    DisplayedFormula = (string)c.Attribute("displayedFormula"), Type = Type.GetType((string)c.Attribute("type")),
                     FormatInfo = new FormatInfo { Format = (string)c.Attribute("format"), DataType = DxExtractionSettings.Enum<DataType>(c.Attribute("dataType")) },
                 });
             return report;
