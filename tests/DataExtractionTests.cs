@@ -236,20 +236,31 @@ namespace Tests
         }
 
         [Fact]
-        public void RefineLinksExternalDataByAKeyColumn()
+        public void RefineLinksExternalDataByAKeyColumnAndRefusesAKeyTheFileLacks()
         {
             string csv = Path.Combine(dir, "doors.csv"), makers = Path.Combine(dir, "makers.csv");
             File.WriteAllLines(makers, new[] { "Number,Maker", "D1,Acme", "D3,Cora" });
+            string[] shown = null;
             dialogs = form =>
             {
                 Find<TextBox>(form, "fileTextBox").Text = makers;
                 Find<ComboBox>(form, "columnComboBox").SelectedItem = "NUMBER";
+                Find<TextBox>(form, "keyTextBox").Text = "Numbr";
+                Find<Button>(form, "okButton").PerformClick();
                 Find<TextBox>(form, "keyTextBox").Text = "Number";
                 Find<Button>(form, "okButton").PerformClick();
             };
-            RunWizard(Path.Combine(dir, "doors.dxe"), csv, wizard => Find<Button>(wizard, "linkButton").PerformClick());
+            RunWizard(Path.Combine(dir, "doors.dxe"), csv, wizard =>
+            {
+                Find<Button>(wizard, "linkButton").PerformClick();
+                shown = GridRows(wizard);
+            });
 
-            Assert.Equal(new[] { "Count,Name,NUMBER,WIDTH,Maker", "2,Door,D1,90,Acme", "1,Door,D2,80,", "1,Door,D3,100,Cora" }, File.ReadAllLines(csv));
+            Assert.Contains("Name an existing file, a report column and the file's key column.", messages);
+            Assert.Equal(new[] { "2,Door,D1,90,Acme", "1,Door,D2,80,", "1,Door,D3,100,Cora" }, shown);
+            string[] rows = { "Count,Name,NUMBER,WIDTH,Maker", "2,Door,D1,90,Acme", "1,Door,D2,80,", "1,Door,D3,100,Cora" };
+            Assert.Equal(rows, File.ReadAllLines(csv));
+            Assert.Equal(rows, TableRows(Db.Objects.Values.OfType<Table>().Single(), 1));
         }
 
         [Fact]

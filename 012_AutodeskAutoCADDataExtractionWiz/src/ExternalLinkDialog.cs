@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using Autodesk.AutoCAD.DataExtraction;
 
@@ -28,7 +29,8 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
                 MergeSetting = null;
                 return true;
             }
-            if (!System.IO.File.Exists(fileTextBox.Text) || columnComboBox.SelectedIndex < 0 || keyTextBox.Text.Trim().Length == 0)
+            if (!System.IO.File.Exists(fileTextBox.Text) || columnComboBox.SelectedIndex < 0 || keyTextBox.Text.Trim().Length == 0
+                || !(System.IO.File.ReadLines(fileTextBox.Text).FirstOrDefault(l => l.Length > 0) ?? "").Split(',').Contains(keyTextBox.Text.Trim()))
             {
                 MessageBox.Show(LocalResources.GetString("InvalidLink"), Text);
                 return false;

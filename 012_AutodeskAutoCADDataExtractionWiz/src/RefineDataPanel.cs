@@ -851,9 +851,6 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
 
             if (Application.ShowModalDialog(this.ParentForm, dialog, false) == DialogResult.OK)
             {
-                // Auto generation is on so linked columns get grid columns when the report view
-                // changes.
-                SetAutoGenerateCols(true);
                 if (dialog.MergeSetting != null)
                 {
                     this._refineData.TableLook.MergeTableRemovePrevious(dialog.MergeSetting);
@@ -862,6 +859,10 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
                 {
                     this._refineData.TableLook.RemovePreviousLink();
                 }
+                // The grid is bound again, as on Back and Next, so that it has a column for each
+                // linked column.
+                this.dataGridView.DataSource = null;
+                DoDataExchange(false);
                 // Headers and external icons are matched by walking grid columns and table look
                 // indices together.
                 this.UpdateLinkColsDisplay();
