@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -71,14 +72,21 @@ namespace Tests
 
         private static DataGridView Grid(Form wizard) => Find<DataGridView>(wizard, "dataGridView");
 
-        /// <summary>A right click on a cell of the refine page's column (by header), then the context menu item.</summary>
+        /// <summary>A right click on a cell of the refine page's column (by header): the context menu opens there, then its
+        /// item, which must be enabled, is clicked.</summary>
         private static void Menu(Form wizard, string column, string item)
         {
             DataGridView grid = Grid(wizard);
             int index = grid.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == column).Index;
             typeof(DataGridView).GetMethod("OnCellMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(index, 0, 0, 0, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0)) });
-            ((ToolStripMenuItem)typeof(RefineDataPanel).GetField(item, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Page(wizard))).PerformClick();
+            Rectangle cell = grid.GetCellDisplayRectangle(index, 0, false);
+            Cursor.Position = grid.PointToScreen(new Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
+            grid.ContextMenuStrip.Show(Cursor.Position);
+            ToolStripMenuItem menuItem = (ToolStripMenuItem)typeof(RefineDataPanel).GetField(item, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Page(wizard));
+            Assert.True(menuItem.Enabled, item);
+            menuItem.PerformClick();
+            grid.ContextMenuStrip.Close();
         }
 
         /// <summary>The grid's rows as shown: the visible columns' formatted values, apart by commas.</summary>

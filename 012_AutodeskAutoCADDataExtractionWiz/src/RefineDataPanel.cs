@@ -242,7 +242,7 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
             int nColIdx = GetColumnAbsoluteIdx(dataGridView.Columns[columnIndexWhenMouseDown]);            
             // Disable these functions if right-down on a formula column
             this.hideColumnMenuItem.Enabled = !this._refineData.TableLook.IsFormulaCol(nColIdx) &&
-                                              dataGridView.Columns.GetColumnCount(DataGridViewElementStates.Visible) > 1;
+                                              dataGridView.Columns.Cast<DataGridViewColumn>().Count(c => c.Visible) > 1;
             
             // Disable menu item if there is no hidden column
             this.showHiddenMenuItem.Enabled = this._refineData.TableLook.HasHiddenCols;
