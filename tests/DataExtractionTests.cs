@@ -217,14 +217,19 @@ namespace Tests
         public void RefineCellFormatPreviewAndCopyShowTheOutputTable()
         {
             string csv = Path.Combine(dir, "doors.csv");
-            string[] preview = null;
+            string[] preview = null, headers = null;
             string copied = null;
+            bool escaped = false;
             dialogs = form =>
             {
                 if (form is FullDxPreviewDialog dialog)
                 {
                     preview = dialog.DataGridView.Rows.Cast<DataGridViewRow>().Select(r => string.Join(",", r.Cells.Cast<DataGridViewCell>().Select(c => c.FormattedValue))).ToArray();
-                    form.Close();
+                    headers = dialog.DataGridView.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText).ToArray();
+                    // Escape, as the message loop hands a key press to the focused grid.
+                    Message escape = Message.Create(dialog.DataGridView.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
+                    escaped = dialog.DataGridView.PreProcessMessage(ref escape);
+                    if (!escaped) form.Close();
                     return;
                 }
                 Find<TextBox>(form, "format").Text = "0.00";
@@ -239,6 +244,8 @@ namespace Tests
             });
 
             Assert.Equal(new[] { "2,Door,D1,90.00", "1,Door,D2,80.00", "1,Door,D3,100.00" }, preview);
+            Assert.Equal(new[] { "Count", "Name", "NUMBER", "WIDTH" }, headers);
+            Assert.True(escaped);
             Assert.Equal("Count\tName\tNUMBER\tWIDTH\r\n2\tDoor\tD1\t90.00\r\n1\tDoor\tD2\t80.00\r\n1\tDoor\tD3\t100.00\r\n", copied);
             Assert.Equal("2,Door,D1,90.00", File.ReadAllLines(csv)[1]);
         }

@@ -18,6 +18,19 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
             get { return dataGridView; }
         }
 
+        /// <summary>
+        /// The dialog has no Cancel button: Escape closes it.
+        /// </summary>
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            if (keyData == Keys.Escape)
+            {
+                Close();
+                return true;
+            }
+            return base.ProcessDialogKey(keyData);
+        }
+
         private System.Windows.Forms.DataGridView dataGridView;
 
         private void InitializeComponent()

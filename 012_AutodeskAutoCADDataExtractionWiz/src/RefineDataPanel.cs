@@ -559,24 +559,26 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
 
             DataTable dtb = this._refineData.TableLook.CreateAcDbTable();
 
+            // Set Column's Header Text each time binding completes: the grid binds again as the
+            // dialog shows, which generates its columns anew.
+            preview.DataGridView.DataBindingComplete += delegate
+            {
+                // The header loop below indexes both collections with the same i, so their column
+                // counts must match.
+                DebugUtil.Assert(dtb.Columns.Count == preview.DataGridView.Columns.Count, "Columns counts not equal");
+                for (int i = 0; i < dtb.Columns.Count; ++i)
+                {
+                    DataGridViewColumn column = preview.DataGridView.Columns[i];
+                    DataColumn dtbCol = dtb.Columns[i];
+
+                    column.HeaderText = dtbCol.Caption;
+                    // Preview columns cannot be sorted, so the preview keeps the table look's row
+                    // order.
+                    column.SortMode = DataGridViewColumnSortMode.NotSortable;
+                }
+            };
             // Bind the datasource of dataGridView in FullDxPreviewDialog with the DataTable
             preview.DataGridView.DataSource = dtb;
-
-            // The header loop below indexes both collections with the same i, so their column
-            // counts must match.
-            DebugUtil.Assert(dtb.Columns.Count == preview.DataGridView.Columns.Count, "Columns counts not equal");
-
-            // Set Column's Header Text
-            for (int i = 0; i < dtb.Columns.Count; ++i)
-            {
-                DataGridViewColumn column = preview.DataGridView.Columns[i];
-                DataColumn dtbCol = dtb.Columns[i];
-                
-                column.HeaderText = dtbCol.Caption;
-                // Preview columns cannot be sorted, so the preview keeps the table look's row
-                // order.
-                column.SortMode = DataGridViewColumnSortMode.NotSortable;
-            }
             // Shwo the dialog box
             Application.ShowModalDialog(this.ParentForm, preview, false);
         }
