@@ -97,23 +97,24 @@ namespace Tests
             return grid.Rows.Cast<DataGridViewRow>().Select(r => string.Join(",", shown.Select(c => Convert.ToString(r.Cells[c.Index].FormattedValue)))).ToArray();
         }
 
-        /// <summary>Begin (new .dxe) and source (current drawing and Second.dwg) pages.</summary>
-        private void ToObjects(Form wizard, string dxe)
+        /// <summary>Begin (new .dxe) and source (the current drawing unless left out, and Second.dwg) pages.</summary>
+        private void ToObjects(Form wizard, string dxe, bool current)
         {
             Find<TextBox>(wizard, "saveTextBox").Text = dxe;
             Click(wizard, "nextButton");
+            Find<CheckBox>(wizard, "currentCheckBox").Checked = current;
             Find<TextBox>(wizard, "addTextBox").Text = Path.Combine(dir, "Second.dwg");
             Click(wizard, "addButton");
             Click(wizard, "nextButton");
         }
 
-        /// <summary>The wizard, page by page: a new .dxe; the current drawing and Second.dwg; Door (after an empty
+        /// <summary>The wizard, page by page: a new .dxe; the current drawing (unless left out) and Second.dwg; Door (after an empty
         /// selection is refused, and kept over Back and Next); NUMBER and WIDTH; a table titled Doors and the CSV.</summary>
-        private void RunWizard(string dxe, string csv, Action<Form> refine = null)
+        private void RunWizard(string dxe, string csv, Action<Form> refine = null, bool current = true)
         {
             Run(Wizard(wizard =>
             {
-                ToObjects(wizard, dxe);
+                ToObjects(wizard, dxe, current);
                 Check(wizard, "objectsGrid", "Object");
                 Click(wizard, "nextButton");
                 Assert.IsType<ObjectPanel>(Page(wizard));
@@ -340,7 +341,7 @@ namespace Tests
         public void EditingASettingsFileKeepsItsChoicesAndPlacesNoNewTable()
         {
             string dxe = Path.Combine(dir, "doors.dxe"), csv = Path.Combine(dir, "doors.csv");
-            RunWizard(dxe, csv);
+            RunWizard(dxe, csv, current: false);
             File.Delete(csv);
             string[] checkedTypes = null, checkedProperties = null;
             Run(Wizard(wizard =>
@@ -348,6 +349,7 @@ namespace Tests
                 Find<RadioButton>(wizard, "editRadio").Checked = true;
                 Find<TextBox>(wizard, "editTextBox").Text = dxe;
                 Click(wizard, "nextButton");
+                Assert.False(Find<CheckBox>(wizard, "currentCheckBox").Checked);
                 Assert.Equal(new[] { Path.Combine(dir, "Second.dwg") }, Find<ListBox>(wizard, "drawingsListBox").Items.Cast<string>());
                 Click(wizard, "nextButton");
                 checkedTypes = ((DataView)Find<DataGridView>(wizard, "objectsGrid").DataSource).Cast<DataRowView>().Where(r => (bool)r["CheckBox"]).Select(r => (string)r["Object"]).ToArray();
@@ -360,7 +362,7 @@ namespace Tests
 
             Assert.Equal(new[] { "Door" }, checkedTypes);
             Assert.Equal(new[] { "NUMBER", "WIDTH" }, checkedProperties);
-            Assert.Equal(DoorRows, File.ReadAllLines(csv));
+            Assert.Equal(new[] { "Count,Name,NUMBER,WIDTH", "1,Door,D3,100" }, File.ReadAllLines(csv));
             Assert.Single(Db.Objects.Values.OfType<Table>());
         }
 

@@ -51,7 +51,8 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
             SourcePanelData source = Data.SourcePanelData;
             drawingsRadio.Checked = source.DataSource == SourcePanelData.DataSourceEnum.Drawings;
             objectsRadio.Checked = !drawingsRadio.Checked;
-            currentCheckBox.Checked = source.IncludingCurrentDrawing;
+            // An edited settings file tells by its drawing list whether it takes the current drawing.
+            currentCheckBox.Checked = Data.IsEditMode ? source.IsCurrentDrawingInDrawingList() : source.IncludingCurrentDrawing;
             drawingsListBox.Items.Clear();
             string current = WizardManager.CurrentDwgFileName;
             foreach (IDxFileReference file in source.QueryDrawingList.Files)
