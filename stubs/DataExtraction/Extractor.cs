@@ -236,7 +236,11 @@ namespace Autodesk.AutoCAD.DataExtraction
                     type = typeof(double);
                     foreach (object[] row in rows) if (row[i] != null) row[i] = double.Parse((string)row[i], CultureInfo.InvariantCulture);
                 }
-                table.Columns.Add(new DataColumn(columns[i].GlobalName, type) { Caption = columns[i].DisplayName });
+                // Tables and grids take names that differ only by case (a property Name, an attribute NAME) for one column: a
+                // later one is numbered.
+                string name = columns[i].GlobalName;
+                for (int n = 1; table.Columns.Contains(name); n++) name = columns[i].GlobalName + n;
+                table.Columns.Add(new DataColumn(name, type) { Caption = columns[i].DisplayName });
             }
             foreach (object[] row in rows) table.Rows.Add(row.Select(v => v ?? DBNull.Value).ToArray());
             ExtractedData = table;
