@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -71,14 +72,21 @@ namespace Tests
 
         private static DataGridView Grid(Form wizard) => Find<DataGridView>(wizard, "dataGridView");
 
-        /// <summary>A right click on a cell of the refine page's column (by header), then the context menu item.</summary>
+        /// <summary>A right click on a cell of the refine page's column (by header): the context menu opens there, then its
+        /// item, which must be enabled, is clicked.</summary>
         private static void Menu(Form wizard, string column, string item)
         {
             DataGridView grid = Grid(wizard);
             int index = grid.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == column).Index;
             typeof(DataGridView).GetMethod("OnCellMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(index, 0, 0, 0, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0)) });
-            ((ToolStripMenuItem)typeof(RefineDataPanel).GetField(item, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Page(wizard))).PerformClick();
+            Rectangle cell = grid.GetCellDisplayRectangle(index, 0, false);
+            Cursor.Position = grid.PointToScreen(new Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
+            grid.ContextMenuStrip.Show(Cursor.Position);
+            ToolStripMenuItem menuItem = (ToolStripMenuItem)typeof(RefineDataPanel).GetField(item, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Page(wizard));
+            Assert.True(menuItem.Enabled, item);
+            menuItem.PerformClick();
+            grid.ContextMenuStrip.Close();
         }
 
         /// <summary>The grid's rows as shown: the visible columns' formatted values, apart by commas.</summary>
@@ -89,23 +97,24 @@ namespace Tests
             return grid.Rows.Cast<DataGridViewRow>().Select(r => string.Join(",", shown.Select(c => Convert.ToString(r.Cells[c.Index].FormattedValue)))).ToArray();
         }
 
-        /// <summary>Begin (new .dxe) and source (current drawing and Second.dwg) pages.</summary>
-        private void ToObjects(Form wizard, string dxe)
+        /// <summary>Begin (new .dxe) and source (the current drawing unless left out, and Second.dwg) pages.</summary>
+        private void ToObjects(Form wizard, string dxe, bool current)
         {
             Find<TextBox>(wizard, "saveTextBox").Text = dxe;
             Click(wizard, "nextButton");
+            Find<CheckBox>(wizard, "currentCheckBox").Checked = current;
             Find<TextBox>(wizard, "addTextBox").Text = Path.Combine(dir, "Second.dwg");
             Click(wizard, "addButton");
             Click(wizard, "nextButton");
         }
 
-        /// <summary>The wizard, page by page: a new .dxe; the current drawing and Second.dwg; Door (after an empty
+        /// <summary>The wizard, page by page: a new .dxe; the current drawing (unless left out) and Second.dwg; Door (after an empty
         /// selection is refused, and kept over Back and Next); NUMBER and WIDTH; a table titled Doors and the CSV.</summary>
-        private void RunWizard(string dxe, string csv, Action<Form> refine = null)
+        private void RunWizard(string dxe, string csv, Action<Form> refine = null, bool current = true)
         {
             Run(Wizard(wizard =>
             {
-                ToObjects(wizard, dxe);
+                ToObjects(wizard, dxe, current);
                 Check(wizard, "objectsGrid", "Object");
                 Click(wizard, "nextButton");
                 Assert.IsType<ObjectPanel>(Page(wizard));
@@ -209,14 +218,19 @@ namespace Tests
         public void RefineCellFormatPreviewAndCopyShowTheOutputTable()
         {
             string csv = Path.Combine(dir, "doors.csv");
-            string[] preview = null;
+            string[] preview = null, headers = null;
             string copied = null;
+            bool escaped = false;
             dialogs = form =>
             {
                 if (form is FullDxPreviewDialog dialog)
                 {
                     preview = dialog.DataGridView.Rows.Cast<DataGridViewRow>().Select(r => string.Join(",", r.Cells.Cast<DataGridViewCell>().Select(c => c.FormattedValue))).ToArray();
-                    form.Close();
+                    headers = dialog.DataGridView.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText).ToArray();
+                    // Escape, as the message loop hands a key press to the focused grid.
+                    Message escape = Message.Create(dialog.DataGridView.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
+                    escaped = dialog.DataGridView.PreProcessMessage(ref escape);
+                    if (!escaped) form.Close();
                     return;
                 }
                 Find<TextBox>(form, "format").Text = "0.00";
@@ -231,25 +245,38 @@ namespace Tests
             });
 
             Assert.Equal(new[] { "2,Door,D1,90.00", "1,Door,D2,80.00", "1,Door,D3,100.00" }, preview);
+            Assert.Equal(new[] { "Count", "Name", "NUMBER", "WIDTH" }, headers);
+            Assert.True(escaped);
             Assert.Equal("Count\tName\tNUMBER\tWIDTH\r\n2\tDoor\tD1\t90.00\r\n1\tDoor\tD2\t80.00\r\n1\tDoor\tD3\t100.00\r\n", copied);
             Assert.Equal("2,Door,D1,90.00", File.ReadAllLines(csv)[1]);
         }
 
         [Fact]
-        public void RefineLinksExternalDataByAKeyColumn()
+        public void RefineLinksExternalDataByAKeyColumnAndRefusesAKeyTheFileLacks()
         {
             string csv = Path.Combine(dir, "doors.csv"), makers = Path.Combine(dir, "makers.csv");
             File.WriteAllLines(makers, new[] { "Number,Maker", "D1,Acme", "D3,Cora" });
+            string[] shown = null;
             dialogs = form =>
             {
                 Find<TextBox>(form, "fileTextBox").Text = makers;
                 Find<ComboBox>(form, "columnComboBox").SelectedItem = "NUMBER";
+                Find<TextBox>(form, "keyTextBox").Text = "Numbr";
+                Find<Button>(form, "okButton").PerformClick();
                 Find<TextBox>(form, "keyTextBox").Text = "Number";
                 Find<Button>(form, "okButton").PerformClick();
             };
-            RunWizard(Path.Combine(dir, "doors.dxe"), csv, wizard => Find<Button>(wizard, "linkButton").PerformClick());
+            RunWizard(Path.Combine(dir, "doors.dxe"), csv, wizard =>
+            {
+                Find<Button>(wizard, "linkButton").PerformClick();
+                shown = GridRows(wizard);
+            });
 
-            Assert.Equal(new[] { "Count,Name,NUMBER,WIDTH,Maker", "2,Door,D1,90,Acme", "1,Door,D2,80,", "1,Door,D3,100,Cora" }, File.ReadAllLines(csv));
+            Assert.Contains("Name an existing file, a report column and the file's key column.", messages);
+            Assert.Equal(new[] { "2,Door,D1,90,Acme", "1,Door,D2,80,", "1,Door,D3,100,Cora" }, shown);
+            string[] rows = { "Count,Name,NUMBER,WIDTH,Maker", "2,Door,D1,90,Acme", "1,Door,D2,80,", "1,Door,D3,100,Cora" };
+            Assert.Equal(rows, File.ReadAllLines(csv));
+            Assert.Equal(rows, TableRows(Db.Objects.Values.OfType<Table>().Single(), 1));
         }
 
         [Fact]
@@ -314,7 +341,7 @@ namespace Tests
         public void EditingASettingsFileKeepsItsChoicesAndPlacesNoNewTable()
         {
             string dxe = Path.Combine(dir, "doors.dxe"), csv = Path.Combine(dir, "doors.csv");
-            RunWizard(dxe, csv);
+            RunWizard(dxe, csv, current: false);
             File.Delete(csv);
             string[] checkedTypes = null, checkedProperties = null;
             Run(Wizard(wizard =>
@@ -322,6 +349,7 @@ namespace Tests
                 Find<RadioButton>(wizard, "editRadio").Checked = true;
                 Find<TextBox>(wizard, "editTextBox").Text = dxe;
                 Click(wizard, "nextButton");
+                Assert.False(Find<CheckBox>(wizard, "currentCheckBox").Checked);
                 Assert.Equal(new[] { Path.Combine(dir, "Second.dwg") }, Find<ListBox>(wizard, "drawingsListBox").Items.Cast<string>());
                 Click(wizard, "nextButton");
                 checkedTypes = ((DataView)Find<DataGridView>(wizard, "objectsGrid").DataSource).Cast<DataRowView>().Where(r => (bool)r["CheckBox"]).Select(r => (string)r["Object"]).ToArray();
@@ -334,7 +362,7 @@ namespace Tests
 
             Assert.Equal(new[] { "Door" }, checkedTypes);
             Assert.Equal(new[] { "NUMBER", "WIDTH" }, checkedProperties);
-            Assert.Equal(DoorRows, File.ReadAllLines(csv));
+            Assert.Equal(new[] { "Count,Name,NUMBER,WIDTH", "1,Door,D3,100" }, File.ReadAllLines(csv));
             Assert.Single(Db.Objects.Values.OfType<Table>());
         }
 

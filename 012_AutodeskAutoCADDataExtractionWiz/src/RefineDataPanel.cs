@@ -242,7 +242,7 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
             int nColIdx = GetColumnAbsoluteIdx(dataGridView.Columns[columnIndexWhenMouseDown]);            
             // Disable these functions if right-down on a formula column
             this.hideColumnMenuItem.Enabled = !this._refineData.TableLook.IsFormulaCol(nColIdx) &&
-                                              dataGridView.Columns.GetColumnCount(DataGridViewElementStates.Visible) > 1;
+                                              dataGridView.Columns.Cast<DataGridViewColumn>().Count(c => c.Visible) > 1;
             
             // Disable menu item if there is no hidden column
             this.showHiddenMenuItem.Enabled = this._refineData.TableLook.HasHiddenCols;
@@ -559,24 +559,26 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
 
             DataTable dtb = this._refineData.TableLook.CreateAcDbTable();
 
+            // Set Column's Header Text each time binding completes: the grid binds again as the
+            // dialog shows, which generates its columns anew.
+            preview.DataGridView.DataBindingComplete += delegate
+            {
+                // The header loop below indexes both collections with the same i, so their column
+                // counts must match.
+                DebugUtil.Assert(dtb.Columns.Count == preview.DataGridView.Columns.Count, "Columns counts not equal");
+                for (int i = 0; i < dtb.Columns.Count; ++i)
+                {
+                    DataGridViewColumn column = preview.DataGridView.Columns[i];
+                    DataColumn dtbCol = dtb.Columns[i];
+
+                    column.HeaderText = dtbCol.Caption;
+                    // Preview columns cannot be sorted, so the preview keeps the table look's row
+                    // order.
+                    column.SortMode = DataGridViewColumnSortMode.NotSortable;
+                }
+            };
             // Bind the datasource of dataGridView in FullDxPreviewDialog with the DataTable
             preview.DataGridView.DataSource = dtb;
-
-            // The header loop below indexes both collections with the same i, so their column
-            // counts must match.
-            DebugUtil.Assert(dtb.Columns.Count == preview.DataGridView.Columns.Count, "Columns counts not equal");
-
-            // Set Column's Header Text
-            for (int i = 0; i < dtb.Columns.Count; ++i)
-            {
-                DataGridViewColumn column = preview.DataGridView.Columns[i];
-                DataColumn dtbCol = dtb.Columns[i];
-                
-                column.HeaderText = dtbCol.Caption;
-                // Preview columns cannot be sorted, so the preview keeps the table look's row
-                // order.
-                column.SortMode = DataGridViewColumnSortMode.NotSortable;
-            }
             // Shwo the dialog box
             Application.ShowModalDialog(this.ParentForm, preview, false);
         }
@@ -851,9 +853,6 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
 
             if (Application.ShowModalDialog(this.ParentForm, dialog, false) == DialogResult.OK)
             {
-                // Auto generation is on so linked columns get grid columns when the report view
-                // changes.
-                SetAutoGenerateCols(true);
                 if (dialog.MergeSetting != null)
                 {
                     this._refineData.TableLook.MergeTableRemovePrevious(dialog.MergeSetting);
@@ -862,6 +861,10 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
                 {
                     this._refineData.TableLook.RemovePreviousLink();
                 }
+                // The grid is bound again, as on Back and Next, so that it has a column for each
+                // linked column.
+                this.dataGridView.DataSource = null;
+                DoDataExchange(false);
                 // Headers and external icons are matched by walking grid columns and table look
                 // indices together.
                 this.UpdateLinkColsDisplay();
