@@ -65,11 +65,22 @@ namespace Tests
         private static DataGridView Grid(Form form) => Find<DataGridView>(form, "gridLayers_");
         private static System.Windows.Forms.MenuItem Item(Menu menu, string text) => menu.MenuItems.Cast<System.Windows.Forms.MenuItem>().First(m => m.Text == text);
 
-        /// <summary>Sends a key to the control as the keyboard would.</summary>
-        private static void Key(Control control, Keys key)
+        /// <summary>Gives the control a window message as the message loop does: the application's filters, the key handling, the control.</summary>
+        private static void Send(Control control, int msg, int wParam, int lParam = 0)
         {
-            MethodInfo process = control.GetType().GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic);
-            process.Invoke(control, new object[] { new Message(), key });
+            Message m = Message.Create(control.Handle, msg, (IntPtr)wParam, (IntPtr)lParam);
+            if (!System.Windows.Forms.Application.FilterMessage(ref m) && control.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed)
+                control.WindowTarget.OnMessage(ref m);
+        }
+
+        /// <summary>Presses the key in the control that has the keyboard (Mono leaves it with the grid while a cell is edited).</summary>
+        private static void Key(Control control, Keys key) => Send(control, 0x100, (int)key);
+
+        /// <summary>Clicks the control with the left button.</summary>
+        private static void Click(Control control)
+        {
+            Send(control, 0x201, 1, 0x10001);
+            Send(control, 0x202, 0, 0x10001);
         }
 
         private static int Row(DataGridView grid, string layer) =>
@@ -82,13 +93,15 @@ namespace Tests
             Key(grid, Keys.F2);
         }
 
-        /// <summary>Types the name into the open name editor and presses Enter.</summary>
-        private static void Type(DataGridView grid, string text)
+        /// <summary>Types the text, each key with its character, and presses Enter.</summary>
+        private static void Type(Control control, string text)
         {
-            TextBox box = (TextBox)grid.EditingControl;
-            box.Text = text;
-            box.Modified = true;
-            Key(box, Keys.Return);
+            foreach (char c in text)
+            {
+                Key(control, (Keys)char.ToUpperInvariant(c));
+                Send(control, 0x102, c);
+            }
+            Key(control, Keys.Return);
         }
 
         /// <summary>Answers the host's property dialogs with the given choice.</summary>
@@ -118,14 +131,14 @@ namespace Tests
             }
         }
 
-        /// <summary>Collects the texts of the message boxes shown while the action runs, answering each with the given button.</summary>
+        /// <summary>Collects the texts of the message boxes shown while the action runs, answering each by a click on the given button.</summary>
         private static string Messages(Action action, DialogResult answer = DialogResult.OK)
         {
             string texts = "";
             WhenOpen(f => f.GetType().Name == "MessageBoxForm", box =>
             {
                 texts += box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box) + "\n";
-                box.DialogResult = answer;
+                Click(box.Controls.OfType<Button>().First(b => b.Text == answer.ToString()));
             }, action);
             return texts;
         }
@@ -355,11 +368,11 @@ namespace Tests
                 DataGridView grid = Grid(form);
                 names = Messages(() =>
                 {
-                    foreach (string bad in new[] { "  ", "b", "A<B" })
+                    foreach (string bad in new[] { "b", "  ", "A<B" })
                     {
                         Edit(grid, "A", "Name");
                         Type(grid, bad);
-                        Key(grid.EditingControl, Keys.Escape);
+                        Key(grid, Keys.Escape);
                     }
                 });
                 Item(((MainForm)form).ListContextMenu, "New Layer").PerformClick();
@@ -377,7 +390,7 @@ namespace Tests
                 Find<Button>(form, "btnOK_").PerformClick();
             }, "LAYER");
 
-            Assert.Equal("A layer name must hold at least one character.\nA layer of this name already exists.\n" +
+            Assert.Equal("A layer of this name already exists.\nA layer name must hold at least one character.\n" +
                 "A layer name cannot hold these characters: < > / \\ \" : ; ? * | , = `\n", names);
             Assert.Equal(2, deletes.Split(new[] { "The selected layer was not deleted." }, StringSplitOptions.None).Length - 1);
             Assert.NotNull(Layer("0"));

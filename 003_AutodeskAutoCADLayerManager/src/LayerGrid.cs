@@ -652,6 +652,12 @@ namespace Autodesk.AutoCAD.LayerManager
     //
     protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
     {
+      // Mono leaves the focus on the grid while a cell is edited: the keys that end the edit go to
+      // the editor, which checks the text first.
+      if(this.IsCurrentCellInEditMode && EditingControl is LayerGridTextBox && (keyData == Keys.Return || keyData == Keys.Escape
+        || keyData == Keys.Tab || (keyData == Keys.Oemcomma && CurrentColumn is LayerGridNameColumn)))
+        return EditingControl.PreProcessMessage(ref msg);
+
       // No current cell or editing: default handling only.
       if(this.CurrentCell == null || this.IsCurrentCellInEditMode)
         return base.ProcessCmdKey(ref msg, keyData);
@@ -725,8 +731,8 @@ namespace Autodesk.AutoCAD.LayerManager
 
     protected override bool IsInputChar(char charCode)
     {
-      // Keys typed with modifiers are not part of type-ahead.
-      if(Control.ModifierKeys != Keys.None)
+      // Keys typed with modifiers are not part of type-ahead, nor are keys typed into an editor.
+      if(Control.ModifierKeys != Keys.None || IsCurrentCellInEditMode)
         return base.IsInputChar(charCode);
 
       charTimer_.Stop();

@@ -5,7 +5,7 @@ namespace Autodesk.AutoCAD.LayerManager
 {
   /// <summary>
   /// Text editor for grid cells. While shown it watches mouse clicks application-wide, so a click
-  /// elsewhere ends editing.
+  /// elsewhere in its form ends editing.
   /// </summary>
   class LayerGridTextBox : TextBox, IMessageFilter, IDataGridViewEditingControl
   {
@@ -103,6 +103,10 @@ namespace Autodesk.AutoCAD.LayerManager
             );
         }
       }
+      else
+        // Mono focuses no control once the message of a refused text closes: the grid takes the
+        // keys again and passes them on to this box.
+        layerGrid_.Focus();
       // Every key that gets here counts as handled, so it is never typed into the box.
       return true;
     }
@@ -153,8 +157,9 @@ namespace Autodesk.AutoCAD.LayerManager
           return (m.Msg == WM_MOUSEWHEEL);
         if (ctrl != null)
         {
-          // Controls that don't cause validation leave editing on.
-          if (ctrl.CausesValidation )
+          // Controls that don't cause validation leave editing on, and so do other forms, such as
+          // the message box of a refused name.
+          if (ctrl.CausesValidation && ctrl.FindForm() == FindForm())
 			      return !layerGrid_.EndEdit();
         }
       }

@@ -110,6 +110,8 @@ namespace Autodesk.AutoCAD.LayerManager
 				textEditor_.Text=(System.String)CurrentValue;
 			else												 
 				textEditor_.Text="";				
+			// Selected, so typing replaces it.
+			textEditor_.SelectAll();
 		}
 
 		/// <summary>
