@@ -83,6 +83,13 @@ namespace Tests
             Send(control, 0x202, 0, 0x10001);
         }
 
+        /// <summary>Presses the right button on the cell, as for the grid's menu (whose item the test then clicks).</summary>
+        private static void RightPress(DataGridView grid, string layer, string column)
+        {
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(grid.Columns[column].Index, Row(grid, layer), false);
+            Send(grid, 0x204, 2, (cell.Y + 2) << 16 | (cell.X + 2));
+        }
+
         private static int Row(DataGridView grid, string layer) =>
             Enumerable.Range(0, grid.RowCount).First(i => (string)grid["Name", i].Value == layer);
 
@@ -216,7 +223,9 @@ namespace Tests
                 Edit(grid, "A", "LinetypeName");
                 Edit(grid, "A", "LineWeight");
                 Edit(grid, "A", "PlotStyleName");
-                Edit(grid, "A", "Description");
+                RightPress(grid, "A", "PlotStyleName");
+                Item(((MainForm)form).ListContextMenu, "Change Description").PerformClick();
+                Assert.True(grid.ClientRectangle.Contains(grid.EditingControl.Bounds));
                 Type(grid, "outer walls");
                 Find<Button>(form, "btnApply_").PerformClick();
                 Assert.False(Find<Button>(form, "btnApply_").Enabled);
@@ -381,10 +390,8 @@ namespace Tests
                 {
                     foreach (string layer in new[] { "0", "A", "Temp" })
                     {
-                        grid.ClearSelection();
-                        grid.CurrentCell = grid["Name", Row(grid, layer)];
-                        grid.CurrentRow.Selected = true;
-                        Key(grid, Keys.Delete);
+                        RightPress(grid, layer, "LinetypeName");
+                        Item(((MainForm)form).ListContextMenu, "Delete Layer").PerformClick();
                     }
                 });
                 Find<Button>(form, "btnOK_").PerformClick();

@@ -125,14 +125,14 @@ namespace Autodesk.AutoCAD.LayerManager
       get { return base.HorizontalScrollBar; }
     }
 
-    /// <summary>Scrolls as the scroll bar would; Last brings the last visible column into view.</summary>
+    /// <summary>
+    /// Scrolls as the scroll bar would: the bar takes the new value, and Mono's grid follows its
+    /// bars when it is resized (it has no other way to scroll to a column).
+    /// </summary>
     public void InvokeScroll(ScrollBar bar, ScrollEventArgs e)
     {
-      if (bar != HorizontalScrollBar || e.Type != ScrollEventType.Last)
-        return;
-      DataGridViewColumn last = Columns.GetLastColumn(DataGridViewElementStates.Visible, DataGridViewElementStates.None);
-      if (last != null)
-        FirstDisplayedScrollingColumnIndex = last.Index;
+      bar.Value = e.NewValue;
+      OnResize(EventArgs.Empty);
     }
 
     /// <summary>While true, EnsureFullWidth leaves the columns alone.</summary>
@@ -250,7 +250,8 @@ namespace Autodesk.AutoCAD.LayerManager
     }
 
     /// <summary>
-    /// A right button press asks which menu to show, before the grid shows it. A press keeps the
+    /// A right button press asks which menu to show, before the grid shows it; Mono's grid does not
+    /// see it, as it would begin an edit of the current cell that the press is on. A press keeps the
     /// mouse captured until its release, as a press does anywhere else (Mono's grid lets go of it
     /// on its column headers), because the release is handled only while captured.
     /// </summary>
@@ -264,8 +265,17 @@ namespace Autodesk.AutoCAD.LayerManager
           ContextMenuPopping(this, args);
         ContextMenu = args.Menu;
       }
-      base.OnMouseDown(e);
+      else
+        base.OnMouseDown(e);
       Capture = true;
+    }
+
+    /// <summary>The release shows the menu (LayerGrid.OnMouseUp), so the control does not show it again.</summary>
+    protected override void WndProc(ref Message m)
+    {
+      const int WM_CONTEXTMENU = 0x007B;
+      if (m.Msg != WM_CONTEXTMENU)
+        base.WndProc(ref m);
     }
   }
 }
