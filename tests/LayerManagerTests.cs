@@ -301,7 +301,8 @@ namespace Tests
                 {
                     Find<TextBox>(form, "name_").Text = "Red layers";
                     DataGridView definition = Find<DataGridView>(form, "definition_");
-                    definition["Color", definition.Rows.Add()].Value = "red";
+                    definition.CurrentCell = definition["Color", 0];
+                    Type(definition, "red");
                     preview = Names(Find<DataGridView>(form, "preview_"));
                     form.AcceptButton.PerformClick();
                     return;

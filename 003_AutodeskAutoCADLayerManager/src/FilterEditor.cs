@@ -76,6 +76,9 @@ namespace Autodesk.AutoCAD.LayerManager
       }
       ReadDefinition(proxy.RealFilter.FilterExpression);
       definition_.CellValueChanged += new DataGridViewCellEventHandler(definition__CellValueChanged);
+      // Mono reads a rule typed into the empty last row only once the edit ends and the grid adds
+      // the next empty row.
+      definition_.UserAddedRow += (s, e) => UpdatePreview();
 
       Label previewLabel = new Label();
       previewLabel.Text = LocalResources.GetString("FilterEditorPreview");
