@@ -156,12 +156,16 @@ namespace Tests
             return table.Has(name) ? (LayerTableRecord)table[name].GetObject(OpenMode.ForRead) : null;
         }
 
-        /// <summary>A new layer named Walls made current, A blue, B thawed and A frozen, then the given button.</summary>
-        private void EditLayers(string button)
+        /// <summary>
+        /// A new layer named Walls made current, A blue (after purple, which the colour dialog refuses), B thawed and A
+        /// frozen, then the given button; gives the colour dialog's refusal.
+        /// </summary>
+        private string EditLayers(string button)
         {
+            string refused = null;
             Run(form =>
             {
-                if (form is ChoiceForm) { Choose(form, "blue"); return; }
+                if (form is ChoiceForm) { refused = Messages(() => Choose(form, "purple")); Choose(form, "blue"); return; }
                 DataGridView grid = Grid(form);
                 Assert.Equal(new[] { "0", "A", "B" }, Enumerable.Range(0, grid.RowCount).Select(i => (string)grid["Name", i].Value));
                 Item(((MainForm)form).ListContextMenu, "New Layer").PerformClick();
@@ -172,12 +176,13 @@ namespace Tests
                 Edit(grid, "B", "IsFrozen");
                 Find<Button>(form, button).PerformClick();
             }, "LAYER");
+            return refused;
         }
 
         [Fact]
         public void LayerEditsAppliedWithOkAreInTheDrawingAndItsFile()
         {
-            EditLayers("btnOK_");
+            Assert.Equal("No such colour: purple\n", EditLayers("btnOK_"));
 
             Assert.Equal(Layer("Walls").ObjectId, Db.Clayer);
             Assert.Equal("5", Layer("A").Color.ToString());

@@ -40,9 +40,19 @@ namespace Autodesk.AutoCAD.Windows
             string[] choices = IncludeByBlockByLayer ? AcColor.Names.Concat(new[] { "BYLAYER", "BYBLOCK" }).ToArray() : AcColor.Names;
             using (ChoiceForm form = new ChoiceForm("Select Color", choices, Color.ToString()))
             {
-                string text = form.Ask();
-                if (text == null) return DialogResult.Cancel;
-                AcColor color = AcColor.FromText(text);
+                AcColor color = null;
+                // A text that names no colour is refused, and the dialog stays open.
+                form.FormClosing += (s, e) =>
+                {
+                    if (form.DialogResult != DialogResult.OK) return;
+                    try { color = AcColor.FromText(form.Choice.Text); }
+                    catch (Exception ex) when (ex is FormatException || ex is OverflowException)
+                    {
+                        MessageBox.Show(form, "No such colour: " + form.Choice.Text, form.Text);
+                        e.Cancel = true;
+                    }
+                };
+                if (form.Ask() == null) return DialogResult.Cancel;
                 if (!IncludeByBlockByLayer && (color.IsByLayer || color.IsByBlock)) return DialogResult.Cancel;
                 Color = color;
                 return DialogResult.OK;
