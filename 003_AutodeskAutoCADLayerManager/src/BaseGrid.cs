@@ -251,14 +251,17 @@ namespace Autodesk.AutoCAD.LayerManager
 
     /// <summary>
     /// A right button press asks which menu to show, before the grid shows it; Mono's grid does not
-    /// see it, as it would begin an edit of the current cell that the press is on. A press keeps the
-    /// mouse captured until its release, as a press does anywhere else (Mono's grid lets go of it
-    /// on its column headers), because the release is handled only while captured.
+    /// see it, as it would begin an edit of the current cell that the press is on. It takes the
+    /// keyboard, as a left press does (Mono gives it back to no control after a message box, and the
+    /// menu's items may begin an edit). A press keeps the mouse captured until its release, as a
+    /// press does anywhere else (Mono's grid lets go of it on its column headers), because the
+    /// release is handled only while captured.
     /// </summary>
     protected override void OnMouseDown(MouseEventArgs e)
     {
       if (e.Button == MouseButtons.Right)
       {
+        Focus();
         lastContextMenuPos_ = e.Location;
         ContextMenuPoppingEventArgs args = new ContextMenuPoppingEventArgs(HitTest(e.X, e.Y));
         if (ContextMenuPopping != null)
