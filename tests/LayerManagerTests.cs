@@ -65,11 +65,29 @@ namespace Tests
         private static DataGridView Grid(Form form) => Find<DataGridView>(form, "gridLayers_");
         private static System.Windows.Forms.MenuItem Item(Menu menu, string text) => menu.MenuItems.Cast<System.Windows.Forms.MenuItem>().First(m => m.Text == text);
 
-        /// <summary>Sends a key to the control as the keyboard would.</summary>
-        private static void Key(Control control, Keys key)
+        /// <summary>Gives the control a window message as the message loop does: the application's filters, the key handling, the control.</summary>
+        private static void Send(Control control, int msg, int wParam, int lParam = 0)
         {
-            MethodInfo process = control.GetType().GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic);
-            process.Invoke(control, new object[] { new Message(), key });
+            Message m = Message.Create(control.Handle, msg, (IntPtr)wParam, (IntPtr)lParam);
+            if (!System.Windows.Forms.Application.FilterMessage(ref m) && control.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed)
+                control.WindowTarget.OnMessage(ref m);
+        }
+
+        /// <summary>Presses the key in the control that has the keyboard (Mono leaves it with the grid while a cell is edited).</summary>
+        private static void Key(Control control, Keys key) => Send(control, 0x100, (int)key);
+
+        /// <summary>Clicks the control with the left button.</summary>
+        private static void Click(Control control)
+        {
+            Send(control, 0x201, 1, 0x10001);
+            Send(control, 0x202, 0, 0x10001);
+        }
+
+        /// <summary>Presses the right button on the cell, as for the grid's menu (whose item the test then clicks).</summary>
+        private static void RightPress(DataGridView grid, string layer, string column)
+        {
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(grid.Columns[column].Index, Row(grid, layer), false);
+            Send(grid, 0x204, 2, (cell.Y + 2) << 16 | (cell.X + 2));
         }
 
         private static int Row(DataGridView grid, string layer) =>
@@ -82,13 +100,15 @@ namespace Tests
             Key(grid, Keys.F2);
         }
 
-        /// <summary>Types the name into the open name editor and presses Enter.</summary>
-        private static void Type(DataGridView grid, string text)
+        /// <summary>Types the text, each key with its character, and presses Enter.</summary>
+        private static void Type(Control control, string text)
         {
-            TextBox box = (TextBox)grid.EditingControl;
-            box.Text = text;
-            box.Modified = true;
-            Key(box, Keys.Return);
+            foreach (char c in text)
+            {
+                Key(control, (Keys)char.ToUpperInvariant(c));
+                Send(control, 0x102, c);
+            }
+            Key(control, Keys.Return);
         }
 
         /// <summary>Answers the host's property dialogs with the given choice.</summary>
@@ -118,14 +138,14 @@ namespace Tests
             }
         }
 
-        /// <summary>Collects the texts of the message boxes shown while the action runs, answering each with the given button.</summary>
+        /// <summary>Collects the texts of the message boxes shown while the action runs, answering each by a click on the given button.</summary>
         private static string Messages(Action action, DialogResult answer = DialogResult.OK)
         {
             string texts = "";
             WhenOpen(f => f.GetType().Name == "MessageBoxForm", box =>
             {
                 texts += box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box) + "\n";
-                box.DialogResult = answer;
+                Click(box.Controls.OfType<Button>().First(b => b.Text == answer.ToString()));
             }, action);
             return texts;
         }
@@ -136,12 +156,16 @@ namespace Tests
             return table.Has(name) ? (LayerTableRecord)table[name].GetObject(OpenMode.ForRead) : null;
         }
 
-        /// <summary>A new layer named Walls made current, A blue, B thawed and A frozen, then the given button.</summary>
-        private void EditLayers(string button)
+        /// <summary>
+        /// A new layer named Walls made current, A blue (after purple, which the colour dialog refuses), B thawed and A
+        /// frozen, then the given button; gives the colour dialog's refusal.
+        /// </summary>
+        private string EditLayers(string button)
         {
+            string refused = null;
             Run(form =>
             {
-                if (form is ChoiceForm) { Choose(form, "blue"); return; }
+                if (form is ChoiceForm) { refused = Messages(() => Choose(form, "purple")); Choose(form, "blue"); return; }
                 DataGridView grid = Grid(form);
                 Assert.Equal(new[] { "0", "A", "B" }, Enumerable.Range(0, grid.RowCount).Select(i => (string)grid["Name", i].Value));
                 Item(((MainForm)form).ListContextMenu, "New Layer").PerformClick();
@@ -152,12 +176,13 @@ namespace Tests
                 Edit(grid, "B", "IsFrozen");
                 Find<Button>(form, button).PerformClick();
             }, "LAYER");
+            return refused;
         }
 
         [Fact]
         public void LayerEditsAppliedWithOkAreInTheDrawingAndItsFile()
         {
-            EditLayers("btnOK_");
+            Assert.Equal("No such colour: purple\n", EditLayers("btnOK_"));
 
             Assert.Equal(Layer("Walls").ObjectId, Db.Clayer);
             Assert.Equal("5", Layer("A").Color.ToString());
@@ -203,7 +228,9 @@ namespace Tests
                 Edit(grid, "A", "LinetypeName");
                 Edit(grid, "A", "LineWeight");
                 Edit(grid, "A", "PlotStyleName");
-                Edit(grid, "A", "Description");
+                RightPress(grid, "A", "PlotStyleName");
+                Item(((MainForm)form).ListContextMenu, "Change Description").PerformClick();
+                Assert.True(grid.ClientRectangle.Contains(grid.EditingControl.Bounds));
                 Type(grid, "outer walls");
                 Find<Button>(form, "btnApply_").PerformClick();
                 Assert.False(Find<Button>(form, "btnApply_").Enabled);
@@ -279,7 +306,8 @@ namespace Tests
                 {
                     Find<TextBox>(form, "name_").Text = "Red layers";
                     DataGridView definition = Find<DataGridView>(form, "definition_");
-                    definition["Color", definition.Rows.Add()].Value = "red";
+                    definition.CurrentCell = definition["Color", 0];
+                    Type(definition, "red");
                     preview = Names(Find<DataGridView>(form, "preview_"));
                     form.AcceptButton.PerformClick();
                     return;
@@ -355,11 +383,11 @@ namespace Tests
                 DataGridView grid = Grid(form);
                 names = Messages(() =>
                 {
-                    foreach (string bad in new[] { "  ", "b", "A<B" })
+                    foreach (string bad in new[] { "b", "  ", "A<B" })
                     {
                         Edit(grid, "A", "Name");
                         Type(grid, bad);
-                        Key(grid.EditingControl, Keys.Escape);
+                        Key(grid, Keys.Escape);
                     }
                 });
                 Item(((MainForm)form).ListContextMenu, "New Layer").PerformClick();
@@ -368,16 +396,14 @@ namespace Tests
                 {
                     foreach (string layer in new[] { "0", "A", "Temp" })
                     {
-                        grid.ClearSelection();
-                        grid.CurrentCell = grid["Name", Row(grid, layer)];
-                        grid.CurrentRow.Selected = true;
-                        Key(grid, Keys.Delete);
+                        RightPress(grid, layer, "LinetypeName");
+                        Item(((MainForm)form).ListContextMenu, "Delete Layer").PerformClick();
                     }
                 });
                 Find<Button>(form, "btnOK_").PerformClick();
             }, "LAYER");
 
-            Assert.Equal("A layer name must hold at least one character.\nA layer of this name already exists.\n" +
+            Assert.Equal("A layer of this name already exists.\nA layer name must hold at least one character.\n" +
                 "A layer name cannot hold these characters: < > / \\ \" : ; ? * | , = `\n", names);
             Assert.Equal(2, deletes.Split(new[] { "The selected layer was not deleted." }, StringSplitOptions.None).Length - 1);
             Assert.NotNull(Layer("0"));
