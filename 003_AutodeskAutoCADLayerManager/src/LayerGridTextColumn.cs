@@ -110,8 +110,10 @@ namespace Autodesk.AutoCAD.LayerManager
 				textEditor_.Text=(System.String)CurrentValue;
 			else												 
 				textEditor_.Text="";				
-			// Selected, so typing replaces it.
+			// Selected, so typing replaces it; the grid takes the keys (Mono leaves them there while
+			// a cell is edited) also when the edit begins from the toolbar.
 			textEditor_.SelectAll();
+			this.DataGridView.Focus();
 		}
 
 		/// <summary>
