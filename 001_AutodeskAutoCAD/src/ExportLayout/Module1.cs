@@ -55,10 +55,11 @@ namespace Autodesk.AutoCAD.ExportLayout
                 BlockTableRecord model = (BlockTableRecord)tr.GetObject(SymbolUtilityServices.GetBlockModelSpaceId(db), OpenMode.ForRead);
                 foreach (ObjectId id in paper)
                 {
-                    Viewport viewport = tr.GetObject(id, OpenMode.ForRead) as Viewport;
+                    Entity paperEntity = (Entity)tr.GetObject(id, OpenMode.ForRead);
+                    Viewport viewport = paperEntity as Viewport;
                     if (viewport == null)
                     {
-                        if (!Hidden(tr, (Entity)tr.GetObject(id, OpenMode.ForRead), null))
+                        if (!Hidden(tr, paperEntity, null))
                             ids.Add(id);
                         continue;
                     }
