@@ -52,6 +52,7 @@ namespace Tests
             List<string> files = new List<string>();
             PromptResult name;
             while ((name = ed.GetString("\nDrawing name")).Status == PromptStatus.OK && name.StringResult.Length > 0) files.Add(name.StringResult);
+            if (name.Status != PromptStatus.OK) return;
             NewDrawingFoundDialog dialog = new NewDrawingFoundDialog(files);
             DialogResult result = Application.ShowModalDialog(dialog);
             ed.WriteMessage("\n" + result + ": " + string.Join(", ", dialog.SelectedFiles));

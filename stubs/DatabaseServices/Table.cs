@@ -81,6 +81,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public double Width { get => widths.Sum(); set { } }
         public double Height { get => heights.Sum(); set { } }
 
+        /// <summary>From the insertion point at the top left, the columns going right and the rows going down.</summary>
+        public override Extents3d GeometricExtents =>
+            new Extents3d(new Point3d(Position.X, Position.Y - Height, Position.Z), new Point3d(Position.X + Width, Position.Y, Position.Z));
+
         /// <summary>The text of a cell (the stand-in's way to look at a table).</summary>
         public string TextString(int row, int column) => cells[row * columns + column];
         public void SetTextString(int row, int column, string text) => cells[row * columns + column] = text ?? "";
