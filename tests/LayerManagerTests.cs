@@ -387,24 +387,36 @@ namespace Tests
                     {
                         Edit(grid, "A", "Name");
                         Type(grid, bad);
+                        // Refused again by a click in the search box, the editor stays open with the keyboard.
+                        if (bad == "b") { Click(Find<TextBox>(form, "editQuickFilter_")); Assert.True(grid.Focused); }
                         Key(grid, Keys.Escape);
                     }
                 });
-                Item(((MainForm)form).ListContextMenu, "New Layer").PerformClick();
-                Type(grid, "Temp");
                 deletes = Messages(() =>
                 {
-                    foreach (string layer in new[] { "0", "A", "Temp" })
+                    // Temp is made once usage is shown; deleted, restored, deleted.
+                    foreach (string layer in new[] { "0", "A", "Temp", "Temp", "Temp" })
                     {
+                        if (layer == "Temp" && grid.RowCount == 3) { Item(((MainForm)form).ListContextMenu, "New Layer").PerformClick(); Type(grid, "Temp"); }
                         RightPress(grid, layer, "LinetypeName");
                         Item(((MainForm)form).ListContextMenu, "Delete Layer").PerformClick();
                     }
                 });
+                // Escape on the open menu closes only the menu.
+                using (Timer timer = new Timer { Interval = 100 })
+                {
+                    timer.Tick += (s, e) => { timer.Stop(); Key(grid, Keys.Escape); };
+                    timer.Start();
+                    RightPress(grid, "A", "LinetypeName");
+                    Send(grid, 0x205, 0, 0x10001);
+                }
+                Assert.Equal(DialogResult.None, form.DialogResult);
                 Find<Button>(form, "btnOK_").PerformClick();
             }, "LAYER");
 
-            Assert.Equal("A layer of this name already exists.\nA layer name must hold at least one character.\n" +
+            Assert.Equal("A layer of this name already exists.\nA layer of this name already exists.\nA layer name must hold at least one character.\n" +
                 "A layer name cannot hold these characters: < > / \\ \" : ; ? * | , = `\n", names);
+            Assert.DoesNotContain("error", Output);
             Assert.Equal(2, deletes.Split(new[] { "The selected layer was not deleted." }, StringSplitOptions.None).Length - 1);
             Assert.NotNull(Layer("0"));
             Assert.NotNull(Layer("A"));

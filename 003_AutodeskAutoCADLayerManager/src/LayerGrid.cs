@@ -28,6 +28,7 @@ namespace Autodesk.AutoCAD.LayerManager
     private Rectangle         selectRect_;
     private bool              mouseDownOnColumnHeader_;
     private string            prevCurrentItem_;
+    private bool              menuShown_;
     /// <summary>
     /// -1 means no row index was remembered before the last view reset.
     /// </summary>
@@ -452,7 +453,9 @@ namespace Autodesk.AutoCAD.LayerManager
       //
       if( (e.Button == MouseButtons.Right) && (this.ContextMenu != null))
       {
+        menuShown_ = true;
         this.ContextMenu.Show(this, new Point(e.X, e.Y));
+        menuShown_ = false;
       }
 
       ///
@@ -652,6 +655,14 @@ namespace Autodesk.AutoCAD.LayerManager
     //
     protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
     {
+      // Mono's open menu has the grid handle its keys: they are the menu's alone, so Escape, which
+      // closes it, does not go on to cancel the dialog.
+      if(menuShown_)
+      {
+        base.ProcessCmdKey(ref msg, keyData);
+        return true;
+      }
+
       // Mono leaves the focus on the grid while a cell is edited: the keys that end the edit go to
       // the editor, which checks the text first.
       if(this.IsCurrentCellInEditMode && EditingControl is LayerGridTextBox && (keyData == Keys.Return || keyData == Keys.Escape

@@ -160,7 +160,14 @@ namespace Autodesk.AutoCAD.LayerManager
           // Controls that don't cause validation leave editing on, and so do other forms, such as
           // the message box of a refused name.
           if (ctrl.CausesValidation && ctrl.FindForm() == FindForm())
-			      return !layerGrid_.EndEdit();
+          {
+            if (layerGrid_.EndEdit())
+              return false;
+            // A refused text keeps the edit open, and the grid takes the keys again after its
+            // message, as after a key.
+            layerGrid_.Focus();
+            return true;
+          }
         }
       }
 

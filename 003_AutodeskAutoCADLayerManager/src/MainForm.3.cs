@@ -962,6 +962,9 @@ namespace Autodesk.AutoCAD.LayerManager
                 }
 
                 LayerViewManager.ShowMessage(formatStr + "\n\n" + LocalResources.GetString("IDS_NOM_LAYER_DELETE_RULES"));
+                // Mono focuses no control once the message closes, and a click on the list does not
+                // give it the keys again.
+                gridLayers_.Focus();
             }
         }
         private void ID_MENUITEM_LISTCTX_DELETELAYER_Update(object sender, UpdateUIEventArgs e)

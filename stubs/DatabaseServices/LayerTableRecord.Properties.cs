@@ -10,7 +10,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 {
     public sealed partial class LayerTableRecord
     {
-        [NonSerialized] private bool isUsed = true;
+        [NonSerialized] private bool isUsed;
         [NonSerialized] private Dictionary<long, LayerViewportProperties> overrides = new Dictionary<long, LayerViewportProperties>();
 
         public string Description { get; set; } = "";
@@ -19,7 +19,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public bool IsReconciled { get; set; } = true;
         public bool ViewportVisibilityDefault { get; set; }
 
-        /// <summary>Known after LayerTable.GenerateUsageData, or set by the layer utilities; until then every layer counts as used.</summary>
+        /// <summary>Known after LayerTable.GenerateUsageData, or set by the layer utilities; until then a layer counts as unused.</summary>
         public bool IsUsed { get => isUsed; internal set => isUsed = value; }
 
         /// <summary>The layer's overrides in the viewport (kept while the drawing is open).</summary>
@@ -92,8 +92,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         public ObjectId Id => ObjectId;
 
-        /// <summary>Objects are written in place; opening for write only records them in the transaction.</summary>
-        public bool IsWriteEnabled => false;
+        /// <summary>Objects are written in place; true once an open transaction has opened the object for write.</summary>
+        public bool IsWriteEnabled => database != null && database.TransactionManager.IsWriteEnabled(this);
 
         /// <summary>True when an open transaction holds the object as new or changed since it was opened.</summary>
         public bool IsModified => database != null && database.TransactionManager.IsModified(this);
@@ -104,6 +104,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
     public partial class TransactionManager : IDisposable
     {
+        internal bool IsWriteEnabled(DBObject obj) => stack.Exists(tr => tr.Written.Contains(obj));
+
         internal bool IsModified(DBObject obj)
         {
             foreach (Transaction tr in stack)

@@ -59,6 +59,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
                     if (!outer.Snapshots.ContainsKey(snapshot.Key) && !outer.Created.Contains(snapshot.Key))
                         outer.Snapshots.Add(snapshot.Key, snapshot.Value);
                 outer.Created.AddRange(tr.Created);
+                outer.Written.UnionWith(tr.Written);
                 return;
             }
             foreach (KeyValuePair<DBObject, string> snapshot in tr.Snapshots)
@@ -74,6 +75,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         private readonly TransactionManager manager;
         internal readonly Dictionary<DBObject, string> Snapshots = new Dictionary<DBObject, string>();
         internal readonly List<DBObject> Created = new List<DBObject>();
+        internal readonly HashSet<DBObject> Written = new HashSet<DBObject>();
         internal readonly string Header;
         private bool ended;
 
@@ -86,6 +88,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
             DBObject obj = Open(id, openErased);
             Snapshot(obj);
+            if (mode == OpenMode.ForWrite) Written.Add(obj);
             return obj;
         }
 
