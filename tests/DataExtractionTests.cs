@@ -72,17 +72,16 @@ namespace Tests
 
         private static DataGridView Grid(Form wizard) => Find<DataGridView>(wizard, "dataGridView");
 
-        /// <summary>A right click on a cell of the refine page's column (by header): the context menu opens there, then its
-        /// item, which must be enabled, is clicked.</summary>
+        /// <summary>A right click on the refine page's column header: the context menu opens there, then its item, which must be
+        /// enabled, is clicked.</summary>
         private static void Menu(Form wizard, string column, string item)
         {
             DataGridView grid = Grid(wizard);
-            int index = grid.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == column).Index;
-            typeof(DataGridView).GetMethod("OnCellMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(index, 0, 0, 0, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0)) });
-            Rectangle cell = grid.GetCellDisplayRectangle(index, 0, false);
-            Cursor.Position = grid.PointToScreen(new Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
-            grid.ContextMenuStrip.Show(Cursor.Position);
+            Rectangle header = grid.GetCellDisplayRectangle(grid.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == column).Index, -1, false);
+            Point at = new Point(header.X + header.Width / 2, header.Y + header.Height / 2);
+            Cursor.Position = grid.PointToScreen(at);
+            Send(grid, 0x204, 2, at.Y << 16 | at.X);
+            Send(grid, 0x205, 0, at.Y << 16 | at.X);
             ToolStripMenuItem menuItem = (ToolStripMenuItem)typeof(RefineDataPanel).GetField(item, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Page(wizard));
             Assert.True(menuItem.Enabled, item);
             menuItem.PerformClick();

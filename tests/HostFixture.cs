@@ -53,6 +53,14 @@ namespace Tests
 
         protected void Run(params string[] lines) => Run(null, lines);
 
+        /// <summary>Gives the control a window message as the message loop does: the application's filters, the key handling, the control.</summary>
+        protected static void Send(Control control, int msg, int wParam, int lParam = 0)
+        {
+            Message m = Message.Create(control.Handle, msg, (IntPtr)wParam, (IntPtr)lParam);
+            if (!System.Windows.Forms.Application.FilterMessage(ref m) && control.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed)
+                control.WindowTarget.OnMessage(ref m);
+        }
+
         private void OnDialog(Form form)
         {
             if (answer != null) answer(form);

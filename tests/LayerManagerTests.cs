@@ -65,14 +65,6 @@ namespace Tests
         private static DataGridView Grid(Form form) => Find<DataGridView>(form, "gridLayers_");
         private static System.Windows.Forms.MenuItem Item(Menu menu, string text) => menu.MenuItems.Cast<System.Windows.Forms.MenuItem>().First(m => m.Text == text);
 
-        /// <summary>Gives the control a window message as the message loop does: the application's filters, the key handling, the control.</summary>
-        private static void Send(Control control, int msg, int wParam, int lParam = 0)
-        {
-            Message m = Message.Create(control.Handle, msg, (IntPtr)wParam, (IntPtr)lParam);
-            if (!System.Windows.Forms.Application.FilterMessage(ref m) && control.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed)
-                control.WindowTarget.OnMessage(ref m);
-        }
-
         /// <summary>Presses the key in the control that has the keyboard (Mono leaves it with the grid while a cell is edited).</summary>
         private static void Key(Control control, Keys key) => Send(control, 0x100, (int)key);
 

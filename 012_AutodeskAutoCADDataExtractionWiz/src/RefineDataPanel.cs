@@ -131,6 +131,21 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
         }
 
         /// <summary>
+        /// Mono raises "cellMouseDown" for cells only: a press on a column header sets the
+        /// column here, and only a left press lets the grid sort by it.
+        /// </summary>
+        private void dataGridView_MouseDown(Object sender, MouseEventArgs e)
+        {
+            DataGridView.HitTestInfo hitTest = dataGridView.HitTest(e.X, e.Y);
+            if (hitTest.Type == DataGridViewHitTestType.ColumnHeader)
+            {
+                dataGridView_CellMouseDown(sender, new DataGridViewCellMouseEventArgs(hitTest.ColumnIndex, -1, e.X, e.Y, e));
+                dataGridView.Columns[hitTest.ColumnIndex].SortMode = e.Button == MouseButtons.Left ?
+                    DataGridViewColumnSortMode.Automatic : DataGridViewColumnSortMode.Programmatic;
+            }
+        }
+
+        /// <summary>
         /// The event handle for "clicking" event of the submenu item 
         /// displaying hidden columns.
         /// </summary>
@@ -993,6 +1008,11 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
             Object sender,
             DataGridViewCellMouseEventArgs e)
         {
+            // Mono raises this for any button: only a left click sorts.
+            if (e.Button != MouseButtons.Left)
+            {
+                return;
+            }
             DataGridViewColumn col = dataGridView.Columns[columnIndexWhenMouseDown];
 
             if (col.HeaderCell.SortGlyphDirection == System.Windows.Forms.SortOrder.Ascending)
@@ -1965,6 +1985,7 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
             this.dataGridView.StandardTab = true;
             this.dataGridView.VirtualMode = true;
             this.dataGridView.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dataGridView_CellMouseDown);
+            this.dataGridView.MouseDown += new System.Windows.Forms.MouseEventHandler(this.dataGridView_MouseDown);
             this.dataGridView.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dataGridView_KeyDown);
             this.dataGridView.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dataGridView_ColumnHeaderMouseClick);
             this.dataGridView.ColumnDisplayIndexChanged += new System.Windows.Forms.DataGridViewColumnEventHandler(this.dataGridView_ColumnDisplayIndexChanged);
