@@ -66,8 +66,10 @@ namespace Autodesk.AutoCAD.ExportLayout
                     Polyline boundary = ModelBoundary(viewport);
                     foreach (ObjectId modelId in model)
                     {
+                        if (ids.Contains(modelId))
+                            continue;
                         Entity entity = (Entity)tr.GetObject(modelId, OpenMode.ForRead);
-                        if (ids.Contains(modelId) || Hidden(tr, entity, viewport))
+                        if (Hidden(tr, entity, viewport))
                             continue;
                         trimmer.CheckContainment(entity, boundary);
                         if (!trimmer.EntityCompletelyOutside)
