@@ -366,8 +366,9 @@ namespace Autodesk.AutoCAD.LayerManager
             ClearSelection(); // Clear rather than SelectAll(), which has a problem with the current row being invalidated.
             // The range runs from the current row to the clicked row in either direction, and the
             // current row does not move. Returning here skips base.OnMouseDown entirely.
-            int start = Math.Min(row, this.CurrentRowIndex);
-            int end = Math.Max(row, this.CurrentRowIndex);
+            int anchor = this.CurrentRowIndex >= 0 ? this.CurrentRowIndex : row;
+            int start = Math.Min(row, anchor);
+            int end = Math.Max(row, anchor);
             for(int rowIndex = start; rowIndex <= end; rowIndex++)
             {
               this.Rows[rowIndex].Selected = true;
