@@ -614,14 +614,13 @@ namespace Autodesk.AutoCAD.LayerManager
             if (grp != null)
             {
                 grp.LayerIds.Remove(lr.RealLayer.ObjectId);
-                // ItemDeleted is raised only for layer groups. For other filters, the row is
-                // removed without a notification.
-                if (fireEvent)
-                {
-                    // Raise the ListChanged event
-                    if (ListChangedCachedDelegate != null)
-                        ListChangedCachedDelegate(this, new ListChangedEventArgs(ListChangedType.ItemDeleted, index, -1));
-                }
+            }
+            // ItemDeleted is raised for every filter kind when requested.
+            if (fireEvent)
+            {
+                // Raise the ListChanged event
+                if (ListChangedCachedDelegate != null)
+                    ListChangedCachedDelegate(this, new ListChangedEventArgs(ListChangedType.ItemDeleted, index, -1));
             }
         }
 
@@ -785,9 +784,10 @@ namespace Autodesk.AutoCAD.LayerManager
                 {
                     foreach (DataGridViewRow row in removeRows)
                     {
+                        int rowIndex = row.Index;
                         MainForm.CurrentForm.LayerGrid.Rows.Remove(row);
                         // Raise the ListChanged event
-                        FireChanged(ListChangedType.ItemDeleted, row.Index, row.Index);
+                        FireChanged(ListChangedType.ItemDeleted, rowIndex, rowIndex);
                     }
                     // The pending flag is cleared only when at least one row was removed.
                     // Otherwise it stays set, and the next call scans the rows again.
