@@ -309,7 +309,7 @@ namespace Autodesk.AutoCAD.LayerManager
 						prompt
 					) ;
 
-					if (layerCount >= 0)
+					if (layerCount > 0)
 						LayerViewManager.EraseExcessiveFilters
 						(	t,
 							lt,
@@ -1162,6 +1162,7 @@ namespace Autodesk.AutoCAD.LayerManager
 						// The copy is the last image added; for example, with 5 images already
 						// present it gets index 5.
 						mapEntry.newIndex = imageList.Images.Count - 1 ;
+						index = mapEntry.newIndex ;
 
 						this.imageMap_.Add (mapEntry) ;
 					}
