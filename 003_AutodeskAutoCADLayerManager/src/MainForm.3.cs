@@ -564,7 +564,7 @@ namespace Autodesk.AutoCAD.LayerManager
                     LayerView view = mgr_.CurrentView;
 
                     // remove all the layers from the current view
-                    for (int i=view.Count-1; i>=view.IndexOfFirstLayer; i--)
+                    for (int i=view.Count-1; view.IndexOfFirstLayer >= 0 && i>=view.IndexOfFirstLayer; i--)
                         view.RemoveLayer (mgr_.CurrentFilterProxy, (LayerRecord)view[i], false);
                 }
                 
@@ -634,7 +634,7 @@ namespace Autodesk.AutoCAD.LayerManager
             LayerFilterCollection newFilters = ((LayerFilter)newFilter).NestedFilters;
 
             // fill up the new filter group with the old filters
-            foreach (LayerFilter f in oldFilters)
+            foreach (LayerFilter f in new List<LayerFilter>(System.Linq.Enumerable.Cast<LayerFilter>(oldFilters)))
             {
                 oldFilters.Remove (f);
                 newFilters.Add (f);
