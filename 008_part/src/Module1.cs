@@ -502,9 +502,9 @@ internal unsafe partial class Module1 {
 		bool hasValue;
 		try {
 			hasValue = false;
-			// The result is true only when listing the subdirectories succeeds and the path is not
+			// The result is true only when at least one subdirectory is listed and the path is not
 			// read-only. IsReadOnly passes its own errors to hm.
-			if (new System.IO.DirectoryInfo(ToManagedString(path)).GetDirectories() != null && !IsReadOnly(path)) {
+			if (new System.IO.DirectoryInfo(ToManagedString(path)).GetDirectories().Length > 0 && !IsReadOnly(path)) {
 				hasValue = true;
 			}
 			return hasValue;
