@@ -95,7 +95,7 @@ namespace Autodesk.InfoCenter
                             datRow.Cells[GvColumnGropuIdx].ReadOnly = true;
                             datRow.Cells[GvColumnDescriptionIdx].ReadOnly = true;
                             datRow.Cells[GvColumnUrlIdx].ReadOnly = true;
-                            datRow.Cells[GvColumnDisplayNumIdx].ReadOnly = true;
+                            datRow.Cells[GvColumnDisplayNumIdx].ReadOnly = false;
                         }
                     }
                 }
