@@ -438,6 +438,7 @@ namespace Autodesk.InfoCenter
                 if (mCollapseTimer != null)
                 {
                     mCollapseTimer.Stop();
+                    mCollapseCount = 0;
                     mCollapseTimer = null;
                 }
 
@@ -539,6 +540,7 @@ namespace Autodesk.InfoCenter
                 if (mExpandTimer != null)
                 {
                     mExpandTimer.Stop();
+                    mExpandCount = 0;
                     mExpandTimer = null;
                 }
 
@@ -638,6 +640,12 @@ namespace Autodesk.InfoCenter
                 mIsPageStateChanged = true;
 
                 CalculateGoNextTime();
+
+                if (mPageShiftTimer != null)
+                {
+                    mPageShiftTimer.Stop();
+                    mPageShiftCount = 0;
+                }
 
                 mPageShiftTimer = new Timer();
                 mPageShiftTimer.Interval = mRefreshTime;
@@ -739,6 +747,12 @@ namespace Autodesk.InfoCenter
 
                 CalculateGoPreviousTime();
 
+                if (mPageShiftTimer != null)
+                {
+                    mPageShiftTimer.Stop();
+                    mPageShiftCount = 0;
+                }
+
                 mPageShiftTimer = new Timer();
                 mPageShiftTimer.Interval = mRefreshTime;
                 mPageShiftTimer.Start();
@@ -755,6 +769,8 @@ namespace Autodesk.InfoCenter
                 mInfoNode.PageBegin -= PageCapacity;
 
                 SetButtonState();
+
+                mRollableCtrl.RemoveOldCtrl();
             }
         }
 
@@ -778,8 +794,8 @@ namespace Autodesk.InfoCenter
 
             int startY = (Header != null) ? (Header.Location.Y + Header.Height) : 0;
 
-            // Equality rather than >= is used, so the counter must be 0 when the slide starts.
-            if (mPageShiftCount == totalCount)
+            // A counter at or past the frame total ends the slide.
+            if (mPageShiftCount >= totalCount)
             {
                 mPageShiftTimer.Tick -=new EventHandler(GoPreviousALittle);
                 mPageShiftTimer.Stop();
@@ -863,7 +879,7 @@ namespace Autodesk.InfoCenter
             {
                 // The buttons show only when the items do not fit on one page; the ends of the
                 // range turn them disabled.
-                if (TangibleSubControlCount() > sub.PageCapacity)
+                if (sub.TangibleSubControlCount() > sub.PageCapacity)
                 {
                     Header.NextButtonState = ButtonState.Normal;
                     Header.PreviousButtonState = ButtonState.Normal;
@@ -871,7 +887,7 @@ namespace Autodesk.InfoCenter
                     {
                         Header.PreviousButtonState = ButtonState.Disabled;
                     }
-                    if (sub.PageBegin + sub.PageCapacity >= TangibleSubControlCount())
+                    if (sub.PageBegin + sub.PageCapacity >= sub.TangibleSubControlCount())
                     {
                         Header.NextButtonState = ButtonState.Disabled;
                     }
