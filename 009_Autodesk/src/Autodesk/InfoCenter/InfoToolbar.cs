@@ -17,6 +17,7 @@ namespace Autodesk.InfoCenter
         internal static int INFO_TOOLBAR_WIDTH_MAX = 300;
         internal static int INFO_TOOLBAR_WIDTH_BGFT = 344;
         internal static int INFO_TOOLBAR_HEIGHT = 18;
+        private const int INFO_TOOLBAR_BASE_HEIGHT = 18;
         // OS dpi
         internal static float INFO_TOOLBAR_DPI_Y = 96;
         internal static float INFO_TOOLBAR_DPI_X = 96;
@@ -120,9 +121,9 @@ namespace Autodesk.InfoCenter
             INFO_TOOLBAR_DPI_Y = _graphics.DpiY;
             INFO_TOOLBAR_DPI_X = _graphics.DpiX;
             // Scales the 96-DPI base height by the vertical DPI ratio; at 144 DPI the height of 18
-            // becomes 27. The field is static, so each new toolbar scales the already scaled value
-            // again.
-            INFO_TOOLBAR_HEIGHT = (int)(INFO_TOOLBAR_HEIGHT * (INFO_TOOLBAR_DPI_Y / 96f));
+            // becomes 27. The base height is used each time, so every new toolbar gets the same
+            // scaled value.
+            INFO_TOOLBAR_HEIGHT = (int)(INFO_TOOLBAR_BASE_HEIGHT * (INFO_TOOLBAR_DPI_Y / 96f));
             _graphics.Dispose();
 
             mQueryBox = new InfoQueryBox();
