@@ -76,12 +76,12 @@ namespace Autodesk.InfoCenter
         }
 
         /// <summary>
-        /// Removes the units of this name.
+        /// Removes the units with this address.
         /// </summary>
-        public void Remove(string name)
+        public void Remove(string url)
         {
             for (int i = mUnits.Count - 1; i >= 0; i--)
-                if (this[i].Name == name) mUnits.RemoveAt(i);
+                if (this[i].Url == url) mUnits.RemoveAt(i);
         }
 
         public IEnumerator GetEnumerator()

@@ -216,7 +216,7 @@ namespace Autodesk.InfoCenter
                                                                 newRow.Cells[GvColumnUrlIdx].Value.ToString(),
                                                                 newRow.Cells[GvColumnDescriptionIdx].Value.ToString(),
                                                                 System.DateTime.Now.ToString(),
-                                                                5, // mSearchResultsCount
+                                                                System.Convert.ToInt32(newRow.Cells[GvColumnDisplayNumIdx].Value), // mSearchResultsCount
                                                                 (bool)newRow.Cells[GvColumnCheckBoxIdx].Value));
                     }
                 }
@@ -278,8 +278,8 @@ namespace Autodesk.InfoCenter
                 }
                 if(selectedRow.Tag.ToString() == FromSettingsDlgName)
                 {
-                    mRemoveButton.Enabled = true;
-                    mContextMenu.MenuItems[1].Enabled = true;
+                    mRemoveButton.Enabled = mConfiguration.EnableCustomRssFeeds;
+                    mContextMenu.MenuItems[1].Enabled = mConfiguration.EnableCustomRssFeeds;
                 }
             }
             else if (mRSSSubscriptionGridView.SelectedRows.Count > 1)
@@ -657,9 +657,9 @@ namespace Autodesk.InfoCenter
                     if (row.Tag.ToString() != FromCADMgrName)
                     {
                         mRSSSubscriptionGridView.Rows.Remove(row);
-                        // The configuration unit is removed by the row's name, after the row has
+                        // The configuration unit is removed by the row's URL, after the row has
                         // left the grid.
-                        mConfiguration.mRSSUnitCollection.Remove(row.Cells[GvColumnNameIdx].Value.ToString());
+                        mConfiguration.mRSSUnitCollection.Remove(row.Cells[GvColumnUrlIdx].Value.ToString());
                         mNeedToUpdatePalette = true;
                     }
                 }
