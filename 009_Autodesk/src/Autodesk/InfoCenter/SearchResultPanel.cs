@@ -201,7 +201,7 @@ namespace Autodesk.InfoCenter
 										, row.Cells[GvColumnUrlIdx].Value.ToString()
 										, ""
 										, ""
-										, (int)row.Cells[GvColumnDisplayNumIdx].Value
+										, System.Convert.ToInt32(row.Cells[GvColumnDisplayNumIdx].Value)
 										, (bool)row.Cells[GvColumnCheckBoxIdx].Value));
 							}
 						}
@@ -250,11 +250,11 @@ namespace Autodesk.InfoCenter
 					mRemoveButton.Enabled				= false;
 					mContextMenu.MenuItems[1].Enabled	= false;
 				}
-				// A user-added row always enables Remove, even if custom locations are turned off.
+				// A user-added row enables Remove only when custom locations are turned on.
 				if (row.Tag.ToString() == SettingsPanel.FromSettingsDlgName)
 				{
-					mRemoveButton.Enabled				= true;
-					mContextMenu.MenuItems[1].Enabled	= true;
+					mRemoveButton.Enabled				= mConfiguration.EnableCustomSearchLocations;
+					mContextMenu.MenuItems[1].Enabled	= mConfiguration.EnableCustomSearchLocations;
 				}
 			}
 			else if (mSearchLocationGridView.SelectedRows.Count > 1)
@@ -322,8 +322,8 @@ namespace Autodesk.InfoCenter
 					row.Cells[GvColumnCheckBoxIdx].Value = true;
 					row.Cells[GvColumnNameIdx].Value = locationName;
 					row.Cells[GvColumnGroupIdx].Value = groupName;
-					// New rows hold an int in this cell even though ValueType isn't set, so the
-					// cast in SaveToConfiguration holds for them.
+					// New rows leave ValueType unset, so SaveToConfiguration converts this cell
+					// when it adds them.
 					row.Cells[GvColumnDisplayNumIdx].Value = 5;		// Set default value as 5 results
 
 					// For user-added locations the URL is the entered name, which makes it both
@@ -376,10 +376,10 @@ namespace Autodesk.InfoCenter
 				}
 
 				mSearchLocationGridView.Rows.Remove(mSearchLocationGridView.SelectedRows[i]);
-				locationToDelete = row.Cells[GvColumnNameIdx].Value.ToString();
+				locationToDelete = row.Cells[GvColumnUrlIdx].Value.ToString();
 
 				// remove from configuration collection
-				mConfiguration.mSearchResultUnitCollection.Remove(row.Cells[GvColumnNameIdx].Value.ToString());
+				mConfiguration.mSearchResultUnitCollection.Remove(row.Cells[GvColumnUrlIdx].Value.ToString());
 
 				// remove from isysutility list data
 				if (PaletteMgr.IsysUtility != null)
