@@ -45,8 +45,13 @@ public struct Config_Control_Block {
 
     public short Annotation_Indexing;
 
-    [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 255)]
+    /// <summary>
+    /// Marshals as one ANSI byte; the rest of its 255-character native slot follows.
+    /// </summary>
     public char Master_Doc;
+
+    [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 254)]
+    private string Master_Doc_Rest;
 
     public short OCR_Precomp;
 
