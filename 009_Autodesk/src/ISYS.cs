@@ -247,11 +247,11 @@ internal class ISYS
 
 
     /// <summary>
-    /// The StringBuilder is passed by ref. Give it enough capacity before the call, because the
-    /// native side writes into it.
+    /// The StringBuilder is passed as the buffer itself. Give it enough capacity before the call,
+    /// because the native side writes into it.
     /// </summary>
     [DllImport(ISYSModuleName, CharSet = CharSet.Ansi)]
-    public static extern void Get_Database_Name(string dir, ref StringBuilder Result, ref Error_Control_Block ECB); 
+    public static extern void Get_Database_Name(string dir, StringBuilder Result, ref Error_Control_Block ECB); 
 
 
     //*** Query functions 
@@ -308,16 +308,16 @@ internal class ISYS
 
     //*** Additional functions          
     [DllImport(ISYSModuleName, CharSet = CharSet.Ansi)]
-    public static extern void Get_Base_Dir_For_Document_Record(int L, ref StringBuilder db, ref Error_Control_Block ecb);
+    public static extern void Get_Base_Dir_For_Document_Record(int L, StringBuilder db, ref Error_Control_Block ecb);
 
 
     // Returns the full file name, not upper cased.
     // This is used for the get document info.
     [DllImport(ISYSModuleName, CharSet = CharSet.Ansi)]
-    public static extern void Convert_Sfn_To_Lfn(ref StringBuilder sfn, ref Error_Control_Block ecb);
+    public static extern void Convert_Sfn_To_Lfn(StringBuilder sfn, ref Error_Control_Block ecb);
 
     [DllImport(ISYSModuleName, CharSet = CharSet.Ansi)]
-    public static extern void FormatOrdinalToName(int n, ref StringBuilder ans, ref Error_Control_Block ecb);
+    public static extern void FormatOrdinalToName(int n, StringBuilder ans, ref Error_Control_Block ecb);
 
     [DllImport(ISYSModuleName, CharSet = CharSet.Ansi)]
     public static extern void Sort_Documents_Ex(IntPtr Sequence, IntPtr hh, ref Error_Control_Block ecb);
@@ -329,7 +329,7 @@ internal class ISYS
     /// </summary>
     [DllImport(ISYSModuleName, CharSet = CharSet.Ansi)]
     public static extern void Set_Engine_Call_Tracing(IntPtr When, IntPtr Where, 
-        ref StringBuilder LogFileOrCallbackFn); 
+        StringBuilder LogFileOrCallbackFn); 
 
     [DllImport(ISYSModuleName, CharSet = CharSet.Ansi)]
     public static extern void Set_Num_Indexing_Processes(IntPtr n, ref Error_Control_Block ecb);

@@ -361,7 +361,7 @@ namespace Autodesk.InfoCenter
                     }
                     // Engine logs go to the current directory at the time of initialization.
                     System.Text.StringBuilder logDir = new System.Text.StringBuilder(System.Environment.CurrentDirectory);
-                    ISYS.Set_Engine_Call_Tracing(logCalls, traceCalls, ref logDir);
+                    ISYS.Set_Engine_Call_Tracing(logCalls, traceCalls, logDir);
                     ISYS.Init_Instance(System.IntPtr.Zero, mInstallPath, ref instBlock, ref isysInstance, ref ctlBlock);
                     // 65001 is the Windows code page for UTF-8, so strings cross the API as UTF-8.
                     ISYS.Set_API_Charset(kUTF8CodePage, ref ctlBlock);
