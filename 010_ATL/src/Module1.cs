@@ -1456,6 +1456,8 @@ internal partial class Module1
         _TASKDIALOG_BUTTON* pButtons,
         System.Int32 nButtons)
     {
+        freeTaskDialogButtons(pData, (_TASKDIALOG_BUTTON*)(*(int*)((nint)pData + 44)), (System.UInt32)(*(int*)((nint)pData + 40)));
+        *(int*)((nint)pData + 44) = 0;
         cloneButtonArray(pData, pButtons, (_TASKDIALOG_BUTTON**)((nint)pData + 44), nButtons);
         *(int*)((nint)pData + 40) = nButtons;
         return 1;
@@ -1466,6 +1468,8 @@ internal partial class Module1
         _TASKDIALOG_BUTTON* pButtons,
         System.Int32 nButtons)
     {
+        freeTaskDialogButtons(pData, (_TASKDIALOG_BUTTON*)(*(int*)((nint)pData + 56)), (System.UInt32)(*(int*)((nint)pData + 52)));
+        *(int*)((nint)pData + 56) = 0;
         cloneButtonArray(pData, pButtons, (_TASKDIALOG_BUTTON**)((nint)pData + 56), nButtons);
         *(int*)((nint)pData + 52) = nButtons;
         return 1;
@@ -1493,7 +1497,7 @@ internal partial class Module1
 
     internal static unsafe System.Int32 setFooterIconByName(CAdImpTaskDialog* pData, System.Char* val)
     {
-        *(int*)((nint)pData + 28) = (int)val;
+        *(int*)((nint)pData + 80) = (int)val;
         return 1;
     }
 
@@ -1502,7 +1506,7 @@ internal partial class Module1
         System.Char* val,
         HINSTANCE__* hInstance)
     {
-        *(int*)((nint)pData + 28) = (int)val;
+        *(int*)((nint)pData + 80) = (int)val;
         if (hInstance != null)
         {
             *(int*)((nint)pData + 12) = (int)hInstance;
