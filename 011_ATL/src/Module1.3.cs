@@ -234,7 +234,7 @@ internal unsafe partial class Module1
   if (fieldGet_ConGrid != null)
     conDataGridView = fieldGet_ConGrid.GetGridViewControl();
   // Paste is refused when the check on the view fails or the byte at offset 273 is set.
-  if (conDataGridView == null || !bft(view) || (int) *(sbyte*) ((IntPtr) (void*) view + 275) != 0)
+  if (conDataGridView == null || !bft(view) || (int) *(sbyte*) ((IntPtr) (void*) view + 273) != 0)
     return;
   conDataGridView.OnEditPaste();
 }
