@@ -185,9 +185,11 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
             string commandName = LocalResources.GetString("UpgradeDxTable.CommandName");
             Autodesk.AutoCAD.DatabaseServices.Database database = tableId.Database;
             // Every early return after this point inside the lock still reaches the end boundary
-            // below, because the returns only leave the using block.
+            // below, because it is written in a finally block.
             Autodesk.AutoCAD.Internal.Utils.WriteUndoBoundary(database, UndoBoundaryEnum.BeginBoundary, commandName);
 
+            try
+            {
             using (doc.LockDocument())
             {
                 try
@@ -202,9 +204,9 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
                     if (filename == null || filename.Length == 0)
                         return;
 
-                    // OpenOrCreate does not truncate, so a shorter settings file written over a
-                    // longer existing one leaves the old tail in place.
-                    Stream fs = File.Open(filename, System.IO.FileMode.OpenOrCreate, FileAccess.Write, FileShare.Read);
+                    // Create truncates an existing file, so no tail of a longer older settings
+                    // file remains.
+                    Stream fs = File.Open(filename, System.IO.FileMode.Create, FileAccess.Write, FileShare.Read);
                     settings.Save(fs);
                     fs.Close();
                 }
@@ -357,8 +359,11 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
                     Autodesk.AutoCAD.Internal.DebugUtil.Assert(false, "Failed to create convert DX table", ex.Message);
                 }
             }
-
-            Autodesk.AutoCAD.Internal.Utils.WriteUndoBoundary(database, UndoBoundaryEnum.EndBoundary, commandName);
+            }
+            finally
+            {
+                Autodesk.AutoCAD.Internal.Utils.WriteUndoBoundary(database, UndoBoundaryEnum.EndBoundary, commandName);
+            }
         }
     }
 }
