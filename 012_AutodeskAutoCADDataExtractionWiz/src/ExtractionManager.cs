@@ -1044,6 +1044,10 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
 						//This is a lucky break, as the datatable is compliant for the 
 						//datatableses algorithms used by AdoOutput
                         mWizardData.AcDbTable.TableName = "Summary";
+						if (mWizardData.AcDbTable.DataSet != null)
+						{
+							mWizardData.AcDbTable.DataSet.Tables.Remove(mWizardData.AcDbTable);
+						}
 						ds.Tables.Add(mWizardData.AcDbTable);
 
 						string fileName = mWizardData.OutputPanelData.OutputFileName;
