@@ -101,15 +101,15 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
         }
 
         /// <summary>
-        /// Only the collections are cleared; the table keeps its column schema and
+        /// The collections are replaced with new ones; the table keeps its column schema and
         /// SelectAllProperty keeps its value.
         /// </summary>
         public void Reset()
         {
             m_propertyTable.Clear();
-            m_propertyDisplayPair.Clear();
-            m_selectedProperties.Clear();
-            m_unSelectedCategories.Clear();
+            m_propertyDisplayPair  = new Dictionary<string, string>();
+            m_selectedProperties   = new List<string>();
+            m_unSelectedCategories = new List<string>();
         }
 
         /// <summary>

@@ -293,10 +293,12 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
 			if (ObjectPanelData.DisplayMode == ObjectPanelData.DisplayModeEnum.BlockOnly)
 			{
 				es.WizardSettings.DisplayOptions |= DisplayOptions.BlockTypeOnly;
+				es.WizardSettings.DisplayOptions &= ~DisplayOptions.NonBlockTypeOnly;
 			}
 			else if (ObjectPanelData.DisplayMode == ObjectPanelData.DisplayModeEnum.NonBlockOnly)
 			{
 				es.WizardSettings.DisplayOptions |= DisplayOptions.NonBlockTypeOnly;
+				es.WizardSettings.DisplayOptions &= ~DisplayOptions.BlockTypeOnly;
 			}
 			else
 			{
@@ -530,9 +532,9 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
 		}
 
 		/// <summary>
-		/// The drawing list is replaced with a new object, but the selected-handle list is cleared
-		/// in place. Anyone holding that list, including settings whose list was assigned in Load,
-		/// sees it emptied.
+		/// The drawing list and the selected-handle list are replaced with new objects, so anyone
+		/// holding the previous lists, including settings whose list was assigned in Load, keeps
+		/// their contents.
 		/// </summary>
 		public void Reset()
 		{
@@ -540,14 +542,7 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
 			this.m_includingCurrentDrawing = true;
 			this.m_extractFlags = ExtractFlags.DefaultData;
 			this.m_queryDwgList = new DxFileList();
-			if (this.m_selectedObjects == null)
-			{
-				this.m_selectedObjects = new List<Handle>();
-			}
-			else
-			{
-				this.m_selectedObjects.Clear();
-			}
+			this.m_selectedObjects = new List<Handle>();
 		}
 
 		public DataSourceEnum DataSource
@@ -661,7 +656,7 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
 			m_displayOption = DisplayModeEnum.All;
 			m_excludeBlockWithoutAttr = false;
 			m_objectTable = new DataTable();
-			m_objectDisplayPair = new System.Collections.Generic.Dictionary<string,string>();
+			m_objectDisplayPair = new Dictionary<string, string>();
 			m_selectedTypes = new List<string>();
 			// Reset restores these same defaults but leaves SelectAllType as it was.
 			m_displayUsedTypeOnly = true;
@@ -760,8 +755,8 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
 			m_displayOption = DisplayModeEnum.All;
 			m_excludeBlockWithoutAttr = false;
 			m_objectTable.Clear();
-			m_objectDisplayPair.Clear();
-			m_selectedTypes.Clear();
+			m_objectDisplayPair = new Dictionary<string, string>();
+			m_selectedTypes = new List<string>();
 			m_displayUsedTypeOnly = true;
 		}
 
