@@ -275,7 +275,7 @@ namespace Autodesk.AutoCAD.DataExtractionWizard
         public void Wizard_NavigateFinish(object sender, System.EventArgs e)
         {
 
-            DesignablePanelWithNavigation currentpane = wizardPanels[wizardIndex] as DesignablePanelWithNavigation;
+            DesignablePanelWithNavigation currentpane = wizardIndex < wizardPanels.Count ? wizardPanels[wizardIndex] as DesignablePanelWithNavigation : null;
             if(currentpane != null)
             {
                 if (!currentpane.TryFinish())
