@@ -7,6 +7,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.DataExtraction;
 using Autodesk.AutoCAD.DataExtractionWizard;
 using HostStandIn;
 using Xunit;
@@ -352,6 +353,7 @@ namespace Tests
                 Assert.Equal(new[] { Path.Combine(dir, "Second.dwg") }, Find<ListBox>(wizard, "drawingsListBox").Items.Cast<string>());
                 Click(wizard, "nextButton");
                 checkedTypes = ((DataView)Find<DataGridView>(wizard, "objectsGrid").DataSource).Cast<DataRowView>().Where(r => (bool)r["CheckBox"]).Select(r => (string)r["Object"]).ToArray();
+                Find<RadioButton>(wizard, "blocksRadio").PerformClick();
                 Click(wizard, "nextButton");
                 checkedProperties = ((DataView)Find<DataGridView>(wizard, "propertiesGrid").DataSource).Cast<DataRowView>().Where(r => (bool)r["CheckBox"]).Select(r => (string)r["GlobalName"]).ToArray();
                 for (int page = 0; page < 4; page++) Click(wizard, "nextButton");
@@ -363,6 +365,8 @@ namespace Tests
             Assert.Equal(new[] { "NUMBER", "WIDTH" }, checkedProperties);
             Assert.Equal(new[] { "Count,Name,NUMBER,WIDTH", "1,Door,D3,100" }, File.ReadAllLines(csv));
             Assert.Single(Db.Objects.Values.OfType<Table>());
+            DisplayOptions shown = DxExtractionSettings.FromFile(dxe).WizardSettings.DisplayOptions;
+            Assert.Equal(DisplayOptions.BlockTypeOnly, shown & (DisplayOptions.BlockTypeOnly | DisplayOptions.NonBlockTypeOnly));
         }
 
         [Fact]

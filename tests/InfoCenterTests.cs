@@ -168,6 +168,15 @@ namespace Tests
 
         private static T Find<T>(Control root, string name) where T : Control => (T)root.Controls.Find(name, true).Single();
 
+        /// <summary>Types the text into the grid's cell, as after a double click on it.</summary>
+        private static void TypeInto(DataGridView grid, DataGridViewCell cell, string text)
+        {
+            grid.CurrentCell = cell;
+            Assert.True(grid.BeginEdit(true));
+            grid.EditingControl.Text = text;
+            grid.EndEdit();
+        }
+
         private static void Select(Form dlg, string panel)
         {
             TreeView tree = Find<TreeView>(dlg, "mTreeView");
@@ -243,6 +252,8 @@ namespace Tests
                     Select(dlg, InfoCenterSettingsDlg.PanelRSSFeedsName);
                     Find<Button>(dlg, "mNewButton").PerformClick();
                     Find<Button>(dlg, "mNewButton").PerformClick();
+                    DataGridView grid = Find<DataGridView>(dlg, "mRSSSubscriptionListView");
+                    TypeInto(grid, grid.Rows[grid.RowCount - 1].Cells[4], "7");
                     Find<Button>(dlg, "mOkButton").PerformClick();
                 }
             }));
@@ -256,6 +267,7 @@ namespace Tests
                 Find<Button>(dlg, "mCancelButton").PerformClick();
             });
             Assert.Equal(new[] { "news " + good }, listed);
+            Assert.Equal("7", Registry.CurrentUser.OpenSubKey(PaletteMgr.RootKey + @"\RSSFeeds\0").GetValue("DisplayNum").ToString());
         }
 
         [Fact]
@@ -274,11 +286,14 @@ namespace Tests
                 {
                     Select(dlg, InfoCenterSettingsDlg.PanelSearchResultsName);
                     Find<Button>(dlg, "mNewButton").PerformClick();
+                    DataGridView grid = All<DataGridView>(All<SearchResultPanel>(dlg).Single()).Single();
+                    TypeInto(grid, grid.Rows[grid.RowCount - 1].Cells[3], "7");
                     Find<Button>(dlg, "mOkButton").PerformClick();
                 }
             });
             Assert.Contains("DllNotFoundException: ISYS864.DLL", File.ReadAllText(InfoLog.FileName));
             Assert.Equal(file, Registry.CurrentUser.OpenSubKey(PaletteMgr.RootKey + @"\SearchResults\0").GetValue("Url"));
+            Assert.Equal("7", Registry.CurrentUser.OpenSubKey(PaletteMgr.RootKey + @"\SearchResults\0").GetValue("DisplayNum").ToString());
         }
 
         [Fact]
@@ -287,7 +302,9 @@ namespace Tests
             OpenSettings(dlg =>
             {
                 Select(dlg, InfoCenterSettingsDlg.PanelAutodeskChannelName);
-                Find<DataGridView>(dlg, "mChannelListView").Rows[0].Cells[0].Value = true;
+                DataGridView grid = Find<DataGridView>(dlg, "mChannelListView");
+                grid.Rows[0].Cells[0].Value = true;
+                TypeInto(grid, grid.Rows[0].Cells[3], "7");
                 Find<Button>(dlg, "mOkButton").PerformClick();
             });
             try

@@ -330,6 +330,7 @@ namespace Tests
                 {
                     Item(dialog.TreeContextMenu, "New Group Filter").PerformClick();
                     Tree(form).SelectedNode.EndEdit(true);
+                    Item(Item(dialog.TreeContextMenu, "Select Layers"), "Replace").PerformClick();
                     Item(Item(dialog.TreeContextMenu, "Select Layers"), "Add").PerformClick();
                     listed = Names(Grid(form));
                 }
@@ -340,7 +341,7 @@ namespace Tests
                     tree = Tree(form).Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
                 }
                 Find<Button>(form, "btnOK_").PerformClick();
-            }, "LAYER", "10,13", "+LAYER", "group filter1", "+LAYER", "nosuch");
+            }, "LAYER", "10", "13", "+LAYER", "group filter1", "+LAYER", "nosuch");
 
             Assert.Equal(new[] { "A", "B" }, listed);
             Assert.Equal(new[] { "Group Filter1", "A", "B" }, reopened);
