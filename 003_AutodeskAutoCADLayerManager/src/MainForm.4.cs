@@ -766,7 +766,7 @@ namespace Autodesk.AutoCAD.LayerManager
 			// between them.
 			if (editQuickFilter_.Text == LocalResources.GetString("QuickFilterPrompt")) {
 				editQuickFilter_.ForeColor = Color.FromKnownColor(KnownColor.WindowText);
-				#region Workout for issue 31, 32 and 33 of BugBoard2.3
+				#region Clear the prompt, then post the star and the caret as separate steps
 				editQuickFilter_.Clear();
 
 				//Give chance to update the QF-editbox
@@ -777,7 +777,7 @@ namespace Autodesk.AutoCAD.LayerManager
 			}
 		}
 
-		#region Workout for issue 31, 32, 33 of BugBoard2.3
+		#region The posted steps: the star, then the caret at the start
 		private void SendStar() {
 			System.Windows.Forms.Application.DoEvents();
 
