@@ -74,20 +74,20 @@ namespace Autodesk.AutoCAD.Interfere
             this.interfereHelpProvider = new Autodesk.AutoCAD.Internal.Forms.HelpProvider();
             this.interfereHelpProvider.HelpPrefix = "INTF";
             this.interfereHelpProvider.HelpTopic = "InterferenceCheckingDialog";
-            this.interfereHelpProvider.Add((object)this.buttonZoom, unchecked((int)HIDC_INTERFERE_ZOOM_BUTTON));
-            this.interfereHelpProvider.Add((object)this.buttonPan, unchecked((int)HIDC_INTERFERE_PAN_BUTTON));
-            this.interfereHelpProvider.Add((object)this.buttonOrbit, unchecked((int)HIDC_INTERFERE_ORBIT_BUTTON));
-            this.interfereHelpProvider.Add((object)this.btNext, unchecked((int)HIDC_INTERFERE_NEXT_BUTTON));
-            this.interfereHelpProvider.Add((object)this.btBack, unchecked((int)HIDC_INTERFERE_BACK_BUTTON));
-            this.interfereHelpProvider.Add((object)this.btClose, unchecked((int)HIDC_INTERFERE_CLOSE_BUTTON));
-            this.interfereHelpProvider.Add((object)this.btnHelp, unchecked((int)HIDC_INTERFERE_HELP_BUTTON));
-            this.interfereHelpProvider.Add((object)this.chkEraseOnClose, unchecked((int)HIDC_INTERFERE_ERASEONCLOSE_CHKBOX));
-            this.interfereHelpProvider.Add((object)this.labelFirstCount, unchecked((int)HIDC_INTERFERE_FIRSTCOUNT_TEXTBOX));
-            this.interfereHelpProvider.Add((object)this.labelSecondCount, unchecked((int)HIDC_INTERFERE_SECONDCOUNT_TEXTBOX));
-            this.interfereHelpProvider.Add((object)this.labelResultsCount, unchecked((int)HIDC_INTERFERE_RESULTSCOUNT_TEXTBOX));
-            this.interfereHelpProvider.Add((object)this.comparedObjectsGroupBox, unchecked((int)HIDC_INTERFERE_COMPAREDOBJECTS_GROUPBOX));
-            this.interfereHelpProvider.Add((object)this.objectsComparedLabel, unchecked((int)HIDC_INTERFERE_OBJECTSCOMPARED_LABEL));
-            this.interfereHelpProvider.Add((object)this.zoomCheckBox, unchecked((int)HIDC_INTERFERE_ZOOM_CHECKBOX));
+            this.interfereHelpProvider.Add(this.buttonZoom, unchecked((int)HIDC_INTERFERE_ZOOM_BUTTON));
+            this.interfereHelpProvider.Add(this.buttonPan, unchecked((int)HIDC_INTERFERE_PAN_BUTTON));
+            this.interfereHelpProvider.Add(this.buttonOrbit, unchecked((int)HIDC_INTERFERE_ORBIT_BUTTON));
+            this.interfereHelpProvider.Add(this.btNext, unchecked((int)HIDC_INTERFERE_NEXT_BUTTON));
+            this.interfereHelpProvider.Add(this.btBack, unchecked((int)HIDC_INTERFERE_BACK_BUTTON));
+            this.interfereHelpProvider.Add(this.btClose, unchecked((int)HIDC_INTERFERE_CLOSE_BUTTON));
+            this.interfereHelpProvider.Add(this.btnHelp, unchecked((int)HIDC_INTERFERE_HELP_BUTTON));
+            this.interfereHelpProvider.Add(this.chkEraseOnClose, unchecked((int)HIDC_INTERFERE_ERASEONCLOSE_CHKBOX));
+            this.interfereHelpProvider.Add(this.labelFirstCount, unchecked((int)HIDC_INTERFERE_FIRSTCOUNT_TEXTBOX));
+            this.interfereHelpProvider.Add(this.labelSecondCount, unchecked((int)HIDC_INTERFERE_SECONDCOUNT_TEXTBOX));
+            this.interfereHelpProvider.Add(this.labelResultsCount, unchecked((int)HIDC_INTERFERE_RESULTSCOUNT_TEXTBOX));
+            this.interfereHelpProvider.Add(this.comparedObjectsGroupBox, unchecked((int)HIDC_INTERFERE_COMPAREDOBJECTS_GROUPBOX));
+            this.interfereHelpProvider.Add(this.objectsComparedLabel, unchecked((int)HIDC_INTERFERE_OBJECTSCOMPARED_LABEL));
+            this.interfereHelpProvider.Add(this.zoomCheckBox, unchecked((int)HIDC_INTERFERE_ZOOM_CHECKBOX));
         }
 
         protected override void Dispose(bool disposing)
@@ -181,11 +181,11 @@ namespace Autodesk.AutoCAD.Interfere
             btnDummyCancel.BackColor = Color.Transparent;
             btnDummyCancel.DialogResult = DialogResult.Cancel;
             btnDummyCancel.ForeColor = Color.Transparent;
-            resources.ApplyResources((object)btnDummyCancel, "btnDummyCancel");
+            resources.ApplyResources(btnDummyCancel, "btnDummyCancel");
             btnDummyCancel.Name = "btnDummyCancel";
             btnDummyCancel.TabStop = false;
             btnDummyCancel.UseVisualStyleBackColor = false;
-            resources.ApplyResources((object)this.panelContainerAll, "panelContainerAll");
+            resources.ApplyResources(this.panelContainerAll, "panelContainerAll");
             this.panelContainerAll.Controls.Add((Control)btnDummyCancel);
             this.panelContainerAll.Controls.Add((Control)this.btnHelp);
             this.panelContainerAll.Controls.Add((Control)this.btClose);
@@ -194,31 +194,31 @@ namespace Autodesk.AutoCAD.Interfere
             this.panelContainerAll.Controls.Add((Control)this.panelRight);
             this.panelContainerAll.Controls.Add((Control)this.panelLeft);
             this.panelContainerAll.Name = "panelContainerAll";
-            resources.ApplyResources((object)this.btnHelp, "btnHelp");
+            resources.ApplyResources(this.btnHelp, "btnHelp");
             this.btnHelp.Name = "btnHelp";
             this.btnHelp.Click += new EventHandler(this.btnHelp_Click);
-            resources.ApplyResources((object)this.btClose, "btClose");
+            resources.ApplyResources(this.btClose, "btClose");
             this.btClose.DialogResult = DialogResult.OK;
             this.btClose.Name = "btClose";
-            resources.ApplyResources((object)this.panelBottom, "panelBottom");
+            resources.ApplyResources(this.panelBottom, "panelBottom");
             this.panelBottom.Controls.Add((Control)this.chkEraseOnClose);
             this.panelBottom.Name = "panelBottom";
-            resources.ApplyResources((object)this.chkEraseOnClose, "chkEraseOnClose");
+            resources.ApplyResources(this.chkEraseOnClose, "chkEraseOnClose");
             this.chkEraseOnClose.Checked = true;
             this.chkEraseOnClose.CheckState = CheckState.Checked;
             this.chkEraseOnClose.Name = "chkEraseOnClose";
             this.panelTop.Controls.Add((Control)this.objectsComparedLabel);
-            resources.ApplyResources((object)this.panelTop, "panelTop");
+            resources.ApplyResources(this.panelTop, "panelTop");
             this.panelTop.Name = "panelTop";
-            resources.ApplyResources((object)this.objectsComparedLabel, "objectsComparedLabel");
+            resources.ApplyResources(this.objectsComparedLabel, "objectsComparedLabel");
             this.objectsComparedLabel.Name = "objectsComparedLabel";
-            resources.ApplyResources((object)this.panelRight, "panelRight");
+            resources.ApplyResources(this.panelRight, "panelRight");
             this.panelRight.Controls.Add((Control)this.buttonPan);
             this.panelRight.Controls.Add((Control)this.buttonOrbit);
             this.panelRight.Controls.Add((Control)this.groupBox1);
             this.panelRight.Controls.Add((Control)this.buttonZoom);
             this.panelRight.Name = "panelRight";
-            resources.ApplyResources((object)this.buttonPan, "buttonPan");
+            resources.ApplyResources(this.buttonPan, "buttonPan");
             this.buttonPan.ImageList = this.imageList1;
             this.buttonPan.Name = "buttonPan";
             this.toolTips.SetToolTip((Control)this.buttonPan, resources.GetString("buttonPan.ToolTip"));
@@ -228,12 +228,12 @@ namespace Autodesk.AutoCAD.Interfere
             this.imageList1.Images.SetKeyName(0, "");
             this.imageList1.Images.SetKeyName(1, "");
             this.imageList1.Images.SetKeyName(2, "");
-            resources.ApplyResources((object)this.buttonOrbit, "buttonOrbit");
+            resources.ApplyResources(this.buttonOrbit, "buttonOrbit");
             this.buttonOrbit.ImageList = this.imageList1;
             this.buttonOrbit.Name = "buttonOrbit";
             this.toolTips.SetToolTip((Control)this.buttonOrbit, resources.GetString("buttonOrbit.ToolTip"));
             this.buttonOrbit.Click += new EventHandler(this.buttonOrbit_Click);
-            resources.ApplyResources((object)this.groupBox1, "groupBox1");
+            resources.ApplyResources(this.groupBox1, "groupBox1");
             this.groupBox1.Controls.Add((Control)this.zoomCheckBox);
             this.groupBox1.Controls.Add((Control)this.labelCurrentIndex);
             this.groupBox1.Controls.Add((Control)this.btNext);
@@ -242,26 +242,26 @@ namespace Autodesk.AutoCAD.Interfere
             this.groupBox1.TabStop = false;
             this.zoomCheckBox.Checked = true;
             this.zoomCheckBox.CheckState = CheckState.Checked;
-            resources.ApplyResources((object)this.zoomCheckBox, "zoomCheckBox");
+            resources.ApplyResources(this.zoomCheckBox, "zoomCheckBox");
             this.zoomCheckBox.Name = "zoomCheckBox";
             this.zoomCheckBox.UseVisualStyleBackColor = true;
-            resources.ApplyResources((object)this.labelCurrentIndex, "labelCurrentIndex");
+            resources.ApplyResources(this.labelCurrentIndex, "labelCurrentIndex");
             this.labelCurrentIndex.Name = "labelCurrentIndex";
-            resources.ApplyResources((object)this.btNext, "btNext");
+            resources.ApplyResources(this.btNext, "btNext");
             this.btNext.Name = "btNext";
             this.btNext.Click += new EventHandler(this.btNext_Click);
-            resources.ApplyResources((object)this.btBack, "btBack");
+            resources.ApplyResources(this.btBack, "btBack");
             this.btBack.Name = "btBack";
             this.btBack.Click += new EventHandler(this.btBack_Click);
-            resources.ApplyResources((object)this.buttonZoom, "buttonZoom");
+            resources.ApplyResources(this.buttonZoom, "buttonZoom");
             this.buttonZoom.ImageList = this.imageList1;
             this.buttonZoom.Name = "buttonZoom";
             this.toolTips.SetToolTip((Control)this.buttonZoom, resources.GetString("buttonZoom.ToolTip"));
             this.buttonZoom.Click += new EventHandler(this.buttonZoom_Click);
             this.panelLeft.Controls.Add((Control)this.comparedObjectsGroupBox);
-            resources.ApplyResources((object)this.panelLeft, "panelLeft");
+            resources.ApplyResources(this.panelLeft, "panelLeft");
             this.panelLeft.Name = "panelLeft";
-            resources.ApplyResources((object)this.comparedObjectsGroupBox, "comparedObjectsGroupBox");
+            resources.ApplyResources(this.comparedObjectsGroupBox, "comparedObjectsGroupBox");
             this.comparedObjectsGroupBox.Controls.Add((Control)this.labelFirstCount);
             this.comparedObjectsGroupBox.Controls.Add((Control)this.labelSecondCount);
             this.comparedObjectsGroupBox.Controls.Add((Control)this.labelResultsCount);
@@ -270,23 +270,23 @@ namespace Autodesk.AutoCAD.Interfere
             this.comparedObjectsGroupBox.Controls.Add((Control)this.labelFirstSet);
             this.comparedObjectsGroupBox.Name = "comparedObjectsGroupBox";
             this.comparedObjectsGroupBox.TabStop = false;
-            resources.ApplyResources((object)this.labelFirstCount, "labelFirstCount");
+            resources.ApplyResources(this.labelFirstCount, "labelFirstCount");
             this.labelFirstCount.Name = "labelFirstCount";
-            resources.ApplyResources((object)this.labelSecondCount, "labelSecondCount");
+            resources.ApplyResources(this.labelSecondCount, "labelSecondCount");
             this.labelSecondCount.Name = "labelSecondCount";
-            resources.ApplyResources((object)this.labelResultsCount, "labelResultsCount");
+            resources.ApplyResources(this.labelResultsCount, "labelResultsCount");
             this.labelResultsCount.Name = "labelResultsCount";
-            resources.ApplyResources((object)this.labelResults, "labelResults");
+            resources.ApplyResources(this.labelResults, "labelResults");
             this.labelResults.BackColor = SystemColors.Control;
             this.labelResults.Name = "labelResults";
-            resources.ApplyResources((object)this.labelSecondSet, "labelSecondSet");
+            resources.ApplyResources(this.labelSecondSet, "labelSecondSet");
             this.labelSecondSet.BackColor = SystemColors.Control;
             this.labelSecondSet.Name = "labelSecondSet";
-            resources.ApplyResources((object)this.labelFirstSet, "labelFirstSet");
+            resources.ApplyResources(this.labelFirstSet, "labelFirstSet");
             this.labelFirstSet.BackColor = SystemColors.Control;
             this.labelFirstSet.Name = "labelFirstSet";
             this.AcceptButton = (IButtonControl)this.btClose;
-            resources.ApplyResources((object)this, "$this");
+            resources.ApplyResources(this, "$this");
             this.CancelButton = (IButtonControl)btnDummyCancel;
             this.Controls.Add((Control)this.panelContainerAll);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
@@ -336,7 +336,7 @@ namespace Autodesk.AutoCAD.Interfere
             this.labelCurrentIndex.Show();
             this.thisApp.IdentifyInterference(this.currentIndex, this.thisApp.HighlightPairs, this.zoomCheckBox.Checked);
             // The label is one-based: index 0 shows as 1 of Count.
-            this.labelCurrentIndex.Text = string.Format(LocalResources.GetString("IDS_INTERFERE_CURZOOM_IDX"), (object)(this.currentIndex + 1), (object)this.thisApp.InterferenceSets.Count);
+            this.labelCurrentIndex.Text = string.Format(LocalResources.GetString("IDS_INTERFERE_CURZOOM_IDX"), this.currentIndex + 1, this.thisApp.InterferenceSets.Count);
         }
 
         /// <summary>
@@ -365,7 +365,7 @@ namespace Autodesk.AutoCAD.Interfere
             this.forceIndexInRange(this.thisApp.InterferenceSets.Count - 1);
             this.labelCurrentIndex.Show();
             this.thisApp.IdentifyInterference(this.currentIndex, this.thisApp.HighlightPairs, this.zoomCheckBox.Checked);
-            this.labelCurrentIndex.Text = string.Format(LocalResources.GetString("IDS_INTERFERE_CURZOOM_IDX"), (object)(this.currentIndex + 1), (object)this.thisApp.InterferenceSets.Count);
+            this.labelCurrentIndex.Text = string.Format(LocalResources.GetString("IDS_INTERFERE_CURZOOM_IDX"), this.currentIndex + 1, this.thisApp.InterferenceSets.Count);
         }
 
         /// <summary>

@@ -411,8 +411,8 @@ namespace Autodesk.AutoCAD.LayerManager
                 key.WriteProperty("LayerNotifyChecked", notityNewLyPresChkBtn_.Checked);
 
             // LAYEREVAL is written as 0 when evaluation is off, whatever the radio buttons show.
-            Application.SetSystemVariable("LAYEREVAL", (object)layerEval);
-            Application.SetSystemVariable("LAYERNOTIFY", (object)layerNotify);
+            Application.SetSystemVariable("LAYEREVAL", layerEval);
+            Application.SetSystemVariable("LAYERNOTIFY", layerNotify);
         }
         
         /// <summary>

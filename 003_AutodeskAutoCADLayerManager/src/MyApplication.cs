@@ -171,7 +171,7 @@ namespace Autodesk.AutoCAD.LayerManager
 					str.Append(str.Length > 0 ? "/" + s : s);
 				}
 
-				PromptStringOptions p = new PromptStringOptions(string.Format(LocalResources.GetString("LayerEx_CLI_Prompt"), (object)str, (object)sc[0]));
+				PromptStringOptions p = new PromptStringOptions(string.Format(LocalResources.GetString("LayerEx_CLI_Prompt"), str, sc[0]));
 				p.AllowSpaces = true;
 
 				PromptResult r = Application.DocumentManager.MdiActiveDocument.Editor.GetString(p);
