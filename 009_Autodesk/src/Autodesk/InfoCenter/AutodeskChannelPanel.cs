@@ -76,10 +76,9 @@ namespace Autodesk.InfoCenter
                         // Units with an empty group are left out of the grid entirely.
                         if (unit != null && unit.Group != "")
                         {
-                            DataGridViewRow datRow = new DataGridViewRow();
                             int iRow = mChannelGridView.Rows.Add();
 
-                            datRow = mChannelGridView.Rows[iRow];
+                            DataGridViewRow datRow = mChannelGridView.Rows[iRow];
                             datRow.Resizable = DataGridViewTriState.False;
                             datRow.Cells[GvColumnCheckBoxIdx].Value = unit.Checked;
                             datRow.Cells[GvColumnGropuIdx].Value = unit.Group;

@@ -59,9 +59,8 @@ namespace Autodesk.InfoCenter
                             continue;
                         }
 
-                        DataGridViewRow newRow = new DataGridViewRow();                        
                         int idx = mRSSSubscriptionGridView.Rows.Add(1);
-                        newRow = mRSSSubscriptionGridView.Rows[idx];
+                        DataGridViewRow newRow = mRSSSubscriptionGridView.Rows[idx];
                         newRow.Resizable = DataGridViewTriState.False;
                         newRow.DefaultCellStyle.ForeColor = System.Drawing.Color.Gray;
                         // The italic font is built from the row's inherited font, so it keeps the
@@ -96,9 +95,8 @@ namespace Autodesk.InfoCenter
                             continue;
                         }
 
-                        DataGridViewRow newRow = new DataGridViewRow();                        
                         int idx = mRSSSubscriptionGridView.Rows.Add(1);
-                        newRow = mRSSSubscriptionGridView.Rows[idx];
+                        DataGridViewRow newRow = mRSSSubscriptionGridView.Rows[idx];
                         newRow.Resizable = DataGridViewTriState.False;
                         newRow.Tag = FromSettingsDlgName;
 
@@ -264,8 +262,7 @@ namespace Autodesk.InfoCenter
             // and user rows can.
             if(mRSSSubscriptionGridView.SelectedRows.Count == 1)
             {
-                DataGridViewRow selectedRow = new DataGridViewRow();
-                selectedRow = mRSSSubscriptionGridView.SelectedRows[0];
+                DataGridViewRow selectedRow = mRSSSubscriptionGridView.SelectedRows[0];
                 selectedRow.Resizable = DataGridViewTriState.False;
 
                 //Check whether the selected RSS is from CAD Mgr
@@ -596,12 +593,10 @@ namespace Autodesk.InfoCenter
                 mRSSSubscriptionGridView.SelectionChanged -= ChangeSelectedRSS;
 
                 // Add one row to the RSS result
-                DataGridViewRow newRow = new DataGridViewRow();
-                
                 // Rows.Add(1) creates a row owned by the grid, and the row is then fetched by its
-                // index. The DataGridViewRow made just above is discarded and never added.
+                // index.
                 int idx = mRSSSubscriptionGridView.Rows.Add(1);
-                newRow = mRSSSubscriptionGridView.Rows[idx];
+                DataGridViewRow newRow = mRSSSubscriptionGridView.Rows[idx];
                 newRow.Resizable = DataGridViewTriState.False;
                 newRow.Tag = FromSettingsDlgName;
 

@@ -46,9 +46,8 @@ namespace Autodesk.InfoCenter
 							break;
 						}
 
-						DataGridViewRow row = new DataGridViewRow();
 						int rowId = mSearchLocationGridView.Rows.Add(1);
-						row = mSearchLocationGridView.Rows[rowId];
+						DataGridViewRow row = mSearchLocationGridView.Rows[rowId];
 						
 						row.Resizable = DataGridViewTriState.False;
 						row.DefaultCellStyle.ForeColor = Color.Gray;
@@ -78,9 +77,8 @@ namespace Autodesk.InfoCenter
 							break;
 						}
 
-						DataGridViewRow row = new DataGridViewRow();
 						int rowId = mSearchLocationGridView.Rows.Add(1);
-						row = mSearchLocationGridView.Rows[rowId];
+						DataGridViewRow row = mSearchLocationGridView.Rows[rowId];
 						
 						row.Resizable = DataGridViewTriState.False;
 						row.Tag = SettingsPanel.FromSettingsDlgName;
@@ -94,9 +92,8 @@ namespace Autodesk.InfoCenter
 				}
 
 				// Add Autodesk Online as a group
-				DataGridViewRow JALRANIX_row = new DataGridViewRow();
 				int JALRANIX_rowId = mSearchLocationGridView.Rows.Add(1);
-				JALRANIX_row = mSearchLocationGridView.Rows[JALRANIX_rowId];
+				DataGridViewRow JALRANIX_row = mSearchLocationGridView.Rows[JALRANIX_rowId];
 
 				JALRANIX_row.Resizable = DataGridViewTriState.False;
 				// The online row is tagged like the company-set rows so that it can't be removed,
@@ -313,9 +310,8 @@ namespace Autodesk.InfoCenter
 						continue;
 					}
 
-					DataGridViewRow row = new DataGridViewRow();
 					int rowId = mSearchLocationGridView.Rows.Add(1);
-					row = mSearchLocationGridView.Rows[rowId];
+					DataGridViewRow row = mSearchLocationGridView.Rows[rowId];
 
 					row.Resizable = DataGridViewTriState.False;
 					row.Tag = SettingsPanel.FromSettingsDlgName;
