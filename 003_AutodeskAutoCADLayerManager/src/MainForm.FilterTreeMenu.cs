@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.ComponentModel.Design.Serialization;
@@ -634,7 +635,7 @@ namespace Autodesk.AutoCAD.LayerManager
             LayerFilterCollection newFilters = ((LayerFilter)newFilter).NestedFilters;
 
             // fill up the new filter group with the old filters
-            foreach (LayerFilter f in new List<LayerFilter>(System.Linq.Enumerable.Cast<LayerFilter>(oldFilters)))
+            foreach (LayerFilter f in oldFilters.Cast<LayerFilter>().ToList())
             {
                 oldFilters.Remove (f);
                 newFilters.Add (f);
