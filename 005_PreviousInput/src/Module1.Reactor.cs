@@ -13,7 +13,7 @@ internal partial class Module1
 	/// Builds the reactor in pMem: the handle of its monitor at offset 4, where the callbacks read it, no flags yet at offset 8;
 	/// and joins it to the host's monitor service for the monitor's document.
 	/// </summary>
-	internal unsafe static IntPtr ht(IntPtr pMem, CommandLineMonitor monitor)
+	internal unsafe static IntPtr ConstructReactor(IntPtr pMem, CommandLineMonitor monitor)
 	{
 		*(int*)(pMem + 4) = (int)GCHandle.ToIntPtr(GCHandle.Alloc(monitor));
 		*(int*)(pMem + 8) = 0;
@@ -22,19 +22,19 @@ internal partial class Module1
 	}
 
 	/// <summary>Registers one event's flag with the reactor, so the reactor passes that event on.</summary>
-	internal unsafe static void mr(IntPtr reactor, AcPiMonitorReactorImpl.ReactorFlags flag)
+	internal unsafe static void AddReactorFlag(IntPtr reactor, AcPiMonitorReactorImpl.ReactorFlags flag)
 	{
 		*(int*)(reactor + 8) |= (int)flag;
 	}
 
 	/// <summary>The document's input state, which the host's monitor service keeps.</summary>
-	internal static IntPtr hs(IntPtr pDoc)
+	internal static IntPtr GetInputState(IntPtr pDoc)
 	{
 		return MonitorService.InputState(pDoc);
 	}
 
 	/// <summary>The characters of one used keyword: each entry holds their 32-bit address.</summary>
-	internal static IntPtr mt(IntPtr pEntry)
+	internal static IntPtr GetKeywordChars(IntPtr pEntry)
 	{
 		return (IntPtr)Marshal.ReadInt32(pEntry);
 	}

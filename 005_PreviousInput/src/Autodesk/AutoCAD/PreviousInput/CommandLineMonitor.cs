@@ -30,7 +30,7 @@ namespace Autodesk.AutoCAD.PreviousInput
 		#region Member Variables
 
 		/// <summary>
-		/// Native document pointer fixed at construction. Every property hands it to Module1.hs on
+		/// Native document pointer fixed at construction. Every property hands it to Module1.GetInputState on
 		/// each read, so nothing is cached between reads.
 		/// </summary>
 		private IntPtr m_pDoc;
@@ -99,13 +99,13 @@ namespace Autodesk.AutoCAD.PreviousInput
 				{
 					if ( pMem != (IntPtr)0 )
 					{
-						pReactor = Module1.ht(pMem,this);
+						pReactor = Module1.ConstructReactor(pMem,this);
 					}
 					else
 					{
 						pReactor = (IntPtr)0;
 					}
-					// Set only after Module1.ht returns. If it throws, the finally block frees
+					// Set only after Module1.ConstructReactor returns. If it throws, the finally block frees
 					// pMem, and m_reactorImpl keeps its zero value.
 					constructed = true;
 				}
@@ -121,7 +121,7 @@ namespace Autodesk.AutoCAD.PreviousInput
 
 			// Runs on every call, even when the reactor already existed, so each event's flag is
 			// registered separately.
-			Module1.mr(m_reactorImpl,flag);
+			Module1.AddReactorFlag(m_reactorImpl,flag);
 		}
 
 		/// <summary>
@@ -244,7 +244,7 @@ namespace Autodesk.AutoCAD.PreviousInput
 			{
 				// A zero result means there is no command-line state to read. Each property then
 				// returns its empty default: "", None, 0 or false.
-				IntPtr pic = Module1.hs(m_pDoc);
+				IntPtr pic = Module1.GetInputState(m_pDoc);
 				if (pic != (IntPtr)0)
 				{
 					// Reads UTF-16 text from the start of the block up to the first null
@@ -262,7 +262,7 @@ namespace Autodesk.AutoCAD.PreviousInput
 		{
 			get
 			{
-				IntPtr pic = Module1.hs(m_pDoc);
+				IntPtr pic = Module1.GetInputState(m_pDoc);
 				if ( pic != (IntPtr)0 )
 				{
 					// The prompt starts 2056 bytes into the block, four bytes after the int that
@@ -280,7 +280,7 @@ namespace Autodesk.AutoCAD.PreviousInput
 		{
 			get
 			{
-				IntPtr pic = Module1.hs(m_pDoc);
+				IntPtr pic = Module1.GetInputState(m_pDoc);
 				if ( pic != (IntPtr)0 )
 				{
 					// Raw int cast to InputModes. Enum casts do no validation, so unknown bit
@@ -298,7 +298,7 @@ namespace Autodesk.AutoCAD.PreviousInput
 		{
 			get
 			{
-				IntPtr pic = Module1.hs(m_pDoc);
+				IntPtr pic = Module1.GetInputState(m_pDoc);
 				if ( pic != (IntPtr)0 )
 				{
 					// Distinct from CurrentMode. This int at 10336 holds the modes allowed, while
@@ -318,10 +318,10 @@ namespace Autodesk.AutoCAD.PreviousInput
 		{
 			get
 			{
-				IntPtr pic = Module1.hs(m_pDoc);
+				IntPtr pic = Module1.GetInputState(m_pDoc);
 				if ( pic != (IntPtr)0 )
 				{
-					// Zero both when initget was not called and when hs returns zero, so callers
+					// Zero both when initget was not called and when GetInputState returns zero, so callers
 					// cannot tell those two cases apart.
 					return Marshal.ReadInt32( pic + 4104 );
 				}
@@ -337,7 +337,7 @@ namespace Autodesk.AutoCAD.PreviousInput
 		{
 			get
 			{
-				IntPtr pic = Module1.hs(m_pDoc);
+				IntPtr pic = Module1.GetInputState(m_pDoc);
 				if ( pic != (IntPtr)0 )
 				{
 					// Any nonzero byte counts as true, not only 1.
@@ -354,7 +354,7 @@ namespace Autodesk.AutoCAD.PreviousInput
 		{
 			get
 			{
-				IntPtr pic = Module1.hs(m_pDoc);
+				IntPtr pic = Module1.GetInputState(m_pDoc);
 				if ( pic != (IntPtr)0 )
 				{
 					// Keywords, SS controls and string output start at 4138, 6186 and 8234, which
@@ -374,7 +374,7 @@ namespace Autodesk.AutoCAD.PreviousInput
 		{
 			get
 			{
-				IntPtr pic = Module1.hs(m_pDoc);
+				IntPtr pic = Module1.GetInputState(m_pDoc);
 				if ( pic != (IntPtr)0 )
 				{
 					return Marshal.PtrToStringUni( pic + 6186 );
@@ -390,7 +390,7 @@ namespace Autodesk.AutoCAD.PreviousInput
 		{
 			get
 			{
-				IntPtr pic = Module1.hs(m_pDoc);
+				IntPtr pic = Module1.GetInputState(m_pDoc);
 				if ( pic != (IntPtr)0 )
 				{
 					return Marshal.PtrToStringUni( pic + 8234 );
@@ -406,7 +406,7 @@ namespace Autodesk.AutoCAD.PreviousInput
 		{
 			get
 			{
-				IntPtr pic = Module1.hs(m_pDoc);
+				IntPtr pic = Module1.GetInputState(m_pDoc);
 				if ( pic != (IntPtr)0 )
 				{
 					return Marshal.ReadInt32( pic + 10284 );
@@ -422,7 +422,7 @@ namespace Autodesk.AutoCAD.PreviousInput
 		{
 			get
 			{
-				IntPtr pic = Module1.hs(m_pDoc);
+				IntPtr pic = Module1.GetInputState(m_pDoc);
 				if ( pic != (IntPtr)0 )
 				{
 					// Marshal has no ReadDouble, so the 8 bytes are read as an Int64 and
@@ -440,7 +440,7 @@ namespace Autodesk.AutoCAD.PreviousInput
 		{
 			get
 			{
-				IntPtr pic = Module1.hs(m_pDoc);
+				IntPtr pic = Module1.GetInputState(m_pDoc);
 				if ( pic != (IntPtr)0 )
 				{
 					// Both point flags test the same 16-bit value at 10378, bit value 8 here and 4
@@ -459,7 +459,7 @@ namespace Autodesk.AutoCAD.PreviousInput
 		{
 			get
 			{
-				IntPtr pic = Module1.hs(m_pDoc);
+				IntPtr pic = Module1.GetInputState(m_pDoc);
 				if ( pic != (IntPtr)0 )
 				{
 					return (Marshal.ReadInt16( pic + 10378 ) & 4) == 4;
@@ -475,7 +475,7 @@ namespace Autodesk.AutoCAD.PreviousInput
 		{
 			get
 			{
-				IntPtr pic = Module1.hs(m_pDoc);
+				IntPtr pic = Module1.GetInputState(m_pDoc);
 				if ( pic != (IntPtr)0 )
 				{
 					return Marshal.ReadInt32( pic + 10340 );
@@ -491,7 +491,7 @@ namespace Autodesk.AutoCAD.PreviousInput
 		{
 			get
 			{
-				IntPtr pic = Module1.hs(m_pDoc);
+				IntPtr pic = Module1.GetInputState(m_pDoc);
 				if ( pic != (IntPtr)0 )
 				{
 					return Marshal.ReadInt32( pic + 10348 );
@@ -520,7 +520,7 @@ namespace Autodesk.AutoCAD.PreviousInput
 		{
 			get
 			{
-				IntPtr pic = Module1.hs(m_pDoc);
+				IntPtr pic = Module1.GetInputState(m_pDoc);
 				// A new list is built on every read. It is empty rather than null when nothing is
 				// available.
 				System.Collections.ArrayList usedkwds = new System.Collections.ArrayList();
@@ -545,9 +545,9 @@ namespace Autodesk.AutoCAD.PreviousInput
 						{
 							break;
 						}
-						// Each entry goes through Module1.mt before being read as a UTF-16 string.
+						// Each entry goes through Module1.GetKeywordChars before being read as a UTF-16 string.
 						IntPtr pkwd = (IntPtr)( first + (int)( i * 4 ) );
-						usedkwds.Add(Marshal.PtrToStringUni(Module1.mt(pkwd)));
+						usedkwds.Add(Marshal.PtrToStringUni(Module1.GetKeywordChars(pkwd)));
 						i = i + 1;
 					}
 				}
@@ -562,7 +562,7 @@ namespace Autodesk.AutoCAD.PreviousInput
 		{
 			get
 			{
-				IntPtr pic = Module1.hs(m_pDoc);
+				IntPtr pic = Module1.GetInputState(m_pDoc);
 				// Short-circuit evaluation: with no block the byte is never read, and the result
 				// is false.
 				if ( pic != (IntPtr)0 && Marshal.ReadByte( pic + 10369 ) != 0 )
@@ -581,7 +581,7 @@ namespace Autodesk.AutoCAD.PreviousInput
 		{
 			get
 			{
-				IntPtr pic = Module1.hs(m_pDoc);
+				IntPtr pic = Module1.GetInputState(m_pDoc);
 				if ( pic != (IntPtr)0 && Marshal.ReadByte( pic + 10376 ) != 0 )
 				{
 					return true;
@@ -597,7 +597,7 @@ namespace Autodesk.AutoCAD.PreviousInput
 		{
 			get
 			{
-				IntPtr pic = Module1.hs(m_pDoc);
+				IntPtr pic = Module1.GetInputState(m_pDoc);
 				if ( pic != (IntPtr)0 )
 				{
 					// With no block, udNONE is returned.
