@@ -120,12 +120,12 @@ internal partial class Module1
 
 	internal static bool kz() => false;
 	internal static bool la() => false;
-	internal static void lc() { }
+	internal static void InitializeDefaultDomainCore() { }
 	internal unsafe static void lq(global::b.LanguageSupport* support) { }
-	internal static void lt() { }
-	internal static bool mf() => false;
-	internal static void me() { }
-	internal static void mh() { }
+	internal static void RunProcessTeardown() { }
+	internal static bool IsInitializationDone() => false;
+	internal static void PerformInitialization() { }
+	internal static void OnModuleExit() { }
 	internal static void _exit_callback() { }
 	internal static void _app_exit_callback() { }
 	internal unsafe static int _atexit_m_appdomain(delegate*<void> function) => 0;

@@ -825,7 +825,7 @@ internal partial class Module1
 	internal unsafe static void InitializeDefaultDomain(global::b.LanguageSupport* support)
 	{
 		SetMessage((bj*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-		lc();
+		InitializeDefaultDomainCore();
 	}
 
 	[DebuggerStepThrough]
@@ -868,7 +868,7 @@ internal partial class Module1
 			_app_exit_callback();
 			if (lastDomain)
 			{
-				lt();
+				RunProcessTeardown();
 			}
 		}
 	}
@@ -885,7 +885,7 @@ internal partial class Module1
 			RunAppExitCallback();
 			if (lastDomain)
 			{
-				lt();
+				RunProcessTeardown();
 			}
 		}
 		catch (Exception exception)
@@ -987,19 +987,19 @@ internal partial class Module1
 
 	internal unsafe static void RegisterModuleExit()
 	{
-		_atexit_m_appdomain((delegate*<void>)(delegate*<void>)(&mh));
+		_atexit_m_appdomain((delegate*<void>)(delegate*<void>)(&OnModuleExit));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	[DebuggerStepThrough]
 	internal static bool EnsureInitialized()
 	{
-		var notInitialized = !mf();
+		var notInitialized = !IsInitializationDone();
 		if (notInitialized)
 		{
-			me();
+			PerformInitialization();
 		}
-		var result = mf();
+		var result = IsInitializationDone();
 		return result;
 	}
 
