@@ -114,9 +114,9 @@ internal partial class Module1
 	internal static uint __native_dllmain_reason, __native_vcclrit_reason;
 	internal static __enative_startup_state __native_startup_state;
 	internal static bool ge, gg, gk;
-	internal static int gh;
-	internal static uint gq;
-	internal unsafe static delegate*<void>* gr, gs;
+	internal static int initializedDomainCount;
+	internal static uint __exit_list_size_m;
+	internal unsafe static delegate*<void>* __onexitbegin_m, __onexitend_m;
 
 	internal static bool kz() => false;
 	internal static bool la() => false;

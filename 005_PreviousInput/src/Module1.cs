@@ -862,9 +862,9 @@ internal partial class Module1
 		// more than once.
 		if (isInitialized != 0 && Interlocked.Exchange(ref isUninitialized, value: 1) == 0)
 		{
-			// gh counts domains that initialized; the last one to leave also runs the process-wide
+			// initializedDomainCount counts domains that initialized; the last one to leave also runs the process-wide
 			// teardown.
-			var lastDomain = Interlocked.Decrement(ref gh) == 0;
+			var lastDomain = Interlocked.Decrement(ref initializedDomainCount) == 0;
 			_app_exit_callback();
 			if (lastDomain)
 			{
@@ -879,9 +879,9 @@ internal partial class Module1
 	{
 		try
 		{
-			// Cleanup only runs when Initialize already incremented gh, so this decrement balances
+			// Cleanup only runs when Initialize already incremented initializedDomainCount, so this decrement balances
 			// that increment.
-			var lastDomain = Interlocked.Decrement(ref gh) == 0;
+			var lastDomain = Interlocked.Decrement(ref initializedDomainCount) == 0;
 			RunAppExitCallback();
 			if (lastDomain)
 			{
@@ -916,7 +916,7 @@ internal partial class Module1
 			}
 			finally
 			{
-				Interlocked.Increment(ref gh);
+				Interlocked.Increment(ref initializedDomainCount);
 				incremented = true;
 			}
 			lq(support);
@@ -1015,9 +1015,9 @@ internal partial class Module1
 			// begin and end start equal, meaning the list is empty.
 			var buffer = Marshal.AllocHGlobal(128);
 			// The list start is kept encoded, so code reading it must decode it before use.
-			gr = (delegate*<void>*)_encode_pointer(buffer.ToPointer());
-			gs = gr;
-			gq = 32u;
+			__onexitbegin_m = (delegate*<void>*)_encode_pointer(buffer.ToPointer());
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size_m = 32u;
 			result = 1;
 		}
 		return result;
