@@ -59,27 +59,27 @@ internal partial class Module1
 	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static ATL.q* CopyAtlString(ATL.q* p0, ATL.q* p1);
+	public unsafe extern static ATL.AtlString* CopyAtlString(ATL.AtlString* p0, ATL.AtlString* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe extern static void DestroyAtlString(ATL.q* p0);
+	public unsafe extern static void DestroyAtlString(ATL.AtlString* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static std.r* AssignStdString(std.r* p0, sbyte* p1);
+	public unsafe extern static std.basic_string* AssignStdString(std.basic_string* p0, sbyte* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe extern static std.r* AssignStdString(std.r* p0, std.r* p1);
+	public unsafe extern static std.basic_string* AssignStdString(std.basic_string* p0, std.basic_string* p1);
 
 	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static void DestroyStdString(std.r* p0);
+	public unsafe extern static void DestroyStdString(std.basic_string* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
@@ -611,7 +611,7 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void DestroyGcRoot(y* root)
+	internal unsafe static void DestroyGcRoot(GcRoot* root)
 	{
 		// The root holds a GCHandle as a 32-bit value; it is freed and zeroed so a second call
 		// finds 0 instead of freeing the same handle twice.
@@ -684,7 +684,7 @@ internal partial class Module1
 				// The node's string value at offset 12 must be destroyed before the node memory is
 				// released, or the string's buffer leaks.
 				std.ah* value = (std.ah*)((nint)_Rootnode + 12);
-				DestroyAtlString((ATL.q*)value);
+				DestroyAtlString((ATL.AtlString*)value);
 				delete((void*)_Rootnode);
 				_Rootnode = ptr;
 			}
@@ -741,7 +741,7 @@ internal partial class Module1
 	internal unsafe static void DestroyNodeValue(std.al* allocator, std.aj._Node* _Ptr)
 	{
 		std.ah* value = (std.ah*)((nint)_Ptr + 12);
-		DestroyAtlString((ATL.q*)value);
+		DestroyAtlString((ATL.AtlString*)value);
 	}
 
 	internal unsafe static sbyte* ColorOf(std.ak._Node* _Pnode)
@@ -824,14 +824,14 @@ internal partial class Module1
 
 	internal unsafe static void InitializeDefaultDomain(global::b.LanguageSupport* support)
 	{
-		SetMessage((bj*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+		SetMessage((MessageHolder*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
 		InitializeDefaultDomainCore();
 	}
 
 	[DebuggerStepThrough]
 	internal unsafe static void RegisterUnloadEvents(global::b.LanguageSupport* support)
 	{
-		SetMessage((bj*)support, "The C++ module failed to load during registration for the unload events.\n");
+		SetMessage((MessageHolder*)support, "The C++ module failed to load during registration for the unload events.\n");
 		RegisterDomainUnloadHandler(new EventHandler(DomainUnload));
 	}
 
@@ -909,7 +909,7 @@ internal partial class Module1
 		try
 		{
 			// The message is replaced at each stage, so a failure reports the last stage reached.
-			SetMessage((bj*)support, "The C++ module failed to load.\n");
+			SetMessage((MessageHolder*)support, "The C++ module failed to load.\n");
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
 			{
@@ -927,7 +927,7 @@ internal partial class Module1
 			{
 				Cleanup(support, exception);
 			}
-			ThrowModuleLoadException(GetMessage((bj*)support), exception);
+			ThrowModuleLoadException(GetMessage((MessageHolder*)support), exception);
 		}
 		catch
 		{
@@ -935,23 +935,23 @@ internal partial class Module1
 			{
 				Cleanup(support, null);
 			}
-			ThrowModuleLoadException(GetMessage((bj*)support), null);
+			ThrowModuleLoadException(GetMessage((MessageHolder*)support), null);
 		}
 	}
 
 	internal unsafe static global::b.LanguageSupport* ConstructLanguageSupport(global::b.LanguageSupport* support)
 	{
-		AllocHandle((bj*)support);
+		AllocHandle((MessageHolder*)support);
 		return support;
 	}
 
 	internal unsafe static void DestroyLanguageSupport(global::b.LanguageSupport* support)
 	{
-		FreeHandle((bj*)support);
+		FreeHandle((MessageHolder*)support);
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static bj* AllocHandle(bj* holder)
+	internal unsafe static MessageHolder* AllocHandle(MessageHolder* holder)
 	{
 		// The handle starts with a null target; SetMessage later stores the failure text in it,
 		// and FreeHandle must be called once to release it.
@@ -961,7 +961,7 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeHandle(bj* holder)
+	internal unsafe static void FreeHandle(MessageHolder* holder)
 	{
 		System.IntPtr handlePtr = new System.IntPtr(*(int*)holder);
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
@@ -970,7 +970,7 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static bj* SetMessage(bj* holder, string message)
+	internal unsafe static MessageHolder* SetMessage(MessageHolder* holder, string message)
 	{
 		System.IntPtr handlePtr = new System.IntPtr(*(int*)holder);
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
@@ -978,7 +978,7 @@ internal partial class Module1
 		return holder;
 	}
 
-	internal unsafe static string GetMessage(bj* holder)
+	internal unsafe static string GetMessage(MessageHolder* holder)
 	{
 		System.IntPtr handlePtr = new System.IntPtr(*(int*)holder);
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;

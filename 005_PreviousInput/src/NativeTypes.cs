@@ -21,9 +21,9 @@ internal struct HINSTANCE__ { }
 internal struct _EXCEPTION_POINTERS { }
 internal struct _s__ThrowInfo { }
 internal struct StringToWchar { }
-internal struct bj { }
+internal struct MessageHolder { }
 internal struct u { }
-internal struct y { }
+internal struct GcRoot { }
 internal enum __enative_startup_state { __uninitialized }
 
 /// <summary>The reactor that joins a CommandLineMonitor to the host's monitor: 16 bytes of native memory holding, at offset 4,
@@ -57,14 +57,14 @@ namespace Acad { internal enum PromptStatus { } }
 
 namespace ATL
 {
-	internal struct q { }
+	internal struct AtlString { }
 	internal struct v { }
 }
 
 namespace std
 {
 	internal struct exception { }
-	internal struct r { }
+	internal struct basic_string { }
 	internal struct i { }
 	internal struct k { }
 	internal struct l { }
