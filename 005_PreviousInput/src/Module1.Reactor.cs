@@ -121,7 +121,7 @@ internal partial class Module1
 	internal static bool kz() => false;
 	internal static bool la() => false;
 	internal static void InitializeDefaultDomainCore() { }
-	internal unsafe static void lq(global::b.LanguageSupport* support) { }
+	internal unsafe static void lq(global::RuntimeStartup.LanguageSupport* support) { }
 	internal static void RunProcessTeardown() { }
 	internal static bool IsInitializationDone() => false;
 	internal static void PerformInitialization() { }

@@ -13,28 +13,28 @@ internal partial class Module1
 	internal static int isUninitialized;
 
 	[FixedAddressValueType]
-	internal static global::b.Progress.State vtableInitState;
+	internal static global::RuntimeStartup.Progress.State vtableInitState;
 
 	[FixedAddressValueType]
 	internal static bool nativeInitializedFromCctor;
 
 	[FixedAddressValueType]
-	internal static global::b.Progress.State nativeInitState;
+	internal static global::RuntimeStartup.Progress.State nativeInitState;
 
 	[FixedAddressValueType]
 	internal static int isInitialized;
 
 	[FixedAddressValueType]
-	internal static global::b.Progress.State perProcessInitState;
+	internal static global::RuntimeStartup.Progress.State perProcessInitState;
 
 	[FixedAddressValueType]
-	internal static global::b.Progress.State perAppDomainInitState;
+	internal static global::RuntimeStartup.Progress.State perAppDomainInitState;
 
 	[FixedAddressValueType]
 	internal static uint __exit_list_size_app_domain;
 
 	[FixedAddressValueType]
-	internal static global::b.bn moduleRoot;
+	internal static global::RuntimeStartup.bn moduleRoot;
 
 	[FixedAddressValueType]
 	internal unsafe static delegate*<void>* __onexitbegin_app_domain;
@@ -804,32 +804,32 @@ internal partial class Module1
 
 	internal static void ResetPerProcessState()
 	{
-		perProcessInitState = global::b.Progress.State._NotStarted;
+		perProcessInitState = global::RuntimeStartup.Progress.State._NotStarted;
 	}
 
 	internal static void ResetNativeState()
 	{
-		nativeInitState = global::b.Progress.State._NotStarted;
+		nativeInitState = global::RuntimeStartup.Progress.State._NotStarted;
 	}
 
 	internal static void ResetPerAppDomainState()
 	{
-		perAppDomainInitState = global::b.Progress.State._NotStarted;
+		perAppDomainInitState = global::RuntimeStartup.Progress.State._NotStarted;
 	}
 
 	internal static void ResetVtableState()
 	{
-		vtableInitState = global::b.Progress.State._NotStarted;
+		vtableInitState = global::RuntimeStartup.Progress.State._NotStarted;
 	}
 
-	internal unsafe static void InitializeDefaultDomain(global::b.LanguageSupport* support)
+	internal unsafe static void InitializeDefaultDomain(global::RuntimeStartup.LanguageSupport* support)
 	{
 		SetMessage((MessageHolder*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
 		InitializeDefaultDomainCore();
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void RegisterUnloadEvents(global::b.LanguageSupport* support)
+	internal unsafe static void RegisterUnloadEvents(global::RuntimeStartup.LanguageSupport* support)
 	{
 		SetMessage((MessageHolder*)support, "The C++ module failed to load during registration for the unload events.\n");
 		RegisterDomainUnloadHandler(new EventHandler(DomainUnload));
@@ -875,7 +875,7 @@ internal partial class Module1
 
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[DebuggerStepThrough]
-	internal unsafe static void Cleanup(global::b.LanguageSupport* support, Exception innerException)
+	internal unsafe static void Cleanup(global::RuntimeStartup.LanguageSupport* support, Exception innerException)
 	{
 		try
 		{
@@ -902,7 +902,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-	internal unsafe static void Initialize(global::b.LanguageSupport* support)
+	internal unsafe static void Initialize(global::RuntimeStartup.LanguageSupport* support)
 	{
 		var incremented = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
@@ -939,13 +939,13 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static global::b.LanguageSupport* ConstructLanguageSupport(global::b.LanguageSupport* support)
+	internal unsafe static global::RuntimeStartup.LanguageSupport* ConstructLanguageSupport(global::RuntimeStartup.LanguageSupport* support)
 	{
 		AllocHandle((MessageHolder*)support);
 		return support;
 	}
 
-	internal unsafe static void DestroyLanguageSupport(global::b.LanguageSupport* support)
+	internal unsafe static void DestroyLanguageSupport(global::RuntimeStartup.LanguageSupport* support)
 	{
 		FreeHandle((MessageHolder*)support);
 	}
@@ -1041,7 +1041,7 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static System.ValueType ToGCHandle(global::b.bn* root)
+	internal unsafe static System.ValueType ToGCHandle(global::RuntimeStartup.bn* root)
 	{
 		// A zero value means no handle was ever allocated, and null is returned instead of a
 		// handle.
@@ -1057,7 +1057,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static ModuleHandle CurrentModuleHandle()
 	{
-		return typeof(global::b.ThisModule).Module.ModuleHandle;
+		return typeof(global::RuntimeStartup.ThisModule).Module.ModuleHandle;
 	}
 
 	[DebuggerStepThrough]

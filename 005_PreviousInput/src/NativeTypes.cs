@@ -76,7 +76,7 @@ namespace std
 	internal struct ak { internal struct _Node { } }
 }
 
-namespace b
+namespace RuntimeStartup
 {
 	internal struct bn { }
 	internal struct LanguageSupport { }
