@@ -449,11 +449,11 @@ internal unsafe partial class Module1 {
 	/// <exception cref="Exceptions::NotSupportedException">path contains a colon (:) in the middle of the string.</exception>
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool DirectoryExists(std.g* path) {
-		// Errors are passed to hm. false is returned only if hm returns instead of throwing.
+		// Errors are passed to HandleManagedException. false is returned only if HandleManagedException returns instead of throwing.
 		try {
 			return System.IO.Directory.Exists(ToManagedString(path));
 		} catch (Exception exception) {
-			hm(exception);
+			HandleManagedException(exception);
 		}
 		return false;
 	}
@@ -470,7 +470,7 @@ internal unsafe partial class Module1 {
 		try {
 			System.IO.Directory.CreateDirectory(ToManagedString(path));
 		} catch (Exception exception) {
-			hm(exception);
+			HandleManagedException(exception);
 		}
 	}
 	/// Deletes the directory specified by path.
@@ -487,7 +487,7 @@ internal unsafe partial class Module1 {
 		try {
 			System.IO.Directory.Delete(ToManagedString(path), recursive);
 		} catch (Exception exception) {
-			hm(exception);
+			HandleManagedException(exception);
 		}
 	}
 	/// <param name="path">The path to the directory to test.</param>
@@ -503,13 +503,13 @@ internal unsafe partial class Module1 {
 		try {
 			hasValue = false;
 			// The result is true only when at least one subdirectory is listed and the path is not
-			// read-only. IsReadOnly passes its own errors to hm.
+			// read-only. IsReadOnly passes its own errors to HandleManagedException.
 			if (new System.IO.DirectoryInfo(ToManagedString(path)).GetDirectories().Length > 0 && !IsReadOnly(path)) {
 				hasValue = true;
 			}
 			return hasValue;
 		} catch (Exception exception) {
-			hm(exception);
+			HandleManagedException(exception);
 		}
 		return false;
 	}
@@ -595,7 +595,7 @@ internal unsafe partial class Module1 {
 		try {
 			return System.IO.File.Exists(ToManagedString(path));
 		} catch (Exception exception) {
-			hm(exception);
+			HandleManagedException(exception);
 		}
 		return false;
 	}
@@ -611,7 +611,7 @@ internal unsafe partial class Module1 {
 		try {
 			System.IO.File.Delete(ToManagedString(path));
 		} catch (Exception exception) {
-			hm(exception);
+			HandleManagedException(exception);
 		}
 	}
 	/// Copies an existing file to a new file, overwriting a file of the same name if it exists.
@@ -630,7 +630,7 @@ internal unsafe partial class Module1 {
 		try {
 			System.IO.File.Copy(ToManagedString(pathFrom), ToManagedString(pathTo), overwrite);
 		} catch (Exception exception) {
-			hm(exception);
+			HandleManagedException(exception);
 		}
 	}
 	/// Moves a specified file to a new location, providing the option to specify a new file name.
@@ -647,7 +647,7 @@ internal unsafe partial class Module1 {
 		try {
 			System.IO.File.Move(ToManagedString(pathFrom), ToManagedString(pathTo));
 		} catch (Exception exception) {
-			hm(exception);
+			HandleManagedException(exception);
 		}
 	}
 	/// Sets the specified FileAttributes of the file on the specified path.
@@ -665,7 +665,7 @@ internal unsafe partial class Module1 {
 		try {
 			System.IO.File.SetAttributes(ToManagedString(path), (System.IO.FileAttributes)fileAttributes);
 		} catch (Exception exception) {
-			hm(exception);
+			HandleManagedException(exception);
 		}
 	}
 	/// Gets the FileAttributes of the file on the path.
@@ -680,12 +680,12 @@ internal unsafe partial class Module1 {
 	/// <exception cref="UnauthorizedAccessException">The caller does not have the required permissions.</exception>
 	/// <exception cref="NotSupportedException">path contains a colon (:) in the middle of the string.</exception>
 	internal static int GetFileAttributes(std.g* path) {
-		// The attribute bits are handed back as a plain int. 0 is returned only if hm returns
+		// The attribute bits are handed back as a plain int. 0 is returned only if HandleManagedException returns
 		// normally.
 		try {
 			return (int)System.IO.File.GetAttributes(ToManagedString(path));
 		} catch (Exception exception) {
-			hm(exception);
+			HandleManagedException(exception);
 		}
 		return 0;
 	}
@@ -709,7 +709,7 @@ internal unsafe partial class Module1 {
 				System.IO.File.SetAttributes(ToManagedString(path), fileAttributes);
 			}
 		} catch (Exception exception) {
-			hm(exception);
+			HandleManagedException(exception);
 		}
 	}
 	/// Sets the specified file to read/write. 
@@ -732,7 +732,7 @@ internal unsafe partial class Module1 {
 				System.IO.File.SetAttributes(ToManagedString(path), fileAttributes);
 			}
 		} catch (Exception exception) {
-			hm(exception);
+			HandleManagedException(exception);
 		}
 	}
 	/// Determines if the given file is read-only.
@@ -751,12 +751,12 @@ internal unsafe partial class Module1 {
 		bool result = false;
 		try {
 			// Only the read-only bit is tested, and any other attributes are ignored. On error the
-			// default false is returned after hm.
+			// default false is returned after HandleManagedException.
 			if ((System.IO.File.GetAttributes(ToManagedString(path)) & System.IO.FileAttributes.ReadOnly) != 0) {
 				result = true;
 			}
 		} catch (Exception exception) {
-			hm(exception);
+			HandleManagedException(exception);
 		}
 		return result;
 	}
@@ -788,10 +788,10 @@ internal unsafe partial class Module1 {
 	internal static long GetFileLength(Util.FileInfo* fileInfo) {
 		try {
 			// Length is read from the managed FileInfo held by the handle. 0 is returned only if
-			// hm returns normally.
+			// HandleManagedException returns normally.
 			return GetFileInfoHandle((aj*)(*(int*)fileInfo)).Length;
 		} catch (Exception exception) {
-			hm(exception);
+			HandleManagedException(exception);
 		}
 		return 0L;
 	}
@@ -852,7 +852,7 @@ internal unsafe partial class Module1 {
 		try {
 			return System.IO.Path.IsPathRooted(ToManagedString(path));
 		} catch (Exception exception) {
-			hm(exception);
+			HandleManagedException(exception);
 		}
 		return false;
 	}
