@@ -878,9 +878,9 @@ internal unsafe partial class Module1 {
 		Util.RegistryKey.Impl* implementation;
 		try {
 			if (pRegistryKeyImpl != null) {
-				// ki builds the implementation in place. If it throws, the finally block deletes
+				// ConstructRegistryKeyImpl builds the implementation in place. If it throws, the finally block deletes
 				// the 8-byte block.
-				implementation = ki(pRegistryKeyImpl, hive);
+				implementation = ConstructRegistryKeyImpl(pRegistryKeyImpl, hive);
 			} else {
 				implementation = null;
 			}
