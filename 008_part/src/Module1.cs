@@ -979,17 +979,17 @@ internal unsafe partial class Module1 {
 		_app_exit_callback();
 	}
 	/// <summary>
-	/// This is the native-side exit. The C runtime is shut down with _cexit only if ft was set, and
+	/// This is the native-side exit. The C runtime is shut down with _cexit only if initializedNativeRuntime was set, and
 	/// the startup state is then reset to uninitialized so the module can start again later. fm and
 	/// fp are cleared in every case.
 	/// </summary>
 	internal static int NativeExitCallback(void* cookie) {
 		_exit_callback();
 		fm = false;
-		if (ft) {
+		if (initializedNativeRuntime) {
 			_cexit();
 			__native_startup_state = __enative_startup_state.__uninitialized;
-			ft = false;
+			initializedNativeRuntime = false;
 		}
 		fp = false;
 		return 0;
@@ -1002,8 +1002,8 @@ internal unsafe partial class Module1 {
 		// does nothing.
 		if (domainInitialized != 0 && Interlocked.Exchange(ref uninitializeStarted, 1) == 0) {
 			// The decrement must happen before the app-domain exit callbacks run. The caller that
-			// brings fq to zero is the only one that goes on to call mf.
-			bool wasLastReference = Interlocked.Decrement(ref fq) == 0;
+			// brings moduleCount to zero is the only one that goes on to call mf.
+			bool wasLastReference = Interlocked.Decrement(ref moduleCount) == 0;
 			_app_exit_callback();
 			if (wasLastReference) {
 				mf();
@@ -1016,7 +1016,7 @@ internal unsafe partial class Module1 {
 		try {
 			// This mirrors DomainUnload: decrement first, run the app-domain exit callbacks, and
 			// call mf only when this was the last reference.
-			bool wasLastReference = Interlocked.Decrement(ref fq) == 0;
+			bool wasLastReference = Interlocked.Decrement(ref moduleCount) == 0;
 			RunAppExitCallback();
 			if (wasLastReference) {
 				mf();
@@ -1030,7 +1030,7 @@ internal unsafe partial class Module1 {
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[DebuggerStepThrough]
 	internal static void Initialize(b.LanguageSupport* languageSupport) {
-		// Records whether fq was actually raised, so the failure path undoes only an increment
+		// Records whether moduleCount was actually raised, so the failure path undoes only an increment
 		// that really happened.
 		bool hadBeenIncremented = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
@@ -1042,7 +1042,7 @@ internal unsafe partial class Module1 {
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try {
 			} finally {
-				Interlocked.Increment(ref fq);
+				Interlocked.Increment(ref moduleCount);
 				hadBeenIncremented = true;
 			}
 			// Any exception from here on reaches the handler below with hadBeenIncremented set, so
