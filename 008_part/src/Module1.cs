@@ -1120,13 +1120,13 @@ internal unsafe partial class Module1 {
 		int result = 0;
 		if (IsAtExitReady() == isUnmanaged) {
 			// 128 bytes hold 32 function-pointer slots of 4 bytes each (32 * 4 = 128), which
-			// matches the size of 32 recorded in fz.
+			// matches the size of 32 recorded in __exit_list_size_m.
 			IntPtr exitListMemory = Marshal.AllocHGlobal(128);
 			// The begin pointer is stored encoded. Setting the end equal to the begin marks the
 			// list as empty.
-			ga = (delegate*<void>*)_encode_pointer(exitListMemory.ToPointer());
-			gb = ga;
-			fz = 32u;
+			__onexitbegin_m = (delegate*<void>*)_encode_pointer(exitListMemory.ToPointer());
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size_m = 32u;
 			result = 1;
 		}
 		// Returns 0 when the table could not be made ready, so callers can tell that setup failed.
