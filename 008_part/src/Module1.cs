@@ -789,7 +789,7 @@ internal unsafe partial class Module1 {
 		try {
 			// Length is read from the managed FileInfo held by the handle. 0 is returned only if
 			// HandleManagedException returns normally.
-			return GetFileInfoHandle((aj*)(*(int*)fileInfo)).Length;
+			return GetFileInfoHandle((FileInfoHandle*)(*(int*)fileInfo)).Length;
 		} catch (Exception exception) {
 			HandleManagedException(exception);
 		}
@@ -825,7 +825,7 @@ internal unsafe partial class Module1 {
 		}
 	}
 	[DebuggerStepThrough]
-	internal static aj* SetFileInfoHandle(aj* handle, System.IO.FileInfo fileInfo) {
+	internal static FileInfoHandle* SetFileInfoHandle(FileInfoHandle* handle, System.IO.FileInfo fileInfo) {
 		IntPtr ptr = new IntPtr(*(int*)handle);
 		GCHandle gcHandle = (GCHandle)ptr;
 		// This replaces the target of the existing handle. No new handle is allocated, so the
@@ -833,7 +833,7 @@ internal unsafe partial class Module1 {
 		gcHandle.Target = fileInfo;
 		return handle;
 	}
-	internal static System.IO.FileInfo GetFileInfoHandle(aj* handle) {
+	internal static System.IO.FileInfo GetFileInfoHandle(FileInfoHandle* handle) {
 		IntPtr ptr = new IntPtr(*(int*)handle);
 		GCHandle gcHandle = (GCHandle)ptr;
 		return (System.IO.FileInfo)gcHandle.Target;
@@ -894,7 +894,7 @@ internal unsafe partial class Module1 {
 		return key;
 	}
 	[DebuggerStepThrough]
-	internal static void FreeRegistryKeyHandle(ak* handle) {
+	internal static void FreeRegistryKeyHandle(RegistryKeyHandle* handle) {
 		IntPtr ptr = new IntPtr(*(int*)handle);
 		GCHandle gcHandle = (GCHandle)ptr;
 		// The handle slot is zeroed after Free so it cannot be freed twice.
@@ -902,18 +902,18 @@ internal unsafe partial class Module1 {
 		*(int*)handle = 0;
 	}
 	[DebuggerStepThrough]
-	internal static ak* SetRegistryKeyHandle(ak* handle, Microsoft.Win32.RegistryKey key) {
+	internal static RegistryKeyHandle* SetRegistryKeyHandle(RegistryKeyHandle* handle, Microsoft.Win32.RegistryKey key) {
 		IntPtr ptr = new IntPtr(*(int*)handle);
 		GCHandle gcHandle = (GCHandle)ptr;
 		gcHandle.Target = key;
 		return handle;
 	}
-	internal static Microsoft.Win32.RegistryKey GetRegistryKey(ak* handle) {
+	internal static Microsoft.Win32.RegistryKey GetRegistryKey(RegistryKeyHandle* handle) {
 		IntPtr ptr = new IntPtr(*(int*)handle);
 		GCHandle gcHandle = (GCHandle)ptr;
 		return (Microsoft.Win32.RegistryKey)gcHandle.Target;
 	}
-	internal static Microsoft.Win32.RegistryKey ToRegistryKey(ak* handle) {
+	internal static Microsoft.Win32.RegistryKey ToRegistryKey(RegistryKeyHandle* handle) {
 		IntPtr ptr = new IntPtr(*(int*)handle);
 		GCHandle gcHandle = (GCHandle)ptr;
 		return (Microsoft.Win32.RegistryKey)gcHandle.Target;
@@ -965,14 +965,14 @@ internal unsafe partial class Module1 {
 	internal static void InitializeDefaultDomain(b.LanguageSupport* languageSupport) {
 		// The headline is set before the work it describes, so a failure inside lo is reported
 		// against this stage.
-		SetExceptionHeadline((am*)languageSupport, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+		SetExceptionHeadline((HeadlineHandle*)languageSupport, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
 		lo();
 	}
 	[DebuggerStepThrough]
 	internal static void RegisterUnloadEvents(b.LanguageSupport* languageSupport) {
 		// The headline is set before registering; if registration throws, the message names this
 		// stage.
-		SetExceptionHeadline((am*)languageSupport, "The C++ module failed to load during registration for the unload events.\n");
+		SetExceptionHeadline((HeadlineHandle*)languageSupport, "The C++ module failed to load during registration for the unload events.\n");
 		RegisterModuleUninitializer(new EventHandler(DomainUnload));
 	}
 	internal static void RunAppExitCallback() {
@@ -1035,7 +1035,7 @@ internal unsafe partial class Module1 {
 		bool hadBeenIncremented = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try {
-			SetExceptionHeadline((am*)languageSupport, "The C++ module failed to load.\n");
+			SetExceptionHeadline((HeadlineHandle*)languageSupport, "The C++ module failed to load.\n");
 			// The increment sits in a finally block of a prepared constrained region, so it cannot
 			// be torn apart from setting hadBeenIncremented by an asynchronous abort. The count
 			// and the flag stay in step.
@@ -1054,18 +1054,18 @@ internal unsafe partial class Module1 {
 			}
 			// The headline reported is whichever one the last stage set before failing, so each
 			// stage must set its own headline before doing its work.
-			ThrowModuleLoadException(GetExceptionHeadline((am*)languageSupport), ex);
+			ThrowModuleLoadException(GetExceptionHeadline((HeadlineHandle*)languageSupport), ex);
 		}
 	}
 	internal static b.LanguageSupport* ConstructLanguageSupport(b.LanguageSupport* languageSupport) {
-		ConstructHeadline((am*)languageSupport);
+		ConstructHeadline((HeadlineHandle*)languageSupport);
 		return languageSupport;
 	}
 	internal static void DestroyLanguageSupport(b.LanguageSupport* languageSupport) {
-		DestroyHeadline((am*)languageSupport);
+		DestroyHeadline((HeadlineHandle*)languageSupport);
 	}
 	[DebuggerStepThrough]
-	internal static am* ConstructHeadline(am* headline) {
+	internal static HeadlineHandle* ConstructHeadline(HeadlineHandle* headline) {
 		// The handle starts with no target. SetExceptionHeadline later sets its Target, and
 		// DestroyHeadline must free it or the handle stays allocated.
 		IntPtr data = (IntPtr)GCHandle.Alloc(null);
@@ -1073,7 +1073,7 @@ internal unsafe partial class Module1 {
 		return headline;
 	}
 	[DebuggerStepThrough]
-	internal static void DestroyHeadline(am* headline) {
+	internal static void DestroyHeadline(HeadlineHandle* headline) {
 		// The first 4 bytes of the headline hold the handle. They are zeroed after Free so a stale
 		// handle is not reused.
 		IntPtr ptr = new IntPtr(*(int*)headline);
@@ -1084,7 +1084,7 @@ internal unsafe partial class Module1 {
 	/// <summary>Sets the exception headline.</summary>
 	/// <param name="exceptionHeadline">The headline to set.</param>
 	[DebuggerStepThrough]
-	internal static am* SetExceptionHeadline(am* headline, string exceptionHeadline) {
+	internal static HeadlineHandle* SetExceptionHeadline(HeadlineHandle* headline, string exceptionHeadline) {
 		IntPtr ptr = new IntPtr(*(int*)headline);
 		GCHandle gcHandle = (GCHandle)ptr;
 		gcHandle.Target = exceptionHeadline;
@@ -1092,7 +1092,7 @@ internal unsafe partial class Module1 {
 	}
 	/// <summary>Gets the exception headline.</summary>
 	/// <returns>The current headline.</returns>
-	internal static string GetExceptionHeadline(am* headline) {
+	internal static string GetExceptionHeadline(HeadlineHandle* headline) {
 		IntPtr ptr = new IntPtr(*(int*)headline);
 		GCHandle gcHandle = (GCHandle)ptr;
 		// Returns null if no headline has been set since the handle was allocated.
