@@ -46,7 +46,7 @@ internal unsafe partial class Module1 {
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern void DestroyString(std.j* text);
+	public static extern void DestroyString(std.@string* text);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -54,11 +54,11 @@ internal unsafe partial class Module1 {
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern sbyte* GetStringData(std.j* text);
+	public static extern sbyte* GetStringData(std.@string* text);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.j* ConstructString(std.j* text, std.j* source);
+	public static extern std.@string* ConstructString(std.@string* text, std.@string* source);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -66,15 +66,15 @@ internal unsafe partial class Module1 {
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.j* AssignString(std.j* text, std.j* source);
+	public static extern std.@string* AssignString(std.@string* text, std.@string* source);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.g* AssignWideString(std.g* text, std.g* source);
+	public static extern std.wstring* AssignWideString(std.wstring* text, std.wstring* source);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern void DestroyWideString(std.g* text);
+	public static extern void DestroyWideString(std.wstring* text);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -86,23 +86,23 @@ internal unsafe partial class Module1 {
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern char* GetWideStringData(std.g* text);
+	public static extern char* GetWideStringData(std.wstring* text);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.g* ConstructWideString(std.g* text);
+	public static extern std.wstring* ConstructWideString(std.wstring* text);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.g* AssignWideStringCount(std.g* text, char* source, uint count);
+	public static extern std.wstring* AssignWideStringCount(std.wstring* text, char* source, uint count);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.g* ConstructWideString(std.g* text, std.g* source);
+	public static extern std.wstring* ConstructWideString(std.wstring* text, std.wstring* source);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern void ClearWideString(std.g* text);
+	public static extern void ClearWideString(std.wstring* text);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -110,11 +110,11 @@ internal unsafe partial class Module1 {
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.j* AssignString(std.j* text, sbyte* source);
+	public static extern std.@string* AssignString(std.@string* text, sbyte* source);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.j* ConstructString(std.j* text);
+	public static extern std.@string* ConstructString(std.@string* text);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -122,7 +122,7 @@ internal unsafe partial class Module1 {
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.g* ConstructWideString(std.g* text, char* source);
+	public static extern std.wstring* ConstructWideString(std.wstring* text, char* source);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -130,21 +130,21 @@ internal unsafe partial class Module1 {
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.g* ConcatWideString(std.g* result, std.g* left, char* right);
+	public static extern std.wstring* ConcatWideString(std.wstring* result, std.wstring* left, char* right);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.g* ConcatWideString(std.g* result, std.g* left, std.g* right);
+	public static extern std.wstring* ConcatWideString(std.wstring* result, std.wstring* left, std.wstring* right);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.j* ConvertToNarrowString(std.j* result, char* text);
+	public static extern std.@string* ConvertToNarrowString(std.@string* result, char* text);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.g* ConcatWideString(std.g* result, char* left, std.g* right);
+	public static extern std.wstring* ConcatWideString(std.wstring* result, char* left, std.wstring* right);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.j* ConvertToNarrowString(std.j* result, std.g* text);
+	public static extern std.@string* ConvertToNarrowString(std.@string* result, std.wstring* text);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -171,7 +171,7 @@ internal unsafe partial class Module1 {
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.g* AssignWideString(std.g* text, char* source);
+	public static extern std.wstring* AssignWideString(std.wstring* text, char* source);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -246,7 +246,7 @@ internal unsafe partial class Module1 {
 	/// <returns>A string containing the error message.</returns>
 	internal static sbyte* GetApplicationExceptionMessage(Util.Exceptions.ApplicationException* exception) {
 		// The narrow message string sits at offset 12 of these exception objects.
-		return GetStringData((std.j*)((nint)exception + 12));
+		return GetStringData((std.@string*)((nint)exception + 12));
 	}
 	/// <summary>
 	/// Copies field by field: the std::exception base, the narrow message at offset 12, and the int
@@ -254,65 +254,65 @@ internal unsafe partial class Module1 {
 	/// </summary>
 	internal static Util.Exceptions.ApplicationException* AssignApplicationException(Util.Exceptions.ApplicationException* target, Util.Exceptions.ApplicationException* source) {
 		AssignException((std.exception*)target, (std.exception*)source);
-		AssignString((std.j*)((nint)target + 12), (std.j*)((nint)source + 12));
+		AssignString((std.@string*)((nint)target + 12), (std.@string*)((nint)source + 12));
 		*(int*)((nint)target + 40) = *(int*)((nint)source + 40);
 		return target;
 	}
 	internal static Util.Exceptions.FileNotFoundException* AssignFileNotFoundException(Util.Exceptions.FileNotFoundException* target, Util.Exceptions.FileNotFoundException* source) {
 		AssignException((std.exception*)target, (std.exception*)source);
-		AssignString((std.j*)((nint)target + 12), (std.j*)((nint)source + 12));
+		AssignString((std.@string*)((nint)target + 12), (std.@string*)((nint)source + 12));
 		*(int*)((nint)target + 40) = *(int*)((nint)source + 40);
 		// The file and directory variants also carry a wide string at offset 44.
-		AssignWideString((std.g*)((nint)target + 44), (std.g*)((nint)source + 44));
+		AssignWideString((std.wstring*)((nint)target + 44), (std.wstring*)((nint)source + 44));
 		return target;
 	}
 	internal static Util.Exceptions.DirectoryNotFoundException* AssignDirectoryNotFoundException(Util.Exceptions.DirectoryNotFoundException* target, Util.Exceptions.DirectoryNotFoundException* source) {
 		AssignException((std.exception*)target, (std.exception*)source);
-		AssignString((std.j*)((nint)target + 12), (std.j*)((nint)source + 12));
+		AssignString((std.@string*)((nint)target + 12), (std.@string*)((nint)source + 12));
 		*(int*)((nint)target + 40) = *(int*)((nint)source + 40);
-		AssignWideString((std.g*)((nint)target + 44), (std.g*)((nint)source + 44));
+		AssignWideString((std.wstring*)((nint)target + 44), (std.wstring*)((nint)source + 44));
 		return target;
 	}
 	internal static Util.Exceptions.Win32Exception* AssignWin32Exception(Util.Exceptions.Win32Exception* target, Util.Exceptions.Win32Exception* source) {
 		AssignException((std.exception*)target, (std.exception*)source);
-		AssignString((std.j*)((nint)target + 12), (std.j*)((nint)source + 12));
+		AssignString((std.@string*)((nint)target + 12), (std.@string*)((nint)source + 12));
 		*(int*)((nint)target + 40) = *(int*)((nint)source + 40);
 		return target;
 	}
 	internal static Util.Exceptions.NoRegistryKeyException* AssignNoRegistryKeyException(Util.Exceptions.NoRegistryKeyException* target, Util.Exceptions.NoRegistryKeyException* source) {
 		AssignException((std.exception*)target, (std.exception*)source);
-		AssignString((std.j*)((nint)target + 12), (std.j*)((nint)source + 12));
+		AssignString((std.@string*)((nint)target + 12), (std.@string*)((nint)source + 12));
 		*(int*)((nint)target + 40) = *(int*)((nint)source + 40);
 		return target;
 	}
 	internal static Util.Exceptions.NoRegistryValueException* AssignNoRegistryValueException(Util.Exceptions.NoRegistryValueException* target, Util.Exceptions.NoRegistryValueException* source) {
 		AssignException((std.exception*)target, (std.exception*)source);
-		AssignString((std.j*)((nint)target + 12), (std.j*)((nint)source + 12));
+		AssignString((std.@string*)((nint)target + 12), (std.@string*)((nint)source + 12));
 		*(int*)((nint)target + 40) = *(int*)((nint)source + 40);
 		return target;
 	}
 	internal static Util.Exceptions.InternalArgumentException* AssignInternalArgumentException(Util.Exceptions.InternalArgumentException* target, Util.Exceptions.InternalArgumentException* source) {
 		AssignException((std.exception*)target, (std.exception*)source);
-		AssignString((std.j*)((nint)target + 12), (std.j*)((nint)source + 12));
+		AssignString((std.@string*)((nint)target + 12), (std.@string*)((nint)source + 12));
 		*(int*)((nint)target + 40) = *(int*)((nint)source + 40);
-		AssignWideString((std.g*)((nint)target + 44), (std.g*)((nint)source + 44));
+		AssignWideString((std.wstring*)((nint)target + 44), (std.wstring*)((nint)source + 44));
 		return target;
 	}
 	internal static Util.Exceptions.ManagedException* AssignManagedException(Util.Exceptions.ManagedException* target, Util.Exceptions.ManagedException* source) {
 		AssignException((std.exception*)target, (std.exception*)source);
-		AssignString((std.j*)((nint)target + 12), (std.j*)((nint)source + 12));
+		AssignString((std.@string*)((nint)target + 12), (std.@string*)((nint)source + 12));
 		*(int*)((nint)target + 40) = *(int*)((nint)source + 40);
 		// ManagedException holds three wide strings, each 28 bytes apart: 44, 72 = 44 + 28, and
 		// 100 = 72 + 28.
-		AssignWideString((std.g*)((nint)target + 44), (std.g*)((nint)source + 44));
-		AssignWideString((std.g*)((nint)target + 72), (std.g*)((nint)source + 72));
-		AssignWideString((std.g*)((nint)target + 100), (std.g*)((nint)source + 100));
+		AssignWideString((std.wstring*)((nint)target + 44), (std.wstring*)((nint)source + 44));
+		AssignWideString((std.wstring*)((nint)target + 72), (std.wstring*)((nint)source + 72));
+		AssignWideString((std.wstring*)((nint)target + 100), (std.wstring*)((nint)source + 100));
 		return target;
 	}
 	/// Converts a <see cref="std::wstring" /> object to a .NET <see cref="string" />.
 	/// <param name="text">The <see cref="std::wstring" /> object.</param>
 	/// <returns>Returns a .NET <see cref="string" /> to set in a property, method, delegate, etc.</returns>
-	internal static string ToManagedString(std.g* text) {
+	internal static string ToManagedString(std.wstring* text) {
 		// Copies characters up to the first NUL, so anything after an embedded NUL is dropped.
 		return new string(GetWideStringData(text));
 	}
@@ -448,7 +448,7 @@ internal unsafe partial class Module1 {
 	/// <exception cref="Exceptions::SecurityException">The caller does not have the required permissions.</exception>
 	/// <exception cref="Exceptions::NotSupportedException">path contains a colon (:) in the middle of the string.</exception>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool DirectoryExists(std.g* path) {
+	internal static bool DirectoryExists(std.wstring* path) {
 		// Errors are passed to HandleManagedException. false is returned only if HandleManagedException returns instead of throwing.
 		try {
 			return System.IO.Directory.Exists(ToManagedString(path));
@@ -466,7 +466,7 @@ internal unsafe partial class Module1 {
 	/// <exception cref="Exceptions::SecurityException">The caller does not have the required permissions.</exception>
 	/// <exception cref="Exceptions::NotSupportedException">path contains a colon (:) in the middle of the string.</exception>
 	/// <exception cref="Exceptions::PathTooLongException">The specified path exceeds the maximum path length.</exception>
-	internal static void CreateDirectory(std.g* path) {
+	internal static void CreateDirectory(std.wstring* path) {
 		try {
 			System.IO.Directory.CreateDirectory(ToManagedString(path));
 		} catch (Exception exception) {
@@ -483,7 +483,7 @@ internal unsafe partial class Module1 {
 	/// <exception cref="Exceptions::SecurityException">The caller does not have the required permissions.</exception>
 	/// <exception cref="Exceptions::NotSupportedException">path contains a colon (:) in the middle of the string.</exception>
 	/// <exception cref="Exceptions::PathTooLongException">The specified path exceeds the maximum path length.</exception>
-	internal static void DeleteDirectory(std.g* path, [MarshalAs(UnmanagedType.U1)] bool recursive) {
+	internal static void DeleteDirectory(std.wstring* path, [MarshalAs(UnmanagedType.U1)] bool recursive) {
 		try {
 			System.IO.Directory.Delete(ToManagedString(path), recursive);
 		} catch (Exception exception) {
@@ -498,7 +498,7 @@ internal unsafe partial class Module1 {
 	/// <exception cref="Exceptions::SecurityException">The caller does not have the required permissions.</exception>
 	/// <exception cref="Exceptions::NotSupportedException">path contains a colon (:) in the middle of the string.</exception>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool HasSubdirectories(std.g* path) {
+	internal static bool HasSubdirectories(std.wstring* path) {
 		bool hasValue;
 		try {
 			hasValue = false;
@@ -591,7 +591,7 @@ internal unsafe partial class Module1 {
 	/// <exception cref="SecurityException">The caller does not have the required permissions.</exception>
 	/// <exception cref="NotSupportedException">path contains a colon (:) in the middle of the string.</exception>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool FileExists(std.g* path) {
+	internal static bool FileExists(std.wstring* path) {
 		try {
 			return System.IO.File.Exists(ToManagedString(path));
 		} catch (Exception exception) {
@@ -607,7 +607,7 @@ internal unsafe partial class Module1 {
 	/// <exception cref="IOException">An I/O error has occurred.</exception>
 	/// <exception cref="DirectoryNotFoundException">path is invalid, such as being on an unmapped drive.</exception>
 	/// <exception cref="UnauthorizedAccessException">The caller does not have the required permissions.</exception>
-	internal static void DeleteFile(std.g* path) {
+	internal static void DeleteFile(std.wstring* path) {
 		try {
 			System.IO.File.Delete(ToManagedString(path));
 		} catch (Exception exception) {
@@ -626,7 +626,7 @@ internal unsafe partial class Module1 {
 	/// <exception cref="SecurityException">The caller does not have the required permissions.</exception>
 	/// <exception cref="FileNotFoundException">The file specified in pathFrom was not found.</exception>
 	/// <exception cref="NotSupportedException">path contains a colon (:) in the middle of the string.</exception>
-	internal static void CopyFile(std.g* pathFrom, std.g* pathTo, [MarshalAs(UnmanagedType.U1)] bool overwrite) {
+	internal static void CopyFile(std.wstring* pathFrom, std.wstring* pathTo, [MarshalAs(UnmanagedType.U1)] bool overwrite) {
 		try {
 			System.IO.File.Copy(ToManagedString(pathFrom), ToManagedString(pathTo), overwrite);
 		} catch (Exception exception) {
@@ -643,7 +643,7 @@ internal unsafe partial class Module1 {
 	/// <exception cref="UnauthorizedAccessException">The caller does not have the required permissions.</exception>
 	/// <exception cref="FileNotFoundException">The file specified in pathFrom was not found.</exception>
 	/// <exception cref="NotSupportedException">path contains a colon (:) in the middle of the string.</exception>
-	internal static void MoveFile(std.g* pathFrom, std.g* pathTo) {
+	internal static void MoveFile(std.wstring* pathFrom, std.wstring* pathTo) {
 		try {
 			System.IO.File.Move(ToManagedString(pathFrom), ToManagedString(pathTo));
 		} catch (Exception exception) {
@@ -661,7 +661,7 @@ internal unsafe partial class Module1 {
 	/// <exception cref="FileNotFoundException">The file specified in path was not found.</exception>
 	/// <exception cref="UnauthorizedAccessException">The caller does not have the required permissions.</exception>
 	/// <exception cref="NotSupportedException">path contains a colon (:) in the middle of the string.</exception>
-	internal static void SetFileAttributes(std.g* path, int fileAttributes) {
+	internal static void SetFileAttributes(std.wstring* path, int fileAttributes) {
 		try {
 			System.IO.File.SetAttributes(ToManagedString(path), (System.IO.FileAttributes)fileAttributes);
 		} catch (Exception exception) {
@@ -679,7 +679,7 @@ internal unsafe partial class Module1 {
 	/// <exception cref="FileNotFoundException">The file specified in path was not found.</exception>
 	/// <exception cref="UnauthorizedAccessException">The caller does not have the required permissions.</exception>
 	/// <exception cref="NotSupportedException">path contains a colon (:) in the middle of the string.</exception>
-	internal static int GetFileAttributes(std.g* path) {
+	internal static int GetFileAttributes(std.wstring* path) {
 		// The attribute bits are handed back as a plain int. 0 is returned only if HandleManagedException returns
 		// normally.
 		try {
@@ -699,7 +699,7 @@ internal unsafe partial class Module1 {
 	/// <exception cref="FileNotFoundException">The file specified in path was not found.</exception>
 	/// <exception cref="UnauthorizedAccessException">The caller does not have the required permissions.</exception>
 	/// <exception cref="NotSupportedException">path contains a colon (:) in the middle of the string.</exception>
-	internal static void SetReadOnly(std.g* path) {
+	internal static void SetReadOnly(std.wstring* path) {
 		try {
 			System.IO.FileAttributes fileAttributes = System.IO.File.GetAttributes(ToManagedString(path));
 			// The attributes are written only when the read-only bit is missing, so a file that is
@@ -722,7 +722,7 @@ internal unsafe partial class Module1 {
 	/// <exception cref="FileNotFoundException">The file specified in path was not found.</exception>
 	/// <exception cref="UnauthorizedAccessException">The caller does not have the required permissions.</exception>
 	/// <exception cref="NotSupportedException">path contains a colon (:) in the middle of the string.</exception>
-	internal static void SetReadWrite(std.g* path) {
+	internal static void SetReadWrite(std.wstring* path) {
 		try {
 			System.IO.FileAttributes fileAttributes = System.IO.File.GetAttributes(ToManagedString(path));
 			if ((fileAttributes & System.IO.FileAttributes.ReadOnly) != 0) {
@@ -747,7 +747,7 @@ internal unsafe partial class Module1 {
 	/// <exception cref="UnauthorizedAccessException">The caller does not have the required permissions.</exception>
 	/// <exception cref="NotSupportedException">path contains a colon (:) in the middle of the string.</exception>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool IsReadOnly(std.g* path) {
+	internal static bool IsReadOnly(std.wstring* path) {
 		bool result = false;
 		try {
 			// Only the read-only bit is tested, and any other attributes are ignored. On error the
@@ -848,7 +848,7 @@ internal unsafe partial class Module1 {
 	/// <exception cref="ArgumentNullException">path is null.</exception>
 	/// <exception cref="InternalArgumentException">path contains a character that is not valid in the .Net String system or CLR marshaler.</exception>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool IsPathRooted(std.g* path) {
+	internal static bool IsPathRooted(std.wstring* path) {
 		try {
 			return System.IO.Path.IsPathRooted(ToManagedString(path));
 		} catch (Exception exception) {
@@ -860,7 +860,7 @@ internal unsafe partial class Module1 {
 	/// <param name="path">The uri string to test.</param>
 	/// <returns>true if uri is an absolute Uri; otherwise, false.</returns>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool IsAbsoluteUri(std.g* path) {
+	internal static bool IsAbsoluteUri(std.wstring* path) {
 		bool isAbsolute = false;
 		try {
 			// A relative or malformed string makes the Uri constructor throw UriFormatException,
