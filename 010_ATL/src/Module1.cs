@@ -1228,9 +1228,9 @@ internal partial class Module1
     /// <summary>Return the singleton dictionary of hideable dialog settings.</summary>
     internal static unsafe CAdHideableDialogSettingsDictionary* getHideableDialogSettings()
     {
-        // The dictionary is created lazily on first use and cached in ds. Later calls return the
+        // The dictionary is created lazily on first use and cached in hideableDialogSettings. Later calls return the
         // same instance.
-        if (ds == null)
+        if (hideableDialogSettings == null)
         {
             // 4 bytes are enough because the native object holds only one pointer to its
             // implementation.
@@ -1252,7 +1252,7 @@ internal partial class Module1
                 delete((void*)dictionary);
                 throw;
             }
-            ds = created;
+            hideableDialogSettings = created;
             // The implementation's first slot is a GCHandle created with a null target. It is
             // pointed at the managed shared dictionary, so every native lookup reads and writes
             // the same settings as TaskDialog.
@@ -1263,7 +1263,7 @@ internal partial class Module1
             System.Runtime.InteropServices.GCHandle gch = ((System.Runtime.InteropServices.GCHandle)m_handle);
             gch.Target = dlgSettingsManaged;
         }
-        return ds;
+        return hideableDialogSettings;
     }
 
     internal static unsafe System.Int32 setDefaultWindowTitle(System.Char* pszTitle)
@@ -2613,7 +2613,7 @@ internal partial class Module1
     /// <summary>Flag to enable turning tooltips on and off</summary>
     internal static void setToolTipsEnabled(System.Int32 bToolTipsFlag)
     {
-        fp = bToolTipsFlag;
+        toolTipsEnabled = bToolTipsFlag;
     }
 
     internal static unsafe void setBackgroundColors(
@@ -2722,7 +2722,7 @@ internal partial class Module1
         }
         else
         {
-            result = fo;
+            result = defaultInitialDelay;
         }
         return result;
     }
@@ -2786,13 +2786,13 @@ internal partial class Module1
     /// <summary>Return the default initial delay.</summary>
     internal static uint getDefaultDelay()
     {
-        return fo;
+        return defaultInitialDelay;
     }
 
     /// <summary>Flag to specify an alternative initial delay</summary>
     internal static void setDefaultDelay(uint nDelay)
     {
-        fo = nDelay;
+        defaultInitialDelay = nDelay;
     }
 
     /// <summary>Set the context help file.</summary>

@@ -50,7 +50,7 @@ internal partial class TimerMgr : IDisposable
             m_pInitialTimer = new System.Windows.Forms.Timer();
             // The initial delay comes from a shared module value, so changing it affects every
             // tip.
-            m_pInitialTimer.Interval = (int)Module1.fo;
+            m_pInitialTimer.Interval = (int)Module1.defaultInitialDelay;
             m_pInitialTimer.Tick += new EventHandler(this.OnInitialTick);
 
             m_pCheckTimer = new System.Windows.Forms.Timer();
