@@ -4415,11 +4415,11 @@ internal partial class Module1
     {
         _exit_callback();
         kt = false;
-        if (kz)
+        if (initializedNativeRuntime)
         {
             _cexit();
             __native_startup_state = __enative_startup_state.__uninitialized;
-            kz = false;
+            initializedNativeRuntime = false;
         }
         kv = false;
         return 0;
@@ -4434,9 +4434,9 @@ internal partial class Module1
         // race.
         if (appExitArmed != 0 && System.Threading.Interlocked.Exchange(ref exitGuard, 1) == 0)
         {
-            // The module count kw is decremented first. Only the caller that takes it to zero
+            // The module count moduleCount is decremented first. Only the caller that takes it to zero
             // frees the native library, and only after the exit callback has run.
-            bool freeLibraryNow = System.Threading.Interlocked.Decrement(ref kw) == 0;
+            bool freeLibraryNow = System.Threading.Interlocked.Decrement(ref moduleCount) == 0;
             _app_exit_callback();
             if (freeLibraryNow)
             {
@@ -4453,7 +4453,7 @@ internal partial class Module1
     {
         try
         {
-            bool freeLibraryNow = System.Threading.Interlocked.Decrement(ref kw) == 0;
+            bool freeLibraryNow = System.Threading.Interlocked.Decrement(ref moduleCount) == 0;
             invokeAppExitCallback();
             if (freeLibraryNow)
             {
@@ -4484,7 +4484,7 @@ internal partial class Module1
                 // The increment and the flag set happen inside a finally block, so they cannot be
                 // torn apart by an asynchronous abort. This lets the catch below know whether the
                 // count has to be undone.
-                System.Threading.Interlocked.Increment(ref kw);
+                System.Threading.Interlocked.Increment(ref moduleCount);
                 failedProcessDomain = true;
             }
             aec(_fail_ret);
@@ -4576,9 +4576,9 @@ internal partial class Module1
             System.IntPtr hGlobal =
                 System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
             // The list pointer is stored encoded and has to be decoded before use.
-            lg = (delegate*<void>*)_encode_pointer(hGlobal.ToPointer());
-            lh = lg;
-            lf = 32u;
+            __onexitbegin_m = (delegate*<void>*)_encode_pointer(hGlobal.ToPointer());
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size_m = 32u;
             result = 1;
         }
         return result;
