@@ -2328,7 +2328,7 @@ internal partial class Module1
             new Autodesk.Windows.TaskDialog();
         // The dialog description is copied into a managed TaskDialog, and that dialog is what gets
         // registered.
-        qj((CAdImpTaskDialog*)(*(int*)taskDlg), nVal);
+        copyToManagedTaskDialog((CAdImpTaskDialog*)(*(int*)taskDlg), nVal);
         System.IntPtr m_handle = new System.IntPtr(*(int*)dlgDict);
         System.Runtime.InteropServices.GCHandle gch = ((System.Runtime.InteropServices.GCHandle)m_handle);
         ((Autodesk.Windows.HideableDialogSettingsDictionary)gch.Target).Add(nVal);
@@ -2385,7 +2385,7 @@ internal partial class Module1
         {
             return false;
         }
-        return qd(dialog, dlg, args);
+        return onTaskDialogCallback(dialog, dlg, args);
     }
 
     internal static unsafe System.Int32 TaskDialogCallbackVista(
@@ -2396,14 +2396,14 @@ internal partial class Module1
         System.Int32 lpRefData)
     {
         // With no reference data there is no dialog to forward to, so an error HRESULT is returned
-        // instead of calling qd.
+        // instead of calling onTaskDialogCallback.
         if (lpRefData == 0)
         {
             // A negative HRESULT tells the caller that the callback failed.
             return -2147467261;
         }
         System.Int32 result;
-        if (!qd((CAdImpTaskDialog*)lpRefData, hwnd, msg, wParam, lParam))
+        if (!onTaskDialogCallback((CAdImpTaskDialog*)lpRefData, hwnd, msg, wParam, lParam))
         {
             result = 0;
         }
@@ -3586,7 +3586,7 @@ internal partial class Module1
         {
             if (impl != null)
             {
-                created = om(impl, this0);
+                created = constructTaskDialogImpl(impl, this0);
             }
             else
             {
@@ -3609,7 +3609,7 @@ internal partial class Module1
         if (handle != 0u)
         {
             CAdImpTaskDialog* impl = (CAdImpTaskDialog*)handle;
-            oo(impl);
+            destroyTaskDialogImpl(impl);
             delete((void*)impl);
             *(int*)this0 = 0;
         }
@@ -3923,7 +3923,7 @@ internal partial class Module1
         {
             if (impl != null)
             {
-                created = qn(impl, this0);
+                created = constructActiveTaskDialogImpl(impl, this0);
             }
             else
             {
