@@ -3050,7 +3050,7 @@ internal partial class Module1
             {
                 if (impl != null)
                 {
-                    created = lo(impl, (CAdImpMenuBrowserMenu*)(*(int*)((nint)rhs + 4)));
+                    created = copyConstructMenuImpl(impl, (CAdImpMenuBrowserMenu*)(*(int*)((nint)rhs + 4)));
                 }
                 else
                 {
@@ -3268,7 +3268,7 @@ internal partial class Module1
             {
                 if (impl != null)
                 {
-                    created = ml(impl, (CAdImpMenuBrowserMenuItem*)(*(int*)((nint)rhs + 4)));
+                    created = copyConstructMenuItemImpl(impl, (CAdImpMenuBrowserMenuItem*)(*(int*)((nint)rhs + 4)));
                 }
                 else
                 {
@@ -3352,27 +3352,27 @@ internal partial class Module1
 
     internal static unsafe System.Char* getHeaderText(CAdMenuBrowserMenuItem* pData)
     {
-        return nf((CAdImpMenuBrowserMenuItem*)(*(int*)((nint)pData + 4)));
+        return getItemHeader((CAdImpMenuBrowserMenuItem*)(*(int*)((nint)pData + 4)));
     }
 
     internal static unsafe System.Char* getUidText(CAdMenuBrowserMenuItem* pData)
     {
-        return ng((CAdImpMenuBrowserMenuItem*)(*(int*)((nint)pData + 4)));
+        return getItemUid((CAdImpMenuBrowserMenuItem*)(*(int*)((nint)pData + 4)));
     }
 
     internal static unsafe System.Char* getMacroText(CAdMenuBrowserMenuItem* pData)
     {
-        return nh((CAdImpMenuBrowserMenuItem*)(*(int*)((nint)pData + 4)));
+        return getItemMacro((CAdImpMenuBrowserMenuItem*)(*(int*)((nint)pData + 4)));
     }
 
     internal static unsafe System.Char* getDisplayNameText(CAdMenuBrowserMenuItem* pData)
     {
-        return nj((CAdImpMenuBrowserMenuItem*)(*(int*)((nint)pData + 4)));
+        return getItemDisplayName((CAdImpMenuBrowserMenuItem*)(*(int*)((nint)pData + 4)));
     }
 
     internal static unsafe System.Char* getShortcutText(CAdMenuBrowserMenuItem* pData)
     {
-        return ni((CAdImpMenuBrowserMenuItem*)(*(int*)((nint)pData + 4)));
+        return getItemShortcut((CAdImpMenuBrowserMenuItem*)(*(int*)((nint)pData + 4)));
     }
 
     /// <summary>Set the header text of a menu item.</summary>
