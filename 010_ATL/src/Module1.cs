@@ -1142,7 +1142,7 @@ internal partial class Module1
     }
 
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    internal static unsafe void freeHandleJ(j* dst)
+    internal static unsafe void freeMenuBrowserMenuHandle(MenuBrowserMenuHandle* dst)
     {
         System.IntPtr m_handle = new System.IntPtr(*(int*)dst);
         System.Runtime.InteropServices.GCHandle gch = ((System.Runtime.InteropServices.GCHandle)m_handle);
@@ -1150,7 +1150,7 @@ internal partial class Module1
         *(int*)dst = 0;
     }
 
-    internal static unsafe Autodesk.Windows.MenuBrowserMenu getMenuBrowserMenu(j* mm)
+    internal static unsafe Autodesk.Windows.MenuBrowserMenu getMenuBrowserMenu(MenuBrowserMenuHandle* mm)
     {
         System.IntPtr m_handle = new System.IntPtr(*(int*)mm);
         System.Runtime.InteropServices.GCHandle gch = ((System.Runtime.InteropServices.GCHandle)m_handle);
