@@ -4140,7 +4140,7 @@ internal partial class Module1
     /// <summary>Get the title of the setting.</summary>
     internal static unsafe System.Char* getHideableTitleOf(CAdHideableDialogSettingsDictionary* dlgDict, System.Char* pszId)
     {
-        return rj((CAdImpHideableDialogSettingsDictionary*)(*(int*)dlgDict), pszId);
+        return getHideableTitle((CAdImpHideableDialogSettingsDictionary*)(*(int*)dlgDict), pszId);
     }
 
     /// <summary>Set the title to the pszValue char pointer.</summary>
@@ -4158,7 +4158,7 @@ internal partial class Module1
         CAdHideableDialogSettingsDictionary* dlgDict,
         System.Char* pszId)
     {
-        return rl((CAdImpHideableDialogSettingsDictionary*)(*(int*)dlgDict), pszId);
+        return getHideableCategory((CAdImpHideableDialogSettingsDictionary*)(*(int*)dlgDict), pszId);
     }
 
     /// <summary>Set the category to the pszValue char pointer.</summary>
@@ -4176,7 +4176,7 @@ internal partial class Module1
         CAdHideableDialogSettingsDictionary* dlgDict,
         System.Char* pszId)
     {
-        return rn((CAdImpHideableDialogSettingsDictionary*)(*(int*)dlgDict), pszId);
+        return getHideableApplication((CAdImpHideableDialogSettingsDictionary*)(*(int*)dlgDict), pszId);
     }
 
     /// <summary>Set the application to the pszValue char pointer.</summary>
@@ -4192,7 +4192,7 @@ internal partial class Module1
     /// <summary>Get the preview of the setting.</summary>
     internal static unsafe System.Char* getHideablePreviewOf(CAdHideableDialogSettingsDictionary* dlgDict, System.Char* pszId)
     {
-        return rp((CAdImpHideableDialogSettingsDictionary*)(*(int*)dlgDict), pszId);
+        return getHideablePreview((CAdImpHideableDialogSettingsDictionary*)(*(int*)dlgDict), pszId);
     }
 
     /// <summary>Set the preview to the pszValue char pointer.</summary>
