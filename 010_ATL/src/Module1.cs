@@ -2551,7 +2551,7 @@ internal partial class Module1
         // failed.
         if (gch3.Target == null)
         {
-            sh(dst);
+            createManagedToolTip(dst);
         }
         System.IntPtr m_handle2 = new System.IntPtr(*(int*)((nint)dst + 24));
         System.Runtime.InteropServices.GCHandle gch2 = ((System.Runtime.InteropServices.GCHandle)m_handle2);
@@ -2763,7 +2763,7 @@ internal partial class Module1
         System.Runtime.InteropServices.GCHandle gch3 = ((System.Runtime.InteropServices.GCHandle)m_handle3);
         if (gch3.Target == null)
         {
-            sh(dst);
+            createManagedToolTip(dst);
         }
         System.IntPtr m_handle2 = new System.IntPtr(*(int*)((nint)dst + 24));
         System.Runtime.InteropServices.GCHandle gch2 = ((System.Runtime.InteropServices.GCHandle)m_handle2);
@@ -3018,7 +3018,7 @@ internal partial class Module1
 
     internal static unsafe std.at.iterator* advanceIterator(std.at.iterator* this0)
     {
-        vh((std.at.const_iterator*)this0);
+        advanceConstIterator((std.at.const_iterator*)this0);
         return this0;
     }
 
