@@ -19,7 +19,7 @@ namespace ATL
         [SpecialName]
         public unsafe static void Assign(NativeValue* target, NativeValue* source)
         {
-            Module1.afl(target, source);
+            Module1.assignNativeValue(target, source);
         }
 
         /// <summary>
@@ -29,7 +29,7 @@ namespace ATL
         [SpecialName]
         public unsafe static void Release(NativeValue* value)
         {
-            Module1.afk(value);
+            Module1.releaseNativeValue(value);
         }
     }
 }

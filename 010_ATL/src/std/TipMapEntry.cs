@@ -18,7 +18,7 @@ internal struct TipMapEntry
 		// The map value starts eight bytes into the entry, and its native value sits sixteen bytes
 		// further, at offset 24.
 		TIP_MAP_VALUE* value = (TIP_MAP_VALUE*)((byte*)entry + 8);
-		Module1.afk((NativeValue*)((byte*)value + 16));
+		Module1.releaseNativeValue((NativeValue*)((byte*)value + 16));
 	}
 }
 
