@@ -65,19 +65,19 @@ internal partial class Module1
     [System.Runtime.InteropServices.DllImportAttribute("", EntryPoint = "", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
-    public static extern unsafe void destroyMessage(std.aj* p0);
+    public static extern unsafe void destroyMessage(std.@string* p0);
 
     [System.Runtime.InteropServices.DllImportAttribute("", EntryPoint = "", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
-    public static extern unsafe sbyte* getMessageText(std.aj* p0);
+    public static extern unsafe sbyte* getMessageText(std.@string* p0);
 
     [System.Runtime.InteropServices.DllImportAttribute("", EntryPoint = "", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
-    public static extern unsafe std.aj* copyMessage(
-        std.aj* p0,
-        std.aj* _Right);
+    public static extern unsafe std.@string* copyMessage(
+        std.@string* p0,
+        std.@string* _Right);
 
     [System.Runtime.InteropServices.DllImportAttribute("", EntryPoint = "", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
@@ -279,8 +279,8 @@ internal partial class Module1
     [System.Runtime.InteropServices.DllImportAttribute("", EntryPoint = "", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
-    public static extern unsafe std.aj* constructMessage(
-        std.aj* p0,
+    public static extern unsafe std.@string* constructMessage(
+        std.@string* p0,
         sbyte* _Message);
 
     [System.Runtime.InteropServices.DllImportAttribute("", EntryPoint = "", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
@@ -3033,7 +3033,7 @@ internal partial class Module1
 
     internal static unsafe System.SByte* getLogicErrorMessage(std.logic_error* this0)
     {
-        return getMessageText((std.aj*)((nint)this0 + 12));
+        return getMessageText((std.@string*)((nint)this0 + 12));
     }
 
     internal static unsafe CAdMenuBrowserMenu* assignMenuBrowserMenu(
