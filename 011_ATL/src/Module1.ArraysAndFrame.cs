@@ -105,16 +105,16 @@ internal partial class Module1
     {
         if (ppBuff == null)
         {
-            // Each invalid argument raises E_INVALIDARG through arr before anything is touched.
-            arr(-2147024809);
+            // Each invalid argument raises E_INVALIDARG through ThrowHResult before anything is touched.
+            ThrowHResult(-2147024809);
         }
         if (nLength < 0)
         {
-            arr(-2147024809);
+            ThrowHResult(-2147024809);
         }
         if (pszFixedBuffer == null)
         {
-            arr(-2147024809);
+            ThrowHResult(-2147024809);
         }
         char* current = *ppBuff;
         // A caller's buffer is either the caller's fixed buffer or a heap block, never both. A
@@ -130,7 +130,7 @@ internal partial class Module1
                 char* newBuffer = (char*)_recalloc(current, (uint)nLength, 2u);
                 if (newBuffer == null)
                 {
-                    arr(-2147024882);
+                    ThrowHResult(-2147024882);
                 }
                 *ppBuff = newBuffer;
             }
@@ -151,7 +151,7 @@ internal partial class Module1
         // This catches a failed calloc. A null result raises the out-of-memory HRESULT.
         if (*ppBuff == null)
         {
-            arr(-2147024882);
+            ThrowHResult(-2147024882);
         }
     }
     internal static unsafe void ColumnInfoArraySetAtGrow(co* array, int nIndex, tagCColumnInfo* newElement)
@@ -431,7 +431,7 @@ internal partial class Module1
         try
         {
             // A null allocation returns null without running the constructor. If bld throws, the
-            // finally block frees the 592-byte block through ars.
+            // finally block frees the 592-byte block through CallDelete.
             if (memory != null)
             {
                 frame = bld(memory);
@@ -446,7 +446,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&ars), (void*)memory);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&CallDelete), (void*)memory);
             }
         }
         return (CObject*)frame;

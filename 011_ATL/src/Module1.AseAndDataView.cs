@@ -8,7 +8,7 @@ using Microsoft.VisualC.MFC;
 /// </summary>
 internal unsafe partial class Module1
 {
-    internal static void arr(int hr)
+    internal static void ThrowHResult(int hr)
     {
         // This method never returns normally. The out-of-memory code becomes a memory exception,
         // and every other value, including zero, becomes an OLE exception.
@@ -17,12 +17,12 @@ internal unsafe partial class Module1
         AfxThrowOleException(hr);
     }
 
-    internal static void ars(void* p)
+    internal static void CallDelete(void* p)
     {
         delete(p);
     }
 
-    internal static AcDbObjectId* arv(AcDbObjectId* e)
+    internal static AcDbObjectId* ConstructObjectId(AcDbObjectId* e)
     {
         // Clears the id and returns the same pointer so the call can be chained.
         e->m_id = null;
@@ -494,15 +494,15 @@ internal unsafe partial class Module1
         bvr(fs, pQueryInfo);
     }
 
-    internal static void ayc(CObject* e, CArchive* ar)
+    internal static void ObjectSerialize(CObject* e, CArchive* ar)
     {
     }
 
-    internal static void ayd(CObject* e)
+    internal static void ObjectNoOp(CObject* e)
     {
     }
 
-    internal static void aye(CObject* e, CDumpContext* dc)
+    internal static void ObjectDump(CObject* e, CDumpContext* dc)
     {
     }
 
@@ -511,22 +511,22 @@ internal unsafe partial class Module1
         return AfxGetModuleState()->m_pCurrentWinApp;
     }
 
-    internal static void ayf(CWnd* e, CDataExchange* pDX)
+    internal static void WindowDoDataExchange(CWnd* e, CDataExchange* pDX)
     {
     }
 
-    internal static void ayg(CWnd* e)
+    internal static void DisableWindowHandle(CWnd* e)
     {
         // Disables the window directly through Win32 on its m_hWnd.
         EnableWindow(e->m_hWnd, FALSE);
     }
 
-    internal static void ayh(CWnd* e)
+    internal static void EnableWindowHandle(CWnd* e)
     {
         EnableWindow(e->m_hWnd, TRUE);
     }
 
-    internal static CWaitCursor* ayi(CWaitCursor* e)
+    internal static CWaitCursor* ConstructWaitCursor(CWaitCursor* e)
     {
         // Calls byg on the current application and returns e unchanged, in the manner of a
         // constructor.
@@ -939,7 +939,7 @@ internal unsafe partial class Module1
         return false;
     }
 
-    internal static void bbg(void* _S1, uint _S1max, void* _S2, uint _N)
+    internal static void CheckedMemCopy(void* _S1, uint _S1max, void* _S2, uint _N)
     {
         // A truncated copy is accepted as success, so a short copy raises no error. Any result not
         // listed explicitly throws an invalid-argument exception.
@@ -959,13 +959,13 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static HFONT__* bbj(CFont* e)
+    internal static HFONT__* FontGetHandle(CFont* e)
     {
         // A null font maps to a null handle instead of being dereferenced.
         return e == null ? null : (HFONT__*)e->m_hObject;
     }
 
-    internal static uint bbp(CMenu* e, uint nIDCheckItem, uint nCheck)
+    internal static uint MenuCheckItem(CMenu* e, uint nIDCheckItem, uint nCheck)
     {
         return CheckMenuItem(e->m_hMenu, nIDCheckItem, nCheck);
     }

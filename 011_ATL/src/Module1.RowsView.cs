@@ -523,7 +523,7 @@ internal unsafe partial class Module1
     code = lastError;
   else
     code = lastError & 65535U | 2147942400U;
-  arr((int) code);
+  ThrowHResult((int) code);
 }
 
 
@@ -657,7 +657,7 @@ internal unsafe partial class Module1
   finally
   {
     if (!flag)
-      ___CxxCallUnwindDelDtor((delegate*<void*, void>) &ars, (void*) objectMemory);
+      ___CxxCallUnwindDelDtor((delegate*<void*, void>) &CallDelete, (void*) objectMemory);
   }
 }
 
