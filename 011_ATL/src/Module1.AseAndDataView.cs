@@ -50,27 +50,27 @@ internal unsafe partial class Module1
         return (f != e ? EAseCmp.cmpBad : EAseCmp.cmpEqual);
     }
 
-    internal static EAseClassId asp(CAseDbRow* e)
+    internal static EAseClassId DbRowClassId(CAseDbRow* e)
     {
         return EAseClassId.kDbRow;
     }
 
-    internal static EAseClassId asq(CAseDbSession* e)
+    internal static EAseClassId DbSessionClassId(CAseDbSession* e)
     {
         return EAseClassId.kDbSession;
     }
 
-    internal static EAseClassId asr(CAseDbStm* e)
+    internal static EAseClassId DbStmClassId(CAseDbStm* e)
     {
         return EAseClassId.kDbStmt;
     }
 
-    internal static EAseClassId ass(CAseDbCsr* e)
+    internal static EAseClassId DbCsrClassId(CAseDbCsr* e)
     {
         return EAseClassId.kDbCsr;
     }
 
-    internal static EAseClassId ast(CAseDbSys* e)
+    internal static EAseClassId DbSysClassId(CAseDbSys* e)
     {
         return EAseClassId.kDbSys;
     }
@@ -178,105 +178,105 @@ internal unsafe partial class Module1
         return EAsiBoolean.kFalse;
     }
 
-    internal static EAseClassId aux(CAseDEntity* e)
+    internal static EAseClassId DEntityClassId(CAseDEntity* e)
     {
         return EAseClassId.kDEntity;
     }
 
-    internal static EAsiBoolean auy(CAseDEntity* e, EAseClassId id)
+    internal static EAsiBoolean DEntityIsKindOf(CAseDEntity* e, EAseClassId id)
     {
         // The entity check matches only its own id, with no base id accepted.
         return id == EAseClassId.kDEntity ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
     }
 
-    internal static EAseClassId auz(CAseDEntSel* e)
+    internal static EAseClassId DEntSelClassId(CAseDEntSel* e)
     {
         return EAseClassId.kDEntSel;
     }
 
-    internal static EAsiBoolean ava(CAseDEntSel* e, EAseClassId id)
+    internal static EAsiBoolean DEntSelIsKindOf(CAseDEntSel* e, EAseClassId id)
     {
         return id == EAseClassId.kDEntSel ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
     }
 
-    internal static EAseClassId avb(CAseDTable* e)
+    internal static EAseClassId DTableClassId(CAseDTable* e)
     {
         return EAseClassId.kDTable;
     }
 
-    internal static EAsiBoolean avc(CAseDTable* e, EAseClassId id)
+    internal static EAsiBoolean DTableIsKindOf(CAseDTable* e, EAseClassId id)
     {
         return id == EAseClassId.kDTable ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
     }
 
-    internal static EAseClassId avd(CAseDLPNTable* e)
+    internal static EAseClassId DLPNTableClassId(CAseDLPNTable* e)
     {
         return EAseClassId.kDLPNTable;
     }
 
-    internal static EAsiBoolean ave(CAseDLPNTable* e, EAseClassId id)
+    internal static EAsiBoolean DLPNTableIsKindOf(CAseDLPNTable* e, EAseClassId id)
     {
         // Table subclasses answer true for their own id and also for kDTable, so a query for the
         // base table class matches them.
         return id == EAseClassId.kDLPNTable || id == EAseClassId.kDTable ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
     }
 
-    internal static EAseClassId avf(CAseDMLPNTable* e)
+    internal static EAseClassId DMLPNTableClassId(CAseDMLPNTable* e)
     {
         return EAseClassId.kDMLPNTable;
     }
 
-    internal static EAsiBoolean avg(CAseDMLPNTable* e, EAseClassId id)
+    internal static EAsiBoolean DMLPNTableIsKindOf(CAseDMLPNTable* e, EAseClassId id)
     {
         return id == EAseClassId.kDMLPNTable || id == EAseClassId.kDTable ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
     }
 
-    internal static EAseClassId avh(CAseDLDEFTable* e)
+    internal static EAseClassId DLDEFTableClassId(CAseDLDEFTable* e)
     {
         return EAseClassId.kDLDEFTable;
     }
 
-    internal static EAsiBoolean avi(CAseDLDEFTable* e, EAseClassId id)
+    internal static EAsiBoolean DLDEFTableIsKindOf(CAseDLDEFTable* e, EAseClassId id)
     {
         return id == EAseClassId.kDLDEFTable || id == EAseClassId.kDTable ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
     }
 
-    internal static EAseClassId avj(CAseDLDGTable* e)
+    internal static EAseClassId DLDGTableClassId(CAseDLDGTable* e)
     {
         return EAseClassId.kDLDGTable;
     }
 
-    internal static EAsiBoolean avk(CAseDLDGTable* e, EAseClassId id)
+    internal static EAsiBoolean DLDGTableIsKindOf(CAseDLDGTable* e, EAseClassId id)
     {
         return id == EAseClassId.kDLDGTable || id == EAseClassId.kDTable ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
     }
 
-    internal static EAseClassId avl(CAseDLabelTable* e)
+    internal static EAseClassId DLabelTableClassId(CAseDLabelTable* e)
     {
         return EAseClassId.kDLabelTable;
     }
 
-    internal static EAsiBoolean avm(CAseDLabelTable* e, EAseClassId id)
+    internal static EAsiBoolean DLabelTableIsKindOf(CAseDLabelTable* e, EAseClassId id)
     {
         return id == EAseClassId.kDLabelTable || id == EAseClassId.kDTable ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
     }
 
-    internal static EAseClassId avn(CAseDATableTable* e)
+    internal static EAseClassId DATableTableClassId(CAseDATableTable* e)
     {
         return EAseClassId.kDATableTable;
     }
 
-    internal static EAsiBoolean avo(CAseDATableTable* e, EAseClassId id)
+    internal static EAsiBoolean DATableTableIsKindOf(CAseDATableTable* e, EAseClassId id)
     {
         return id == EAseClassId.kDATableTable || id == EAseClassId.kDTable ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
     }
 
-    internal static EAseClassId avp(CAseDQueryTable* e)
+    internal static EAseClassId DQueryTableClassId(CAseDQueryTable* e)
     {
         return EAseClassId.kDQueryTable;
     }
 
-    internal static EAsiBoolean avq(CAseDQueryTable* e, EAseClassId id)
+    internal static EAsiBoolean DQueryTableIsKindOf(CAseDQueryTable* e, EAseClassId id)
     {
         return id == EAseClassId.kDQueryTable || id == EAseClassId.kDTable ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
     }
@@ -293,33 +293,33 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static EAseClassId awe(CAseLMemory* e)
+    internal static EAseClassId LMemoryClassId(CAseLMemory* e)
     {
         return EAseClassId.kLMemory;
     }
 
-    internal static EAsiBoolean awf(CAseLMemory* e, EAseClassId id)
+    internal static EAsiBoolean LMemoryIsKindOf(CAseLMemory* e, EAseClassId id)
     {
         return id == EAseClassId.kLMemory ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
     }
 
-    internal static EAseClassId awg(CAseLKey* e)
+    internal static EAseClassId LKeyClassId(CAseLKey* e)
     {
         return EAseClassId.kLKey;
     }
 
-    internal static EAsiBoolean awh(CAseLKey* e, EAseClassId id)
+    internal static EAsiBoolean LKeyIsKindOf(CAseLKey* e, EAseClassId id)
     {
         // Ids other than kLKey are passed on to btr through the CAseLPack view of the same object.
         return id == EAseClassId.kLKey ? EAsiBoolean.kTrue : btr((CAseLPack*)e, id);
     }
 
-    internal static EAseClassId awi(CAseLTable* e)
+    internal static EAseClassId LTableClassId(CAseLTable* e)
     {
         return EAseClassId.kLTable;
     }
 
-    internal static EAsiBoolean awj(CAseLTable* e, EAseClassId id)
+    internal static EAsiBoolean LTableIsKindOf(CAseLTable* e, EAseClassId id)
     {
         // Ids other than kLTable are passed on to bui through the CAsePath view of the same
         // object.
@@ -327,23 +327,23 @@ internal unsafe partial class Module1
             ? EAsiBoolean.kTrue : bui((CAsePath*)e, id);
     }
 
-    internal static EAseClassId awk(CAseLSys* e)
+    internal static EAseClassId LSysClassId(CAseLSys* e)
     {
         return EAseClassId.kLSys;
     }
 
-    internal static EAsiBoolean awl(CAseLSys* e, EAseClassId id)
+    internal static EAsiBoolean LSysIsKindOf(CAseLSys* e, EAseClassId id)
     {
         // A system link also answers true for kLMemory.
         return id == EAseClassId.kLSys || id == EAseClassId.kLMemory ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
     }
 
-    internal static EAsiBoolean awn(CAseLLinkSel* e, EAseClassId id)
+    internal static EAsiBoolean LLinkSelIsKindOf(CAseLLinkSel* e, EAseClassId id)
     {
         return id == EAseClassId.kLLinkSel ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
     }
 
-    internal static EAseClassId awo(CAseLLinkSel* e)
+    internal static EAseClassId LLinkSelClassId(CAseLLinkSel* e)
     {
         return EAseClassId.kLLinkSel;
     }
@@ -368,23 +368,23 @@ internal unsafe partial class Module1
         return EAsiBoolean.kFalse;
     }
 
-    internal static EAseClassId awt(CAseLLink* e)
+    internal static EAseClassId LLinkClassId(CAseLLink* e)
     {
         return EAseClassId.kLLink;
     }
 
-    internal static EAsiBoolean awu(CAseLLink* e, EAseClassId id)
+    internal static EAsiBoolean LLinkIsKindOf(CAseLLink* e, EAseClassId id)
     {
         return id == EAseClassId.kLLink ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
     }
 
-    internal static EAsiBoolean awv(CAseLSContainer* e, EAseClassId id)
+    internal static EAsiBoolean LSContainerIsKindOf(CAseLSContainer* e, EAseClassId id)
     {
         // A container also answers true for kLLinkSel.
         return id == EAseClassId.kLSContainer || id == EAseClassId.kLLinkSel ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
     }
 
-    internal static EAseClassId aww(CAseLSContainer* e)
+    internal static EAseClassId LSContainerClassId(CAseLSContainer* e)
     {
         return EAseClassId.kLSContainer;
     }
@@ -401,42 +401,42 @@ internal unsafe partial class Module1
         return e->m_eTrueArgOrFalseArg;
     }
 
-    internal static EAseClassId axj(CAseCRef* e)
+    internal static EAseClassId CRefClassId(CAseCRef* e)
     {
         return EAseClassId.kCRef;
     }
 
-    internal static EAseClassId axk(CAseCEnv* e)
+    internal static EAseClassId CEnvClassId(CAseCEnv* e)
     {
         return EAseClassId.kCEnv;
     }
 
-    internal static EAseClassId axl(CAseCCat* e)
+    internal static EAseClassId CCatClassId(CAseCCat* e)
     {
         return EAseClassId.kCCat;
     }
 
-    internal static EAseClassId axm(CAseCSchema* e)
+    internal static EAseClassId CSchemaClassId(CAseCSchema* e)
     {
         return EAseClassId.kCSchema;
     }
 
-    internal static EAseClassId axn(CAseCTable* e)
+    internal static EAseClassId CTableClassId(CAseCTable* e)
     {
         return EAseClassId.kCTable;
     }
 
-    internal static EAseClassId axo(CAseCSys* e)
+    internal static EAseClassId CSysClassId(CAseCSys* e)
     {
         return EAseClassId.kCSys;
     }
 
-    internal static EAseClassId axp(CAseCSynchEntry* e)
+    internal static EAseClassId CSynchEntryClassId(CAseCSynchEntry* e)
     {
         return EAseClassId.kCSynchEntry;
     }
 
-    internal static EAseClassId axq(CAseCSynch* e)
+    internal static EAseClassId CSynchClassId(CAseCSynch* e)
     {
         return EAseClassId.kCSynch;
     }
