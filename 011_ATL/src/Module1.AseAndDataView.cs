@@ -29,21 +29,21 @@ internal unsafe partial class Module1
         return e;
     }
 
-    internal static void arx(CAsePack* e)
+    internal static void PackNoOp(CAsePack* e)
     {
     }
 
-    internal static CAseObj* ash(CAseObj* e)
+    internal static CAseObj* AseObjReturnNull(CAseObj* e)
     {
         return null;
     }
 
-    internal static EAsiBoolean asi(CAseObj* e, CAseObj* f)
+    internal static EAsiBoolean AseObjReturnTrue(CAseObj* e, CAseObj* f)
     {
         return EAsiBoolean.kTrue;
     }
 
-    internal static EAseCmp asj(CAseObj* e, CAseObj* f)
+    internal static EAseCmp AseObjCompare(CAseObj* e, CAseObj* f)
     {
         // Comparison is by pointer identity only. Distinct objects report cmpBad and are never
         // ordered.
@@ -75,105 +75,105 @@ internal unsafe partial class Module1
         return EAseClassId.kDbSys;
     }
 
-    internal static EAsiBoolean asv(CAseDRecord* e)
+    internal static EAsiBoolean DRecordReturnFalse(CAseDRecord* e)
     {
         return EAsiBoolean.kFalse;
     }
 
-    internal static EAsiBoolean asw(CAseDRecord* e, CAseResBuf* f, AcDbObject* o)
+    internal static EAsiBoolean DRecordResBufReturnFalse(CAseDRecord* e, CAseResBuf* f, AcDbObject* o)
     {
         return EAsiBoolean.kFalse;
     }
 
-    internal static CAseResBuf* asx(CAseDRecord* e)
+    internal static CAseResBuf* DRecordReturnNullResBuf(CAseDRecord* e)
     {
         return null;
     }
 
-    internal static CAsePath* asy(CAseDRecord* e)
+    internal static CAsePath* DRecordReturnNullPath(CAseDRecord* e)
     {
         return null;
     }
 
-    internal static CAsePack* asz(CAseDRecord* e)
+    internal static CAsePack* DRecordReturnNullPack(CAseDRecord* e)
     {
         return null;
     }
 
-    internal static CAseStringPack* ata(CAseDRecord* e)
+    internal static CAseStringPack* DRecordReturnNullStringPack(CAseDRecord* e)
     {
         return null;
     }
 
-    internal static CAseList* atb(CAseDRecord* e)
+    internal static CAseList* DRecordReturnNullList(CAseDRecord* e)
     {
         return null;
     }
 
-    internal static char* atc(CAseDRecord* e)
+    internal static char* DRecordReturnNullString(CAseDRecord* e)
     {
         return null;
     }
 
-    internal static AcDbObjectId* atd(CAseDRecord* e, AcDbObjectId* f)
+    internal static AcDbObjectId* DRecordClearObjectId(CAseDRecord* e, AcDbObjectId* f)
     {
         // Clears the caller's id and returns it. The record argument is not read.
         f->m_id = null;
         return f;
     }
 
-    internal static AcDbObjectId* ate(CAseDRecord* e, AcDbObjectId* f)
+    internal static AcDbObjectId* DRecordClearObjectIdAlt(CAseDRecord* e, AcDbObjectId* f)
     {
         f->m_id = null;
         return f;
     }
 
-    internal static EAsiBoolean atf(CAseDRecord* e, int f)
+    internal static EAsiBoolean DRecordValueReturnFalse(CAseDRecord* e, int f)
     {
         return EAsiBoolean.kFalse;
     }
 
-    internal static EAsiBoolean atf(CAseDRecord* e, CAsePath* f)
+    internal static EAsiBoolean DRecordValueReturnFalse(CAseDRecord* e, CAsePath* f)
     {
         return EAsiBoolean.kFalse;
     }
 
-    internal static EAsiBoolean atf(CAseDRecord* e, CAsePack* f)
+    internal static EAsiBoolean DRecordValueReturnFalse(CAseDRecord* e, CAsePack* f)
     {
         return EAsiBoolean.kFalse;
     }
 
-    internal static EAsiBoolean atf(CAseDRecord* e, CAseList* f)
+    internal static EAsiBoolean DRecordValueReturnFalse(CAseDRecord* e, CAseList* f)
     {
         return EAsiBoolean.kFalse;
     }
 
-    internal static EAsiBoolean atf(CAseDRecord* e, char* f)
+    internal static EAsiBoolean DRecordValueReturnFalse(CAseDRecord* e, char* f)
     {
         return EAsiBoolean.kFalse;
     }
 
-    internal static EAsiBoolean atg(CAseDRecord* e, AcDbObjectId f)
+    internal static EAsiBoolean DRecordObjectIdReturnFalse(CAseDRecord* e, AcDbObjectId f)
     {
         return EAsiBoolean.kFalse;
     }
 
-    internal static EAsiBoolean ath(CAseDRecord* e, AcDbObjectId f)
+    internal static EAsiBoolean DRecordObjectIdReturnFalseAlt(CAseDRecord* e, AcDbObjectId f)
     {
         return EAsiBoolean.kFalse;
     }
 
-    internal static EAsiBoolean aul(CAseDDictPipe* e, AcDbObject* pRec)
+    internal static EAsiBoolean DDictPipeReturnFalse(CAseDDictPipe* e, AcDbObject* pRec)
     {
         return EAsiBoolean.kFalse;
     }
 
-    internal static EAsiBoolean auo(CAseDMLPNDictPipe* e, AcDbObject* pRec)
+    internal static EAsiBoolean DMLPNDictPipeReturnFalse(CAseDMLPNDictPipe* e, AcDbObject* pRec)
     {
         return EAsiBoolean.kFalse;
     }
 
-    internal static EAsiBoolean auq(CAseDBlockPipe* e, AcDbObject* pRec)
+    internal static EAsiBoolean DBlockPipeReturnFalse(CAseDBlockPipe* e, AcDbObject* pRec)
     {
         return EAsiBoolean.kFalse;
     }
@@ -281,15 +281,15 @@ internal unsafe partial class Module1
         return id == EAseClassId.kDQueryTable || id == EAseClassId.kDTable ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
     }
 
-    internal static void avr(CAseLMemory* e)
+    internal static void LMemoryNoOp(CAseLMemory* e)
     {
     }
 
-    internal static void avz(CAseLLinkSel* e)
+    internal static void LLinkSelNoOp(CAseLLinkSel* e)
     {
     }
 
-    internal static void awb(CAseLLink* e)
+    internal static void LLinkNoOp(CAseLLink* e)
     {
     }
 
@@ -348,22 +348,22 @@ internal unsafe partial class Module1
         return EAseClassId.kLLinkSel;
     }
 
-    internal static uint awp(CAseLLinkSel* e, EAsiBoolean f)
+    internal static uint LLinkSelReturnZero(CAseLLinkSel* e, EAsiBoolean f)
     {
         return 0;
     }
 
-    internal static EAsiBoolean awq(CAseLLinkSel* e, uint depth)
+    internal static EAsiBoolean LLinkSelDepthReturnFalse(CAseLLinkSel* e, uint depth)
     {
         return EAsiBoolean.kFalse;
     }
 
-    internal static EAsiBoolean awr(CAseLLinkSel* e, EAsiBoolean mode)
+    internal static EAsiBoolean LLinkSelModeReturnFalse(CAseLLinkSel* e, EAsiBoolean mode)
     {
         return EAsiBoolean.kFalse;
     }
 
-    internal static EAsiBoolean aws(CAseLLinkSel* e)
+    internal static EAsiBoolean LLinkSelReturnFalse(CAseLLinkSel* e)
     {
         return EAsiBoolean.kFalse;
     }
@@ -389,14 +389,14 @@ internal unsafe partial class Module1
         return EAseClassId.kLSContainer;
     }
 
-    internal static uint awx(CAseLSContainer* e, EAsiBoolean f)
+    internal static uint LSContainerKeyCount(CAseLSContainer* e, EAsiBoolean f)
     {
         // kTrue selects the true-key count. Any other value, not only kFalse, selects the
         // false-key count.
         return (uint)(f != EAsiBoolean.kTrue ? e->m_nFalseKeys : e->m_nTrueKeys);
     }
 
-    internal static EAsiBoolean awy(CAseLSContainer* e)
+    internal static EAsiBoolean LSContainerGetTrueArgOrFalseArg(CAseLSContainer* e)
     {
         return e->m_eTrueArgOrFalseArg;
     }
