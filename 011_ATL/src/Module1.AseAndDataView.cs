@@ -448,19 +448,19 @@ internal unsafe partial class Module1
         return azi(pView != null ? pView : xb);
     }
 
-    internal static CConQueryInfo* aya(CConDataViewManager* e)
+    internal static CConQueryInfo* DataViewManagerGetQueryInfo(CConDataViewManager* e)
     {
-        if (fs == null)
+        if (SharedQueryInfo == null)
         {
-            // Lazily creates the shared query info held in fs. If bvp throws, sv stays false and
+            // Lazily creates the shared query info held in SharedQueryInfo. If bvp throws, sv stays false and
             // the finally block frees the 48-byte block, so a failed construction leaks nothing.
-            // If @new returns null, fs stays null, this call returns null, and the next call tries
+            // If @new returns null, SharedQueryInfo stays null, this call returns null, and the next call tries
             // again.
             CConQueryInfo* p = (CConQueryInfo*)@new(48u);
             bool sv = false;
             try
             {
-                fs = p != null ? bvp(p) : null;
+                SharedQueryInfo = p != null ? bvp(p) : null;
                 sv = true;
             }
             finally
@@ -469,20 +469,20 @@ internal unsafe partial class Module1
                     delete(p);
             }
         }
-        return fs;
+        return SharedQueryInfo;
     }
 
     internal static void ayb(CConDataViewManager* e, CConQueryInfo* pQueryInfo)
     {
-        if (fs == null)
+        if (SharedQueryInfo == null)
         {
-            // The same lazy creation as in aya runs before pQueryInfo is passed to bvr, so bvr
-            // receives fs only once it has been created or allocation has failed.
+            // The same lazy creation as in DataViewManagerGetQueryInfo runs before pQueryInfo is passed to bvr, so bvr
+            // receives SharedQueryInfo only once it has been created or allocation has failed.
             CConQueryInfo* p = (CConQueryInfo*)@new(48u);
             bool sv = false;
             try
             {
-                fs = p != null ? bvp(p) : null;
+                SharedQueryInfo = p != null ? bvp(p) : null;
                 sv = true;
             }
             finally
@@ -491,7 +491,7 @@ internal unsafe partial class Module1
                     delete(p);
             }
         }
-        bvr(fs, pQueryInfo);
+        bvr(SharedQueryInfo, pQueryInfo);
     }
 
     internal static void ObjectSerialize(CObject* e, CArchive* ar)
@@ -534,25 +534,25 @@ internal unsafe partial class Module1
         return e;
     }
 
-    internal static AcDbDatabase* ayl(CConDataView* e)
+    internal static AcDbDatabase* DataViewGetDatabase(CConDataView* e)
     {
         return e->m_pDatabase;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool aym(CConRowsFrame* e)
+    internal static bool RowsFrameIsRowsAutoHidden(CConRowsFrame* e)
     {
         // Rows count as auto-hidden only when they are both hidden and hidable.
         return (e->m_fRowsHidden != 0 && e->m_fRowsHidable != 0 ? 1 : 0) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool ayn(CConRowsFrame* e)
+    internal static bool RowsFrameIsGridVisible(CConRowsFrame* e)
     {
         return (e->m_fGridHidden == 0 ? 1 : 0) != 0;
     }
 
-    internal static Control ayo(CWinFormsControlSite* e)
+    internal static Control ControlSiteGetControl(CWinFormsControlSite* e)
     {
         // When the site holds no control, this throws an invalid-argument exception instead of
         // returning null.
@@ -562,28 +562,28 @@ internal unsafe partial class Module1
         return c;
     }
 
-    internal static ConDataGrid.ConDataGridView ayp(CConRowsView* e)
+    internal static ConDataGrid.ConDataGridView RowsViewGetGridView(CConRowsView* e)
     {
         // A view with no site yields a null grid view rather than an exception, so callers must
         // check the result.
-        ConDataGrid.ConDataGridControl c = (ConDataGrid.ConDataGridControl)(e->m_pSite != null ? ayo(e->m_pSite) : null);
+        ConDataGrid.ConDataGridControl c = (ConDataGrid.ConDataGridControl)(e->m_pSite != null ? ControlSiteGetControl(e->m_pSite) : null);
         ConDataGrid.ConDataGridView v = c != null ? c.GetGridViewControl() : null;
         return v;
     }
 
-    internal static void ayv(CDataViewEditorReactor* e)
+    internal static void DataViewEditorReactorNoOp(CDataViewEditorReactor* e)
     {
     }
 
-    internal static void ayw(CDataViewDocManReactor* e)
+    internal static void DataViewDocManReactorNoOp(CDataViewDocManReactor* e)
     {
     }
 
-    internal static void ayx(CDataViewLongTransactionReactor* e)
+    internal static void DataViewLongTransactionReactorNoOp(CDataViewLongTransactionReactor* e)
     {
     }
 
-    internal static AFX_MSGMAP* ayz(CConDataView* e)
+    internal static AFX_MSGMAP* DataViewGetMessageMap(CConDataView* e)
     {
         return aza();
     }
@@ -593,7 +593,7 @@ internal unsafe partial class Module1
         return bxo();
     }
 
-    internal static void azf(CConDataView* e, CRect* lpRect, int bFloating, int flags)
+    internal static void DataViewPlaceRowsFrame(CConDataView* e, CRect* lpRect, int bFloating, int flags)
     {
         // Shrinks the rectangle by 6 on every side before placing the rows frame. For example,
         // (0,0,200,100) becomes (6,6,194,94), which gives position (6,6) and size 188x88.
@@ -606,7 +606,7 @@ internal unsafe partial class Module1
             SWP_NOZORDER);
     }
 
-    internal static void azg(CConDataView* e, CString* strTitle)
+    internal static void DataViewSetTitle(CConDataView* e, CString* strTitle)
     {
         bwx((CWnd*)e, bwp((CSimpleString*)strTitle));
         CFrameWnd* p = bww((CWnd*)e);
@@ -650,7 +650,7 @@ internal unsafe partial class Module1
         return 0;
     }
 
-    internal static void azm(CConDataView* e, uint oldStyle, uint newStyle)
+    internal static void DataViewOnBarStyleChange(CConDataView* e, uint oldStyle, uint newStyle)
     {
         // The flag is 1 exactly when the new style lacks CBRS_FLOATING.
         e->m_fIsPaletteOpen = (byte)(((uint)newStyle & CBRS_FLOATING) == 0 ? 1 : 0);
@@ -660,7 +660,7 @@ internal unsafe partial class Module1
         PostMessageW(e->m_hWnd, WM_USER + 17, 0, IntPtr.Zero);
     }
 
-    internal static int azq(CConDataView* e, tagMSG* pMsg)
+    internal static int DataViewPreTranslateMessage(CConDataView* e, tagMSG* pMsg)
     {
         return bye((CControlBar*)e, pMsg);
     }
@@ -746,7 +746,7 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool bac(CConDataView* e, CConDataView.eLinkMode eMode)
+    internal static bool DataViewSetLinkMode(CConDataView* e, CConDataView.eLinkMode eMode)
     {
         if (!azs(e))
             return false;
@@ -785,7 +785,7 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool baf(CConDataView* e, bool* fAutoState)
+    internal static bool DataViewGetRowsAutoState(CConDataView* e, bool* fAutoState)
     {
         if (!azs(e))
             return false;
@@ -797,7 +797,7 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool bag(CConDataView* e, bool* fAutoState)
+    internal static bool DataViewGetColumnsAutoState(CConDataView* e, bool* fAutoState)
     {
         if (!azs(e))
             return false;
@@ -807,7 +807,7 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool bah(CConDataView* e, CConDataView.eSelectType eType, char* szRange,
+    internal static bool DataViewSelectRows(CConDataView* e, CConDataView.eSelectType eType, char* szRange,
         int* nActualRowsSelected, int nFindExact, int nFindAll)
     {
         if (!azs(e))
@@ -822,7 +822,7 @@ internal unsafe partial class Module1
         baj((CConDataViewManager*)e->m_pDataViewManager, pDwg, pObj);
     }
 
-    internal static void ban(CDataViewLinkTReactor* e, AcDbDatabase* pDwg, CAseObj* pObj, EAsiBoolean pErasing)
+    internal static void LinkTReactorErased(CDataViewLinkTReactor* e, AcDbDatabase* pDwg, CAseObj* pObj, EAsiBoolean pErasing)
     {
         // Only kTrue counts as erasing and goes to bak. Every other value is handled as a change
         // through baj.
@@ -846,9 +846,9 @@ internal unsafe partial class Module1
         baj((CConDataViewManager*)e->m_pDataViewManager, pDwg, pObj);
     }
 
-    internal static void baq(CDataViewLabelTReactor* e, AcDbDatabase* pDwg, CAseObj* pObj, EAsiBoolean pErasing)
+    internal static void LabelTReactorErased(CDataViewLabelTReactor* e, AcDbDatabase* pDwg, CAseObj* pObj, EAsiBoolean pErasing)
     {
-        // The same erasing rule as in ban applies: only kTrue reaches bak.
+        // The same erasing rule as in LinkTReactorErased applies: only kTrue reaches bak.
         if (pErasing != EAsiBoolean.kTrue)
         {
             baj((CConDataViewManager*)e->m_pDataViewManager, pDwg, pObj);
@@ -881,7 +881,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static int bba(CConDataView* e, tagHELPINFO* pHelpInfo)
+    internal static int DataViewOnHelpInfo(CConDataView* e, tagHELPINFO* pHelpInfo)
     {
         // GetKeyState is negative while a key is down. Help runs only for a bare F1 with Alt,
         // Shift and Ctrl all up. Returning 1 marks the request as handled, and 0 leaves it to

@@ -750,7 +750,7 @@ internal unsafe partial class Module1
   *(int*) ((IntPtr) (void*) view + 280) = -1;
   if (num == -1)
     return;
-  ConDataGrid.ConDataGridView gridView = ayp(view);
+  ConDataGrid.ConDataGridView gridView = RowsViewGetGridView(view);
   if (gridView == null || num < 0 || num >= ((System.Windows.Forms.DataGridView) gridView).RowCount)
     return;
   ((System.Windows.Forms.DataGridView) gridView).InvalidateRow(num);
@@ -785,7 +785,7 @@ internal unsafe partial class Module1
     num = 1;
   if (num != 0)
     return true;
-  ConDataGrid.ConDataGridView gridView = ayp(view);
+  ConDataGrid.ConDataGridView gridView = RowsViewGetGridView(view);
   if (gridView == null)
     return false;
   System.Windows.Forms.DataGridViewCell currentCell = ((System.Windows.Forms.DataGridView) gridView).CurrentCell;
@@ -800,7 +800,7 @@ internal unsafe partial class Module1
 {
   if (!IsCellInEditMode(view))
     return true;
-  ConDataGrid.ConDataGridView gridView = ayp(view);
+  ConDataGrid.ConDataGridView gridView = RowsViewGetGridView(view);
   if (gridView == null)
     return true;
   ((System.Windows.Forms.DataGridView) gridView).EndEdit();
@@ -975,7 +975,7 @@ internal unsafe partial class Module1
 {
   if (((HandledEventArgs) e).Handled)
     return;
-  ConDataGrid.ConDataGridView gridView = ayp(pNativeSender);
+  ConDataGrid.ConDataGridView gridView = RowsViewGetGridView(pNativeSender);
   // Columns outside the grid and requests to clear sorting are left unhandled for the grid.
   if (gridView == null || e.IndexOfColumnSorted < 0 || e.IndexOfColumnSorted >= ((System.Windows.Forms.DataGridView) gridView).ColumnCount || e.SortOrder == System.Windows.Forms.SortOrder.None)
     return;

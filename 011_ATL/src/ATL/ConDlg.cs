@@ -110,7 +110,7 @@ internal partial class Module1
 		Control item = null;
 		if (firstControl != null)
 		{
-			item = ayo(firstControl);
+			item = ControlSiteGetControl(firstControl);
 		}
 		ConDataGridControl conDataGridControl = (ConDataGridControl)(object)item;
 		ConDataGridView conDataGridView;
@@ -144,7 +144,7 @@ internal partial class Module1
 		Control item = null;
 		if (firstControl != null)
 		{
-			item = ayo(firstControl);
+			item = ControlSiteGetControl(firstControl);
 		}
 		ConDataGridControl conDataGridControl = (ConDataGridControl)(object)item;
 		ConDataGridView conDataGridView;
@@ -174,7 +174,7 @@ internal partial class Module1
 		Control item = null;
 		if (firstControl != null)
 		{
-			item = ayo(firstControl);
+			item = ControlSiteGetControl(firstControl);
 		}
 		ConDataGridControl conDataGridControl = (ConDataGridControl)(object)item;
 		ConDataGridView conDataGridView;
@@ -200,7 +200,7 @@ internal partial class Module1
 		Control item = null;
 		if (firstControl != null)
 		{
-			item = ayo(firstControl);
+			item = ControlSiteGetControl(firstControl);
 		}
 		ConDataGridControl conDataGridControl = (ConDataGridControl)(object)item;
 		ConDataGridView conDataGridView;
@@ -231,7 +231,7 @@ internal partial class Module1
 		Control item = null;
 		if (firstControl != null)
 		{
-			item = ayo(firstControl);
+			item = ControlSiteGetControl(firstControl);
 		}
 		ConDataGridControl conDataGridControl = (ConDataGridControl)(object)item;
 		ConDataGridView conDataGridView;
@@ -261,7 +261,7 @@ internal partial class Module1
 		Control item = null;
 		if (firstControl != null)
 		{
-			item = ayo(firstControl);
+			item = ControlSiteGetControl(firstControl);
 		}
 		ConDataGridControl conDataGridControl = (ConDataGridControl)(object)item;
 		ConDataGridView conDataGridView;
@@ -288,7 +288,7 @@ internal partial class Module1
 		Control item = null;
 		if (firstControl != null)
 		{
-			item = ayo(firstControl);
+			item = ControlSiteGetControl(firstControl);
 		}
 		ConDataGridControl conDataGridControl = (ConDataGridControl)(object)item;
 		ConDataGridView conDataGridView;
@@ -320,7 +320,7 @@ internal partial class Module1
 		Control item = null;
 		if (firstControl != null)
 		{
-			item = ayo(firstControl);
+			item = ControlSiteGetControl(firstControl);
 		}
 		ConDataGridControl conDataGridControl = (ConDataGridControl)(object)item;
 		ConDataGridView conDataGridView;
@@ -350,7 +350,7 @@ internal partial class Module1
 		Control item = null;
 		if (firstControl != null)
 		{
-			item = ayo(firstControl);
+			item = ControlSiteGetControl(firstControl);
 		}
 		ConDataGridControl conDataGridControl = (ConDataGridControl)(object)item;
 		ConDataGridView conDataGridView;
@@ -377,7 +377,7 @@ internal partial class Module1
 		Control item = null;
 		if (firstControl != null)
 		{
-			item = ayo(firstControl);
+			item = ControlSiteGetControl(firstControl);
 		}
 		ConDataGridControl conDataGridControl = (ConDataGridControl)(object)item;
 		ConDataGridView conDataGridView;
@@ -406,7 +406,7 @@ internal partial class Module1
 		Control item = null;
 		if (firstControl != null)
 		{
-			item = ayo(firstControl);
+			item = ControlSiteGetControl(firstControl);
 		}
 		ConDataGridControl conDataGridControl = (ConDataGridControl)(object)item;
 		ConDataGridView conDataGridView;
@@ -431,7 +431,7 @@ internal partial class Module1
 		Control item = null;
 		if (firstControl != null)
 		{
-			item = ayo(firstControl);
+			item = ControlSiteGetControl(firstControl);
 		}
 		ConDataGridControl conDataGridControl = (ConDataGridControl)(object)item;
 		ConDataGridView conDataGridView;
@@ -459,7 +459,7 @@ internal partial class Module1
 		Control item = null;
 		if (firstControl != null)
 		{
-			item = ayo(firstControl);
+			item = ControlSiteGetControl(firstControl);
 		}
 		ConDataGridControl conDataGridControl = (ConDataGridControl)(object)item;
 		ConDataGridView conDataGridView;
@@ -488,7 +488,7 @@ internal partial class Module1
 		Control item = null;
 		if (firstControl != null)
 		{
-			item = ayo(firstControl);
+			item = ControlSiteGetControl(firstControl);
 		}
 		ConDataGridControl conDataGridControl = (ConDataGridControl)(object)item;
 		ConDataGridView conDataGridView;
@@ -525,7 +525,7 @@ internal partial class Module1
 		Control control;
 		if (firstControl != null)
 		{
-			control = ayo(firstControl);
+			control = ControlSiteGetControl(firstControl);
 		}
 		else
 		{
@@ -556,7 +556,7 @@ internal partial class Module1
 		Control item = null;
 		if (firstControl != null)
 		{
-			item = ayo(firstControl);
+			item = ControlSiteGetControl(firstControl);
 		}
 		ConDataGridControl conDataGridControl = (ConDataGridControl)(object)item;
 		ConDataGridView conDataGridView;
@@ -590,7 +590,7 @@ internal partial class Module1
 		Control item = null;
 		if (firstControl != null)
 		{
-			item = ayo(firstControl);
+			item = ControlSiteGetControl(firstControl);
 		}
 		ConDataGridControl conDataGridControl = (ConDataGridControl)(object)item;
 		ConDataGridView conDataGridView;
@@ -619,7 +619,7 @@ internal partial class Module1
 		Control item = null;
 		if (firstControl != null)
 		{
-			item = ayo(firstControl);
+			item = ControlSiteGetControl(firstControl);
 		}
 		ConDataGridControl conDataGridControl = (ConDataGridControl)(object)item;
 		ConDataGridView conDataGridView;
@@ -649,7 +649,7 @@ internal partial class Module1
 		Control item = null;
 		if (firstControl != null)
 		{
-			item = ayo(firstControl);
+			item = ControlSiteGetControl(firstControl);
 		}
 		ConDataGridControl conDataGridControl = (ConDataGridControl)(object)item;
 		ConDataGridView conDataGridView;
@@ -680,7 +680,7 @@ internal partial class Module1
 		Control item = null;
 		if (firstControl != null)
 		{
-			item = ayo(firstControl);
+			item = ControlSiteGetControl(firstControl);
 		}
 		ConDataGridControl conDataGridControl = (ConDataGridControl)(object)item;
 		ConDataGridView conDataGridView;
@@ -710,7 +710,7 @@ internal partial class Module1
 		Control item = null;
 		if (firstControl != null)
 		{
-			item = ayo(firstControl);
+			item = ControlSiteGetControl(firstControl);
 		}
 		ConDataGridControl conDataGridControl = (ConDataGridControl)(object)item;
 		ConDataGridView conDataGridView;
@@ -735,7 +735,7 @@ internal partial class Module1
 		Control item = null;
 		if (firstControl != null)
 		{
-			item = ayo(firstControl);
+			item = ControlSiteGetControl(firstControl);
 		}
 		ConDataGridControl conDataGridControl = (ConDataGridControl)(object)item;
 		ConDataGridView conDataGridView;
@@ -780,7 +780,7 @@ internal partial class Module1
 		Control item = null;
 		if (firstControl != null)
 		{
-			item = ayo(firstControl);
+			item = ControlSiteGetControl(firstControl);
 		}
 		ConDataGridControl conDataGridControl = (ConDataGridControl)(object)item;
 		ConDataGridView conDataGridView;
@@ -804,7 +804,7 @@ internal partial class Module1
 		Control item = null;
 		if (firstControl != null)
 		{
-			item = ayo(firstControl);
+			item = ControlSiteGetControl(firstControl);
 		}
 		ConDataGridControl conDataGridControl = (ConDataGridControl)(object)item;
 		ConDataGridView conDataGridView;
