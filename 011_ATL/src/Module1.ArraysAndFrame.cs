@@ -700,7 +700,7 @@ internal partial class Module1
             *(sbyte*)((byte*)frame + 582) = 1;
         }
     }
-    internal static unsafe void FrameForwardToHandler(CConRowsFrame* frame, int value) => bmq(frame);
+    internal static unsafe void FrameForwardToHandler(CConRowsFrame* frame, int value) => RowsFrameRefresh(frame);
     internal static unsafe int FrameOnCustomMessage(CConRowsFrame* frame, uint wParam, int lParam) => 1;
     internal static unsafe void FrameOnEmptyCommand(CConRowsFrame* frame)
     {

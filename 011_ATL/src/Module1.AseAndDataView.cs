@@ -633,7 +633,7 @@ internal unsafe partial class Module1
     {
         // While the palette is closed, the update is only marked as pending. Once it is open, the
         // mark is cleared and the bar may dock on any side. The rows frame is refreshed through
-        // bmq in both cases, and the result is always 0.
+        // RowsFrameRefresh in both cases, and the result is always 0.
         if (e->m_fIsPaletteOpen == FALSE)
         {
             if (e->m_bInternalUpdateNeeded == FALSE)
@@ -646,7 +646,7 @@ internal unsafe partial class Module1
         }
         CConRowsFrame* p = e->m_pRowsFrame;
         if (p != null)
-            bmq(p);
+            RowsFrameRefresh(p);
         return 0;
     }
 
@@ -754,13 +754,13 @@ internal unsafe partial class Module1
         switch (eMode)
         {
             case CConDataView.eLinkMode.None:
-                bmc(e->m_pRowsFrame);
+                RowsFrameSetLinkNone(e->m_pRowsFrame);
                 break;
             case CConDataView.eLinkMode.Sync2D:
-                bme(e->m_pRowsFrame);
+                RowsFrameSetLinkSync2D(e->m_pRowsFrame);
                 break;
             case CConDataView.eLinkMode.Sync3D:
-                bmd(e->m_pRowsFrame);
+                RowsFrameSetLinkSync3D(e->m_pRowsFrame);
                 break;
         }
         return true;

@@ -83,7 +83,7 @@ internal unsafe partial class Module1
   internal static void FreezeGridColumns(
     CConRowsView* view)
 {
-  ConDataGrid.ConDataGridControl fieldGet_ConGrid = bfk(view);
+  ConDataGrid.ConDataGridControl fieldGet_ConGrid = RowsViewGetGridControl(view);
   ConDataGrid.ConDataGridView conDataGridView = (ConDataGrid.ConDataGridView) null;
   if (fieldGet_ConGrid != null)
     conDataGridView = fieldGet_ConGrid.GetGridViewControl();
@@ -95,7 +95,7 @@ internal unsafe partial class Module1
   internal static void UnfreezeGridColumns(
     CConRowsView* view)
 {
-  ConDataGrid.ConDataGridControl fieldGet_ConGrid = bfk(view);
+  ConDataGrid.ConDataGridControl fieldGet_ConGrid = RowsViewGetGridControl(view);
   ConDataGrid.ConDataGridView conDataGridView = (ConDataGrid.ConDataGridView) null;
   if (fieldGet_ConGrid != null)
     conDataGridView = fieldGet_ConGrid.GetGridViewControl();
@@ -107,7 +107,7 @@ internal unsafe partial class Module1
   internal static void HideSelectedColumns(
     CConRowsView* view)
 {
-  ConDataGrid.ConDataGridControl fieldGet_ConGrid = bfk(view);
+  ConDataGrid.ConDataGridControl fieldGet_ConGrid = RowsViewGetGridControl(view);
   ConDataGrid.ConDataGridView conDataGridView = (ConDataGrid.ConDataGridView) null;
   if (fieldGet_ConGrid != null)
     conDataGridView = fieldGet_ConGrid.GetGridViewControl();
@@ -134,7 +134,7 @@ internal unsafe partial class Module1
   internal static void ShowHiddenColumns(
     CConRowsView* view)
 {
-  ConDataGrid.ConDataGridControl fieldGet_ConGrid = bfk(view);
+  ConDataGrid.ConDataGridControl fieldGet_ConGrid = RowsViewGetGridControl(view);
   ConDataGrid.ConDataGridView conDataGridView = (ConDataGrid.ConDataGridView) null;
   if (fieldGet_ConGrid != null)
     conDataGridView = fieldGet_ConGrid.GetGridViewControl();
@@ -160,28 +160,28 @@ internal unsafe partial class Module1
   internal static void SetAlignLeft(
     CConRowsView* view)
 {
-  bcl(view, tagAlignOption.Option.Left);
+  RowsViewSetAlignment(view, tagAlignOption.Option.Left);
 }
 
 
   internal static void SetAlignRight(
     CConRowsView* view)
 {
-  bcl(view, tagAlignOption.Option.Right);
+  RowsViewSetAlignment(view, tagAlignOption.Option.Right);
 }
 
 
   internal static void SetAlignCenter(
     CConRowsView* view)
 {
-  bcl(view, tagAlignOption.Option.Center);
+  RowsViewSetAlignment(view, tagAlignOption.Option.Center);
 }
 
 
   internal static void SetAlignFull(
     CConRowsView* view)
 {
-  bcl(view, tagAlignOption.Option.Full);
+  RowsViewSetAlignment(view, tagAlignOption.Option.Full);
 }
 
 
@@ -196,7 +196,7 @@ internal unsafe partial class Module1
     CConRowsView* view)
 {
   ConDataGrid.ConDataGridView conDataGridView = (ConDataGrid.ConDataGridView) null;
-  ConDataGrid.ConDataGridControl fieldGet_ConGrid = bfk(view);
+  ConDataGrid.ConDataGridControl fieldGet_ConGrid = RowsViewGetGridControl(view);
   if (fieldGet_ConGrid != null)
     conDataGridView = fieldGet_ConGrid.GetGridViewControl();
   if (conDataGridView == null || !((System.Windows.Forms.DataGridView) conDataGridView).AllowUserToAddRows)
@@ -216,7 +216,7 @@ internal unsafe partial class Module1
   internal static void CopyGridSelection(
     CConRowsView* view)
 {
-  ConDataGrid.ConDataGridControl fieldGet_ConGrid = bfk(view);
+  ConDataGrid.ConDataGridControl fieldGet_ConGrid = RowsViewGetGridControl(view);
   ConDataGrid.ConDataGridView conDataGridView = (ConDataGrid.ConDataGridView) null;
   if (fieldGet_ConGrid != null)
     conDataGridView = fieldGet_ConGrid.GetGridViewControl();
@@ -229,7 +229,7 @@ internal unsafe partial class Module1
   internal static void PasteGridSelection(
     CConRowsView* view)
 {
-  ConDataGrid.ConDataGridControl fieldGet_ConGrid = bfk(view);
+  ConDataGrid.ConDataGridControl fieldGet_ConGrid = RowsViewGetGridControl(view);
   ConDataGrid.ConDataGridView conDataGridView = (ConDataGrid.ConDataGridView) null;
   if (fieldGet_ConGrid != null)
     conDataGridView = fieldGet_ConGrid.GetGridViewControl();
@@ -243,7 +243,7 @@ internal unsafe partial class Module1
   internal static void CutGridSelection(
     CConRowsView* view)
 {
-  ConDataGrid.ConDataGridControl fieldGet_ConGrid = bfk(view);
+  ConDataGrid.ConDataGridControl fieldGet_ConGrid = RowsViewGetGridControl(view);
   ConDataGrid.ConDataGridView conDataGridView = (ConDataGrid.ConDataGridView) null;
   if (fieldGet_ConGrid != null)
     conDataGridView = fieldGet_ConGrid.GetGridViewControl();
@@ -256,7 +256,7 @@ internal unsafe partial class Module1
   internal static void ClearGridSelection(
     CConRowsView* view)
 {
-  ConDataGrid.ConDataGridControl fieldGet_ConGrid = bfk(view);
+  ConDataGrid.ConDataGridControl fieldGet_ConGrid = RowsViewGetGridControl(view);
   ConDataGrid.ConDataGridView conDataGridView = (ConDataGrid.ConDataGridView) null;
   if (fieldGet_ConGrid != null)
     conDataGridView = fieldGet_ConGrid.GetGridViewControl();
@@ -269,7 +269,7 @@ internal unsafe partial class Module1
   internal static void EditGridCell(
     CConRowsView* view)
 {
-  ConDataGrid.ConDataGridControl fieldGet_ConGrid = bfk(view);
+  ConDataGrid.ConDataGridControl fieldGet_ConGrid = RowsViewGetGridControl(view);
   ConDataGrid.ConDataGridView conDataGridView = (ConDataGrid.ConDataGridView) null;
   if (fieldGet_ConGrid != null)
     conDataGridView = fieldGet_ConGrid.GetGridViewControl();
@@ -304,7 +304,7 @@ internal unsafe partial class Module1
     CConRowsView* view)
 {
   ConDataGrid.ConDataGridView conDataGridView = (ConDataGrid.ConDataGridView) null;
-  ConDataGrid.ConDataGridControl fieldGet_ConGrid = bfk(view);
+  ConDataGrid.ConDataGridControl fieldGet_ConGrid = RowsViewGetGridControl(view);
   if (fieldGet_ConGrid != null)
     conDataGridView = fieldGet_ConGrid.GetGridViewControl();
   if (conDataGridView == null)
@@ -325,7 +325,7 @@ internal unsafe partial class Module1
     CConRowsView* view)
 {
   ConDataGrid.ConDataGridView conDataGridView = (ConDataGrid.ConDataGridView) null;
-  ConDataGrid.ConDataGridControl fieldGet_ConGrid = bfk(view);
+  ConDataGrid.ConDataGridControl fieldGet_ConGrid = RowsViewGetGridControl(view);
   if (fieldGet_ConGrid != null)
     conDataGridView = fieldGet_ConGrid.GetGridViewControl();
   if (conDataGridView == null)
@@ -343,21 +343,21 @@ internal unsafe partial class Module1
   internal static void ApplyFrameStyleFirst(
     CConRowsView* view)
 {
-  bmc((CConRowsFrame*) bww((CWnd*) view));
+  RowsFrameSetLinkNone((CConRowsFrame*) bww((CWnd*) view));
 }
 
 
   internal static void ApplyFrameStyleSecond(
     CConRowsView* view)
 {
-  bmd((CConRowsFrame*) bww((CWnd*) view));
+  RowsFrameSetLinkSync3D((CConRowsFrame*) bww((CWnd*) view));
 }
 
 
   internal static void ApplyFrameStyleThird(
     CConRowsView* view)
 {
-  bme((CConRowsFrame*) bww((CWnd*) view));
+  RowsFrameSetLinkSync2D((CConRowsFrame*) bww((CWnd*) view));
 }
 
 
@@ -647,7 +647,7 @@ internal unsafe partial class Module1
   {
     if (objectMemory != (CConRowsView*) null)
     {
-      CConRowsView* view = bez(objectMemory);
+      CConRowsView* view = ConstructRowsView(objectMemory);
       flag = true;
       return (CObject*) view;
     }
@@ -686,7 +686,7 @@ internal unsafe partial class Module1
   CConRowsDoc* pDoc = *(CConRowsDoc**) ((IntPtr) (void*) view + 84);
   if (pDoc == null)
     return false;
-  bks(pDoc, pRecordset);
+  RowsDocSetRecordset(pDoc, pRecordset);
   *(CAsePath**) ((IntPtr) (void*) pDoc + 88) = pPath;
   bzn((CDocument*) pDoc, 0, 0, 0);
   return true;
@@ -699,7 +699,7 @@ internal unsafe partial class Module1
     int lHint,
     CObject* pHint)
 {
-  bmq((CConRowsFrame*) bww((CWnd*) view));
+  RowsFrameRefresh((CConRowsFrame*) bww((CWnd*) view));
   bfj(view);
 }
 
@@ -764,7 +764,7 @@ internal unsafe partial class Module1
 {
   if (bff(view) == null)
     return false;
-  int num1 = bfu(view);
+  int num1 = RowsViewGetRecordCount(view);
   if (recIndex < 0 || recIndex > num1)
     return false;
   // An index equal to the record count is the new-record row. Anything beyond it fails.
@@ -883,7 +883,7 @@ internal unsafe partial class Module1
   if (*(sbyte*) ((IntPtr) (void*) view + 273) == (sbyte) 0 && pFrameWnd != null)
     blv(pFrameWnd, false, true);
   ConDataGrid.ConDataGridView conDataGridView = (ConDataGrid.ConDataGridView) null;
-  ConDataGrid.ConDataGridControl fieldGet_ConGrid = bfk(view);
+  ConDataGrid.ConDataGridControl fieldGet_ConGrid = RowsViewGetGridControl(view);
   if (fieldGet_ConGrid != null)
     conDataGridView = fieldGet_ConGrid.GetGridViewControl();
   // TermPrint runs only after print setup, so ending a print that never began is harmless.
@@ -899,7 +899,7 @@ internal unsafe partial class Module1
     CPrintInfo* pInfo)
 {
   ConDataGrid.ConDataGridView conDataGridView = (ConDataGrid.ConDataGridView) null;
-  ConDataGrid.ConDataGridControl fieldGet_ConGrid = bfk(view);
+  ConDataGrid.ConDataGridControl fieldGet_ConGrid = RowsViewGetGridControl(view);
   if (fieldGet_ConGrid != null)
     conDataGridView = fieldGet_ConGrid.GetGridViewControl();
   if (conDataGridView == null)
