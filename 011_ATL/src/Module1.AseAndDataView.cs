@@ -8,7 +8,7 @@ using Microsoft.VisualC.MFC;
 /// </summary>
 internal unsafe partial class Module1
 {
-    internal static void arr(int hr)
+    internal static void ThrowHResult(int hr)
     {
         // This method never returns normally. The out-of-memory code becomes a memory exception,
         // and every other value, including zero, becomes an OLE exception.
@@ -17,309 +17,309 @@ internal unsafe partial class Module1
         AfxThrowOleException(hr);
     }
 
-    internal static void ars(void* p)
+    internal static void CallDelete(void* p)
     {
         delete(p);
     }
 
-    internal static AcDbObjectId* arv(AcDbObjectId* e)
+    internal static AcDbObjectId* ConstructObjectId(AcDbObjectId* e)
     {
         // Clears the id and returns the same pointer so the call can be chained.
         e->m_id = null;
         return e;
     }
 
-    internal static void arx(CAsePack* e)
+    internal static void PackNoOp(CAsePack* e)
     {
     }
 
-    internal static CAseObj* ash(CAseObj* e)
+    internal static CAseObj* AseObjReturnNull(CAseObj* e)
     {
         return null;
     }
 
-    internal static EAsiBoolean asi(CAseObj* e, CAseObj* f)
+    internal static EAsiBoolean AseObjReturnTrue(CAseObj* e, CAseObj* f)
     {
         return EAsiBoolean.kTrue;
     }
 
-    internal static EAseCmp asj(CAseObj* e, CAseObj* f)
+    internal static EAseCmp AseObjCompare(CAseObj* e, CAseObj* f)
     {
         // Comparison is by pointer identity only. Distinct objects report cmpBad and are never
         // ordered.
         return (f != e ? EAseCmp.cmpBad : EAseCmp.cmpEqual);
     }
 
-    internal static EAseClassId asp(CAseDbRow* e)
+    internal static EAseClassId DbRowClassId(CAseDbRow* e)
     {
         return EAseClassId.kDbRow;
     }
 
-    internal static EAseClassId asq(CAseDbSession* e)
+    internal static EAseClassId DbSessionClassId(CAseDbSession* e)
     {
         return EAseClassId.kDbSession;
     }
 
-    internal static EAseClassId asr(CAseDbStm* e)
+    internal static EAseClassId DbStmClassId(CAseDbStm* e)
     {
         return EAseClassId.kDbStmt;
     }
 
-    internal static EAseClassId ass(CAseDbCsr* e)
+    internal static EAseClassId DbCsrClassId(CAseDbCsr* e)
     {
         return EAseClassId.kDbCsr;
     }
 
-    internal static EAseClassId ast(CAseDbSys* e)
+    internal static EAseClassId DbSysClassId(CAseDbSys* e)
     {
         return EAseClassId.kDbSys;
     }
 
-    internal static EAsiBoolean asv(CAseDRecord* e)
+    internal static EAsiBoolean DRecordReturnFalse(CAseDRecord* e)
     {
         return EAsiBoolean.kFalse;
     }
 
-    internal static EAsiBoolean asw(CAseDRecord* e, CAseResBuf* f, AcDbObject* o)
+    internal static EAsiBoolean DRecordResBufReturnFalse(CAseDRecord* e, CAseResBuf* f, AcDbObject* o)
     {
         return EAsiBoolean.kFalse;
     }
 
-    internal static CAseResBuf* asx(CAseDRecord* e)
+    internal static CAseResBuf* DRecordReturnNullResBuf(CAseDRecord* e)
     {
         return null;
     }
 
-    internal static CAsePath* asy(CAseDRecord* e)
+    internal static CAsePath* DRecordReturnNullPath(CAseDRecord* e)
     {
         return null;
     }
 
-    internal static CAsePack* asz(CAseDRecord* e)
+    internal static CAsePack* DRecordReturnNullPack(CAseDRecord* e)
     {
         return null;
     }
 
-    internal static CAseStringPack* ata(CAseDRecord* e)
+    internal static CAseStringPack* DRecordReturnNullStringPack(CAseDRecord* e)
     {
         return null;
     }
 
-    internal static CAseList* atb(CAseDRecord* e)
+    internal static CAseList* DRecordReturnNullList(CAseDRecord* e)
     {
         return null;
     }
 
-    internal static char* atc(CAseDRecord* e)
+    internal static char* DRecordReturnNullString(CAseDRecord* e)
     {
         return null;
     }
 
-    internal static AcDbObjectId* atd(CAseDRecord* e, AcDbObjectId* f)
+    internal static AcDbObjectId* DRecordClearObjectId(CAseDRecord* e, AcDbObjectId* f)
     {
         // Clears the caller's id and returns it. The record argument is not read.
         f->m_id = null;
         return f;
     }
 
-    internal static AcDbObjectId* ate(CAseDRecord* e, AcDbObjectId* f)
+    internal static AcDbObjectId* DRecordClearObjectIdAlt(CAseDRecord* e, AcDbObjectId* f)
     {
         f->m_id = null;
         return f;
     }
 
-    internal static EAsiBoolean atf(CAseDRecord* e, int f)
+    internal static EAsiBoolean DRecordValueReturnFalse(CAseDRecord* e, int f)
     {
         return EAsiBoolean.kFalse;
     }
 
-    internal static EAsiBoolean atf(CAseDRecord* e, CAsePath* f)
+    internal static EAsiBoolean DRecordValueReturnFalse(CAseDRecord* e, CAsePath* f)
     {
         return EAsiBoolean.kFalse;
     }
 
-    internal static EAsiBoolean atf(CAseDRecord* e, CAsePack* f)
+    internal static EAsiBoolean DRecordValueReturnFalse(CAseDRecord* e, CAsePack* f)
     {
         return EAsiBoolean.kFalse;
     }
 
-    internal static EAsiBoolean atf(CAseDRecord* e, CAseList* f)
+    internal static EAsiBoolean DRecordValueReturnFalse(CAseDRecord* e, CAseList* f)
     {
         return EAsiBoolean.kFalse;
     }
 
-    internal static EAsiBoolean atf(CAseDRecord* e, char* f)
+    internal static EAsiBoolean DRecordValueReturnFalse(CAseDRecord* e, char* f)
     {
         return EAsiBoolean.kFalse;
     }
 
-    internal static EAsiBoolean atg(CAseDRecord* e, AcDbObjectId f)
+    internal static EAsiBoolean DRecordObjectIdReturnFalse(CAseDRecord* e, AcDbObjectId f)
     {
         return EAsiBoolean.kFalse;
     }
 
-    internal static EAsiBoolean ath(CAseDRecord* e, AcDbObjectId f)
+    internal static EAsiBoolean DRecordObjectIdReturnFalseAlt(CAseDRecord* e, AcDbObjectId f)
     {
         return EAsiBoolean.kFalse;
     }
 
-    internal static EAsiBoolean aul(CAseDDictPipe* e, AcDbObject* pRec)
+    internal static EAsiBoolean DDictPipeReturnFalse(CAseDDictPipe* e, AcDbObject* pRec)
     {
         return EAsiBoolean.kFalse;
     }
 
-    internal static EAsiBoolean auo(CAseDMLPNDictPipe* e, AcDbObject* pRec)
+    internal static EAsiBoolean DMLPNDictPipeReturnFalse(CAseDMLPNDictPipe* e, AcDbObject* pRec)
     {
         return EAsiBoolean.kFalse;
     }
 
-    internal static EAsiBoolean auq(CAseDBlockPipe* e, AcDbObject* pRec)
+    internal static EAsiBoolean DBlockPipeReturnFalse(CAseDBlockPipe* e, AcDbObject* pRec)
     {
         return EAsiBoolean.kFalse;
     }
 
-    internal static EAseClassId aux(CAseDEntity* e)
+    internal static EAseClassId DEntityClassId(CAseDEntity* e)
     {
         return EAseClassId.kDEntity;
     }
 
-    internal static EAsiBoolean auy(CAseDEntity* e, EAseClassId id)
+    internal static EAsiBoolean DEntityIsKindOf(CAseDEntity* e, EAseClassId id)
     {
         // The entity check matches only its own id, with no base id accepted.
         return id == EAseClassId.kDEntity ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
     }
 
-    internal static EAseClassId auz(CAseDEntSel* e)
+    internal static EAseClassId DEntSelClassId(CAseDEntSel* e)
     {
         return EAseClassId.kDEntSel;
     }
 
-    internal static EAsiBoolean ava(CAseDEntSel* e, EAseClassId id)
+    internal static EAsiBoolean DEntSelIsKindOf(CAseDEntSel* e, EAseClassId id)
     {
         return id == EAseClassId.kDEntSel ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
     }
 
-    internal static EAseClassId avb(CAseDTable* e)
+    internal static EAseClassId DTableClassId(CAseDTable* e)
     {
         return EAseClassId.kDTable;
     }
 
-    internal static EAsiBoolean avc(CAseDTable* e, EAseClassId id)
+    internal static EAsiBoolean DTableIsKindOf(CAseDTable* e, EAseClassId id)
     {
         return id == EAseClassId.kDTable ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
     }
 
-    internal static EAseClassId avd(CAseDLPNTable* e)
+    internal static EAseClassId DLPNTableClassId(CAseDLPNTable* e)
     {
         return EAseClassId.kDLPNTable;
     }
 
-    internal static EAsiBoolean ave(CAseDLPNTable* e, EAseClassId id)
+    internal static EAsiBoolean DLPNTableIsKindOf(CAseDLPNTable* e, EAseClassId id)
     {
         // Table subclasses answer true for their own id and also for kDTable, so a query for the
         // base table class matches them.
         return id == EAseClassId.kDLPNTable || id == EAseClassId.kDTable ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
     }
 
-    internal static EAseClassId avf(CAseDMLPNTable* e)
+    internal static EAseClassId DMLPNTableClassId(CAseDMLPNTable* e)
     {
         return EAseClassId.kDMLPNTable;
     }
 
-    internal static EAsiBoolean avg(CAseDMLPNTable* e, EAseClassId id)
+    internal static EAsiBoolean DMLPNTableIsKindOf(CAseDMLPNTable* e, EAseClassId id)
     {
         return id == EAseClassId.kDMLPNTable || id == EAseClassId.kDTable ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
     }
 
-    internal static EAseClassId avh(CAseDLDEFTable* e)
+    internal static EAseClassId DLDEFTableClassId(CAseDLDEFTable* e)
     {
         return EAseClassId.kDLDEFTable;
     }
 
-    internal static EAsiBoolean avi(CAseDLDEFTable* e, EAseClassId id)
+    internal static EAsiBoolean DLDEFTableIsKindOf(CAseDLDEFTable* e, EAseClassId id)
     {
         return id == EAseClassId.kDLDEFTable || id == EAseClassId.kDTable ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
     }
 
-    internal static EAseClassId avj(CAseDLDGTable* e)
+    internal static EAseClassId DLDGTableClassId(CAseDLDGTable* e)
     {
         return EAseClassId.kDLDGTable;
     }
 
-    internal static EAsiBoolean avk(CAseDLDGTable* e, EAseClassId id)
+    internal static EAsiBoolean DLDGTableIsKindOf(CAseDLDGTable* e, EAseClassId id)
     {
         return id == EAseClassId.kDLDGTable || id == EAseClassId.kDTable ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
     }
 
-    internal static EAseClassId avl(CAseDLabelTable* e)
+    internal static EAseClassId DLabelTableClassId(CAseDLabelTable* e)
     {
         return EAseClassId.kDLabelTable;
     }
 
-    internal static EAsiBoolean avm(CAseDLabelTable* e, EAseClassId id)
+    internal static EAsiBoolean DLabelTableIsKindOf(CAseDLabelTable* e, EAseClassId id)
     {
         return id == EAseClassId.kDLabelTable || id == EAseClassId.kDTable ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
     }
 
-    internal static EAseClassId avn(CAseDATableTable* e)
+    internal static EAseClassId DATableTableClassId(CAseDATableTable* e)
     {
         return EAseClassId.kDATableTable;
     }
 
-    internal static EAsiBoolean avo(CAseDATableTable* e, EAseClassId id)
+    internal static EAsiBoolean DATableTableIsKindOf(CAseDATableTable* e, EAseClassId id)
     {
         return id == EAseClassId.kDATableTable || id == EAseClassId.kDTable ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
     }
 
-    internal static EAseClassId avp(CAseDQueryTable* e)
+    internal static EAseClassId DQueryTableClassId(CAseDQueryTable* e)
     {
         return EAseClassId.kDQueryTable;
     }
 
-    internal static EAsiBoolean avq(CAseDQueryTable* e, EAseClassId id)
+    internal static EAsiBoolean DQueryTableIsKindOf(CAseDQueryTable* e, EAseClassId id)
     {
         return id == EAseClassId.kDQueryTable || id == EAseClassId.kDTable ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
     }
 
-    internal static void avr(CAseLMemory* e)
+    internal static void LMemoryNoOp(CAseLMemory* e)
     {
     }
 
-    internal static void avz(CAseLLinkSel* e)
+    internal static void LLinkSelNoOp(CAseLLinkSel* e)
     {
     }
 
-    internal static void awb(CAseLLink* e)
+    internal static void LLinkNoOp(CAseLLink* e)
     {
     }
 
-    internal static EAseClassId awe(CAseLMemory* e)
+    internal static EAseClassId LMemoryClassId(CAseLMemory* e)
     {
         return EAseClassId.kLMemory;
     }
 
-    internal static EAsiBoolean awf(CAseLMemory* e, EAseClassId id)
+    internal static EAsiBoolean LMemoryIsKindOf(CAseLMemory* e, EAseClassId id)
     {
         return id == EAseClassId.kLMemory ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
     }
 
-    internal static EAseClassId awg(CAseLKey* e)
+    internal static EAseClassId LKeyClassId(CAseLKey* e)
     {
         return EAseClassId.kLKey;
     }
 
-    internal static EAsiBoolean awh(CAseLKey* e, EAseClassId id)
+    internal static EAsiBoolean LKeyIsKindOf(CAseLKey* e, EAseClassId id)
     {
         // Ids other than kLKey are passed on to btr through the CAseLPack view of the same object.
         return id == EAseClassId.kLKey ? EAsiBoolean.kTrue : btr((CAseLPack*)e, id);
     }
 
-    internal static EAseClassId awi(CAseLTable* e)
+    internal static EAseClassId LTableClassId(CAseLTable* e)
     {
         return EAseClassId.kLTable;
     }
 
-    internal static EAsiBoolean awj(CAseLTable* e, EAseClassId id)
+    internal static EAsiBoolean LTableIsKindOf(CAseLTable* e, EAseClassId id)
     {
         // Ids other than kLTable are passed on to bui through the CAsePath view of the same
         // object.
@@ -327,116 +327,116 @@ internal unsafe partial class Module1
             ? EAsiBoolean.kTrue : bui((CAsePath*)e, id);
     }
 
-    internal static EAseClassId awk(CAseLSys* e)
+    internal static EAseClassId LSysClassId(CAseLSys* e)
     {
         return EAseClassId.kLSys;
     }
 
-    internal static EAsiBoolean awl(CAseLSys* e, EAseClassId id)
+    internal static EAsiBoolean LSysIsKindOf(CAseLSys* e, EAseClassId id)
     {
         // A system link also answers true for kLMemory.
         return id == EAseClassId.kLSys || id == EAseClassId.kLMemory ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
     }
 
-    internal static EAsiBoolean awn(CAseLLinkSel* e, EAseClassId id)
+    internal static EAsiBoolean LLinkSelIsKindOf(CAseLLinkSel* e, EAseClassId id)
     {
         return id == EAseClassId.kLLinkSel ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
     }
 
-    internal static EAseClassId awo(CAseLLinkSel* e)
+    internal static EAseClassId LLinkSelClassId(CAseLLinkSel* e)
     {
         return EAseClassId.kLLinkSel;
     }
 
-    internal static uint awp(CAseLLinkSel* e, EAsiBoolean f)
+    internal static uint LLinkSelReturnZero(CAseLLinkSel* e, EAsiBoolean f)
     {
         return 0;
     }
 
-    internal static EAsiBoolean awq(CAseLLinkSel* e, uint depth)
+    internal static EAsiBoolean LLinkSelDepthReturnFalse(CAseLLinkSel* e, uint depth)
     {
         return EAsiBoolean.kFalse;
     }
 
-    internal static EAsiBoolean awr(CAseLLinkSel* e, EAsiBoolean mode)
+    internal static EAsiBoolean LLinkSelModeReturnFalse(CAseLLinkSel* e, EAsiBoolean mode)
     {
         return EAsiBoolean.kFalse;
     }
 
-    internal static EAsiBoolean aws(CAseLLinkSel* e)
+    internal static EAsiBoolean LLinkSelReturnFalse(CAseLLinkSel* e)
     {
         return EAsiBoolean.kFalse;
     }
 
-    internal static EAseClassId awt(CAseLLink* e)
+    internal static EAseClassId LLinkClassId(CAseLLink* e)
     {
         return EAseClassId.kLLink;
     }
 
-    internal static EAsiBoolean awu(CAseLLink* e, EAseClassId id)
+    internal static EAsiBoolean LLinkIsKindOf(CAseLLink* e, EAseClassId id)
     {
         return id == EAseClassId.kLLink ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
     }
 
-    internal static EAsiBoolean awv(CAseLSContainer* e, EAseClassId id)
+    internal static EAsiBoolean LSContainerIsKindOf(CAseLSContainer* e, EAseClassId id)
     {
         // A container also answers true for kLLinkSel.
         return id == EAseClassId.kLSContainer || id == EAseClassId.kLLinkSel ? EAsiBoolean.kTrue : EAsiBoolean.kFalse;
     }
 
-    internal static EAseClassId aww(CAseLSContainer* e)
+    internal static EAseClassId LSContainerClassId(CAseLSContainer* e)
     {
         return EAseClassId.kLSContainer;
     }
 
-    internal static uint awx(CAseLSContainer* e, EAsiBoolean f)
+    internal static uint LSContainerKeyCount(CAseLSContainer* e, EAsiBoolean f)
     {
         // kTrue selects the true-key count. Any other value, not only kFalse, selects the
         // false-key count.
         return (uint)(f != EAsiBoolean.kTrue ? e->m_nFalseKeys : e->m_nTrueKeys);
     }
 
-    internal static EAsiBoolean awy(CAseLSContainer* e)
+    internal static EAsiBoolean LSContainerGetTrueArgOrFalseArg(CAseLSContainer* e)
     {
         return e->m_eTrueArgOrFalseArg;
     }
 
-    internal static EAseClassId axj(CAseCRef* e)
+    internal static EAseClassId CRefClassId(CAseCRef* e)
     {
         return EAseClassId.kCRef;
     }
 
-    internal static EAseClassId axk(CAseCEnv* e)
+    internal static EAseClassId CEnvClassId(CAseCEnv* e)
     {
         return EAseClassId.kCEnv;
     }
 
-    internal static EAseClassId axl(CAseCCat* e)
+    internal static EAseClassId CCatClassId(CAseCCat* e)
     {
         return EAseClassId.kCCat;
     }
 
-    internal static EAseClassId axm(CAseCSchema* e)
+    internal static EAseClassId CSchemaClassId(CAseCSchema* e)
     {
         return EAseClassId.kCSchema;
     }
 
-    internal static EAseClassId axn(CAseCTable* e)
+    internal static EAseClassId CTableClassId(CAseCTable* e)
     {
         return EAseClassId.kCTable;
     }
 
-    internal static EAseClassId axo(CAseCSys* e)
+    internal static EAseClassId CSysClassId(CAseCSys* e)
     {
         return EAseClassId.kCSys;
     }
 
-    internal static EAseClassId axp(CAseCSynchEntry* e)
+    internal static EAseClassId CSynchEntryClassId(CAseCSynchEntry* e)
     {
         return EAseClassId.kCSynchEntry;
     }
 
-    internal static EAseClassId axq(CAseCSynch* e)
+    internal static EAseClassId CSynchClassId(CAseCSynch* e)
     {
         return EAseClassId.kCSynch;
     }
@@ -448,19 +448,19 @@ internal unsafe partial class Module1
         return azi(pView != null ? pView : xb);
     }
 
-    internal static CConQueryInfo* aya(CConDataViewManager* e)
+    internal static CConQueryInfo* DataViewManagerGetQueryInfo(CConDataViewManager* e)
     {
-        if (fs == null)
+        if (SharedQueryInfo == null)
         {
-            // Lazily creates the shared query info held in fs. If bvp throws, sv stays false and
+            // Lazily creates the shared query info held in SharedQueryInfo. If bvp throws, sv stays false and
             // the finally block frees the 48-byte block, so a failed construction leaks nothing.
-            // If @new returns null, fs stays null, this call returns null, and the next call tries
+            // If @new returns null, SharedQueryInfo stays null, this call returns null, and the next call tries
             // again.
             CConQueryInfo* p = (CConQueryInfo*)@new(48u);
             bool sv = false;
             try
             {
-                fs = p != null ? bvp(p) : null;
+                SharedQueryInfo = p != null ? bvp(p) : null;
                 sv = true;
             }
             finally
@@ -469,20 +469,20 @@ internal unsafe partial class Module1
                     delete(p);
             }
         }
-        return fs;
+        return SharedQueryInfo;
     }
 
     internal static void ayb(CConDataViewManager* e, CConQueryInfo* pQueryInfo)
     {
-        if (fs == null)
+        if (SharedQueryInfo == null)
         {
-            // The same lazy creation as in aya runs before pQueryInfo is passed to bvr, so bvr
-            // receives fs only once it has been created or allocation has failed.
+            // The same lazy creation as in DataViewManagerGetQueryInfo runs before pQueryInfo is passed to bvr, so bvr
+            // receives SharedQueryInfo only once it has been created or allocation has failed.
             CConQueryInfo* p = (CConQueryInfo*)@new(48u);
             bool sv = false;
             try
             {
-                fs = p != null ? bvp(p) : null;
+                SharedQueryInfo = p != null ? bvp(p) : null;
                 sv = true;
             }
             finally
@@ -491,18 +491,18 @@ internal unsafe partial class Module1
                     delete(p);
             }
         }
-        bvr(fs, pQueryInfo);
+        bvr(SharedQueryInfo, pQueryInfo);
     }
 
-    internal static void ayc(CObject* e, CArchive* ar)
+    internal static void ObjectSerialize(CObject* e, CArchive* ar)
     {
     }
 
-    internal static void ayd(CObject* e)
+    internal static void ObjectNoOp(CObject* e)
     {
     }
 
-    internal static void aye(CObject* e, CDumpContext* dc)
+    internal static void ObjectDump(CObject* e, CDumpContext* dc)
     {
     }
 
@@ -511,22 +511,22 @@ internal unsafe partial class Module1
         return AfxGetModuleState()->m_pCurrentWinApp;
     }
 
-    internal static void ayf(CWnd* e, CDataExchange* pDX)
+    internal static void WindowDoDataExchange(CWnd* e, CDataExchange* pDX)
     {
     }
 
-    internal static void ayg(CWnd* e)
+    internal static void DisableWindowHandle(CWnd* e)
     {
         // Disables the window directly through Win32 on its m_hWnd.
         EnableWindow(e->m_hWnd, FALSE);
     }
 
-    internal static void ayh(CWnd* e)
+    internal static void EnableWindowHandle(CWnd* e)
     {
         EnableWindow(e->m_hWnd, TRUE);
     }
 
-    internal static CWaitCursor* ayi(CWaitCursor* e)
+    internal static CWaitCursor* ConstructWaitCursor(CWaitCursor* e)
     {
         // Calls byg on the current application and returns e unchanged, in the manner of a
         // constructor.
@@ -534,25 +534,25 @@ internal unsafe partial class Module1
         return e;
     }
 
-    internal static AcDbDatabase* ayl(CConDataView* e)
+    internal static AcDbDatabase* DataViewGetDatabase(CConDataView* e)
     {
         return e->m_pDatabase;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool aym(CConRowsFrame* e)
+    internal static bool RowsFrameIsRowsAutoHidden(CConRowsFrame* e)
     {
         // Rows count as auto-hidden only when they are both hidden and hidable.
         return (e->m_fRowsHidden != 0 && e->m_fRowsHidable != 0 ? 1 : 0) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool ayn(CConRowsFrame* e)
+    internal static bool RowsFrameIsGridVisible(CConRowsFrame* e)
     {
         return (e->m_fGridHidden == 0 ? 1 : 0) != 0;
     }
 
-    internal static Control ayo(CWinFormsControlSite* e)
+    internal static Control ControlSiteGetControl(CWinFormsControlSite* e)
     {
         // When the site holds no control, this throws an invalid-argument exception instead of
         // returning null.
@@ -562,28 +562,28 @@ internal unsafe partial class Module1
         return c;
     }
 
-    internal static ConDataGrid.ConDataGridView ayp(CConRowsView* e)
+    internal static ConDataGrid.ConDataGridView RowsViewGetGridView(CConRowsView* e)
     {
         // A view with no site yields a null grid view rather than an exception, so callers must
         // check the result.
-        ConDataGrid.ConDataGridControl c = (ConDataGrid.ConDataGridControl)(e->m_pSite != null ? ayo(e->m_pSite) : null);
+        ConDataGrid.ConDataGridControl c = (ConDataGrid.ConDataGridControl)(e->m_pSite != null ? ControlSiteGetControl(e->m_pSite) : null);
         ConDataGrid.ConDataGridView v = c != null ? c.GetGridViewControl() : null;
         return v;
     }
 
-    internal static void ayv(CDataViewEditorReactor* e)
+    internal static void DataViewEditorReactorNoOp(CDataViewEditorReactor* e)
     {
     }
 
-    internal static void ayw(CDataViewDocManReactor* e)
+    internal static void DataViewDocManReactorNoOp(CDataViewDocManReactor* e)
     {
     }
 
-    internal static void ayx(CDataViewLongTransactionReactor* e)
+    internal static void DataViewLongTransactionReactorNoOp(CDataViewLongTransactionReactor* e)
     {
     }
 
-    internal static AFX_MSGMAP* ayz(CConDataView* e)
+    internal static AFX_MSGMAP* DataViewGetMessageMap(CConDataView* e)
     {
         return aza();
     }
@@ -593,7 +593,7 @@ internal unsafe partial class Module1
         return bxo();
     }
 
-    internal static void azf(CConDataView* e, CRect* lpRect, int bFloating, int flags)
+    internal static void DataViewPlaceRowsFrame(CConDataView* e, CRect* lpRect, int bFloating, int flags)
     {
         // Shrinks the rectangle by 6 on every side before placing the rows frame. For example,
         // (0,0,200,100) becomes (6,6,194,94), which gives position (6,6) and size 188x88.
@@ -606,7 +606,7 @@ internal unsafe partial class Module1
             SWP_NOZORDER);
     }
 
-    internal static void azg(CConDataView* e, CString* strTitle)
+    internal static void DataViewSetTitle(CConDataView* e, CString* strTitle)
     {
         bwx((CWnd*)e, bwp((CSimpleString*)strTitle));
         CFrameWnd* p = bww((CWnd*)e);
@@ -633,7 +633,7 @@ internal unsafe partial class Module1
     {
         // While the palette is closed, the update is only marked as pending. Once it is open, the
         // mark is cleared and the bar may dock on any side. The rows frame is refreshed through
-        // bmq in both cases, and the result is always 0.
+        // RowsFrameRefresh in both cases, and the result is always 0.
         if (e->m_fIsPaletteOpen == FALSE)
         {
             if (e->m_bInternalUpdateNeeded == FALSE)
@@ -646,11 +646,11 @@ internal unsafe partial class Module1
         }
         CConRowsFrame* p = e->m_pRowsFrame;
         if (p != null)
-            bmq(p);
+            RowsFrameRefresh(p);
         return 0;
     }
 
-    internal static void azm(CConDataView* e, uint oldStyle, uint newStyle)
+    internal static void DataViewOnBarStyleChange(CConDataView* e, uint oldStyle, uint newStyle)
     {
         // The flag is 1 exactly when the new style lacks CBRS_FLOATING.
         e->m_fIsPaletteOpen = (byte)(((uint)newStyle & CBRS_FLOATING) == 0 ? 1 : 0);
@@ -660,7 +660,7 @@ internal unsafe partial class Module1
         PostMessageW(e->m_hWnd, WM_USER + 17, 0, IntPtr.Zero);
     }
 
-    internal static int azq(CConDataView* e, tagMSG* pMsg)
+    internal static int DataViewPreTranslateMessage(CConDataView* e, tagMSG* pMsg)
     {
         return bye((CControlBar*)e, pMsg);
     }
@@ -746,7 +746,7 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool bac(CConDataView* e, CConDataView.eLinkMode eMode)
+    internal static bool DataViewSetLinkMode(CConDataView* e, CConDataView.eLinkMode eMode)
     {
         if (!azs(e))
             return false;
@@ -754,13 +754,13 @@ internal unsafe partial class Module1
         switch (eMode)
         {
             case CConDataView.eLinkMode.None:
-                bmc(e->m_pRowsFrame);
+                RowsFrameSetLinkNone(e->m_pRowsFrame);
                 break;
             case CConDataView.eLinkMode.Sync2D:
-                bme(e->m_pRowsFrame);
+                RowsFrameSetLinkSync2D(e->m_pRowsFrame);
                 break;
             case CConDataView.eLinkMode.Sync3D:
-                bmd(e->m_pRowsFrame);
+                RowsFrameSetLinkSync3D(e->m_pRowsFrame);
                 break;
         }
         return true;
@@ -785,7 +785,7 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool baf(CConDataView* e, bool* fAutoState)
+    internal static bool DataViewGetRowsAutoState(CConDataView* e, bool* fAutoState)
     {
         if (!azs(e))
             return false;
@@ -797,7 +797,7 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool bag(CConDataView* e, bool* fAutoState)
+    internal static bool DataViewGetColumnsAutoState(CConDataView* e, bool* fAutoState)
     {
         if (!azs(e))
             return false;
@@ -807,7 +807,7 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool bah(CConDataView* e, CConDataView.eSelectType eType, char* szRange,
+    internal static bool DataViewSelectRows(CConDataView* e, CConDataView.eSelectType eType, char* szRange,
         int* nActualRowsSelected, int nFindExact, int nFindAll)
     {
         if (!azs(e))
@@ -822,7 +822,7 @@ internal unsafe partial class Module1
         baj((CConDataViewManager*)e->m_pDataViewManager, pDwg, pObj);
     }
 
-    internal static void ban(CDataViewLinkTReactor* e, AcDbDatabase* pDwg, CAseObj* pObj, EAsiBoolean pErasing)
+    internal static void LinkTReactorErased(CDataViewLinkTReactor* e, AcDbDatabase* pDwg, CAseObj* pObj, EAsiBoolean pErasing)
     {
         // Only kTrue counts as erasing and goes to bak. Every other value is handled as a change
         // through baj.
@@ -846,9 +846,9 @@ internal unsafe partial class Module1
         baj((CConDataViewManager*)e->m_pDataViewManager, pDwg, pObj);
     }
 
-    internal static void baq(CDataViewLabelTReactor* e, AcDbDatabase* pDwg, CAseObj* pObj, EAsiBoolean pErasing)
+    internal static void LabelTReactorErased(CDataViewLabelTReactor* e, AcDbDatabase* pDwg, CAseObj* pObj, EAsiBoolean pErasing)
     {
-        // The same erasing rule as in ban applies: only kTrue reaches bak.
+        // The same erasing rule as in LinkTReactorErased applies: only kTrue reaches bak.
         if (pErasing != EAsiBoolean.kTrue)
         {
             baj((CConDataViewManager*)e->m_pDataViewManager, pDwg, pObj);
@@ -881,7 +881,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static int bba(CConDataView* e, tagHELPINFO* pHelpInfo)
+    internal static int DataViewOnHelpInfo(CConDataView* e, tagHELPINFO* pHelpInfo)
     {
         // GetKeyState is negative while a key is down. Help runs only for a bare F1 with Alt,
         // Shift and Ctrl all up. Returning 1 marks the request as handled, and 0 leaves it to
@@ -939,7 +939,7 @@ internal unsafe partial class Module1
         return false;
     }
 
-    internal static void bbg(void* _S1, uint _S1max, void* _S2, uint _N)
+    internal static void CheckedMemCopy(void* _S1, uint _S1max, void* _S2, uint _N)
     {
         // A truncated copy is accepted as success, so a short copy raises no error. Any result not
         // listed explicitly throws an invalid-argument exception.
@@ -959,13 +959,13 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static HFONT__* bbj(CFont* e)
+    internal static HFONT__* FontGetHandle(CFont* e)
     {
         // A null font maps to a null handle instead of being dereferenced.
         return e == null ? null : (HFONT__*)e->m_hObject;
     }
 
-    internal static uint bbp(CMenu* e, uint nIDCheckItem, uint nCheck)
+    internal static uint MenuCheckItem(CMenu* e, uint nIDCheckItem, uint nCheck)
     {
         return CheckMenuItem(e->m_hMenu, nIDCheckItem, nCheck);
     }
