@@ -13,7 +13,7 @@ internal partial class Module1
 	/// Builds the reactor in pMem: the handle of its monitor at offset 4, where the callbacks read it, no flags yet at offset 8;
 	/// and joins it to the host's monitor service for the monitor's document.
 	/// </summary>
-	internal unsafe static IntPtr ht(IntPtr pMem, CommandLineMonitor monitor)
+	internal unsafe static IntPtr ConstructReactor(IntPtr pMem, CommandLineMonitor monitor)
 	{
 		*(int*)(pMem + 4) = (int)GCHandle.ToIntPtr(GCHandle.Alloc(monitor));
 		*(int*)(pMem + 8) = 0;
@@ -22,19 +22,19 @@ internal partial class Module1
 	}
 
 	/// <summary>Registers one event's flag with the reactor, so the reactor passes that event on.</summary>
-	internal unsafe static void mr(IntPtr reactor, AcPiMonitorReactorImpl.ReactorFlags flag)
+	internal unsafe static void AddReactorFlag(IntPtr reactor, AcPiMonitorReactorImpl.ReactorFlags flag)
 	{
 		*(int*)(reactor + 8) |= (int)flag;
 	}
 
 	/// <summary>The document's input state, which the host's monitor service keeps.</summary>
-	internal static IntPtr hs(IntPtr pDoc)
+	internal static IntPtr GetInputState(IntPtr pDoc)
 	{
 		return MonitorService.InputState(pDoc);
 	}
 
 	/// <summary>The characters of one used keyword: each entry holds their 32-bit address.</summary>
-	internal static IntPtr mt(IntPtr pEntry)
+	internal static IntPtr GetKeywordChars(IntPtr pEntry)
 	{
 		return (IntPtr)Marshal.ReadInt32(pEntry);
 	}
@@ -114,18 +114,18 @@ internal partial class Module1
 	internal static uint __native_dllmain_reason, __native_vcclrit_reason;
 	internal static __enative_startup_state __native_startup_state;
 	internal static bool ge, gg, gk;
-	internal static int gh;
-	internal static uint gq;
-	internal unsafe static delegate*<void>* gr, gs;
+	internal static int initializedDomainCount;
+	internal static uint __exit_list_size_m;
+	internal unsafe static delegate*<void>* __onexitbegin_m, __onexitend_m;
 
 	internal static bool kz() => false;
 	internal static bool la() => false;
-	internal static void lc() { }
-	internal unsafe static void lq(global::b.LanguageSupport* support) { }
-	internal static void lt() { }
-	internal static bool mf() => false;
-	internal static void me() { }
-	internal static void mh() { }
+	internal static void InitializeDefaultDomainCore() { }
+	internal unsafe static void lq(global::RuntimeStartup.LanguageSupport* support) { }
+	internal static void RunProcessTeardown() { }
+	internal static bool IsInitializationDone() => false;
+	internal static void PerformInitialization() { }
+	internal static void OnModuleExit() { }
 	internal static void _exit_callback() { }
 	internal static void _app_exit_callback() { }
 	internal unsafe static int _atexit_m_appdomain(delegate*<void> function) => 0;

@@ -13,28 +13,28 @@ internal partial class Module1
 	internal static int isUninitialized;
 
 	[FixedAddressValueType]
-	internal static global::b.Progress.State vtableInitState;
+	internal static global::RuntimeStartup.Progress.State vtableInitState;
 
 	[FixedAddressValueType]
 	internal static bool nativeInitializedFromCctor;
 
 	[FixedAddressValueType]
-	internal static global::b.Progress.State nativeInitState;
+	internal static global::RuntimeStartup.Progress.State nativeInitState;
 
 	[FixedAddressValueType]
 	internal static int isInitialized;
 
 	[FixedAddressValueType]
-	internal static global::b.Progress.State perProcessInitState;
+	internal static global::RuntimeStartup.Progress.State perProcessInitState;
 
 	[FixedAddressValueType]
-	internal static global::b.Progress.State perAppDomainInitState;
+	internal static global::RuntimeStartup.Progress.State perAppDomainInitState;
 
 	[FixedAddressValueType]
 	internal static uint __exit_list_size_app_domain;
 
 	[FixedAddressValueType]
-	internal static global::b.bn moduleRoot;
+	internal static global::RuntimeStartup.bn moduleRoot;
 
 	[FixedAddressValueType]
 	internal unsafe static delegate*<void>* __onexitbegin_app_domain;
@@ -59,27 +59,27 @@ internal partial class Module1
 	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static ATL.q* CopyAtlString(ATL.q* p0, ATL.q* p1);
+	public unsafe extern static ATL.AtlString* CopyAtlString(ATL.AtlString* p0, ATL.AtlString* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe extern static void DestroyAtlString(ATL.q* p0);
+	public unsafe extern static void DestroyAtlString(ATL.AtlString* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static std.r* AssignStdString(std.r* p0, sbyte* p1);
+	public unsafe extern static std.basic_string* AssignStdString(std.basic_string* p0, sbyte* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe extern static std.r* AssignStdString(std.r* p0, std.r* p1);
+	public unsafe extern static std.basic_string* AssignStdString(std.basic_string* p0, std.basic_string* p1);
 
 	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static void DestroyStdString(std.r* p0);
+	public unsafe extern static void DestroyStdString(std.basic_string* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
@@ -611,7 +611,7 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void DestroyGcRoot(y* root)
+	internal unsafe static void DestroyGcRoot(GcRoot* root)
 	{
 		// The root holds a GCHandle as a 32-bit value; it is freed and zeroed so a second call
 		// finds 0 instead of freeing the same handle twice.
@@ -684,7 +684,7 @@ internal partial class Module1
 				// The node's string value at offset 12 must be destroyed before the node memory is
 				// released, or the string's buffer leaks.
 				std.ah* value = (std.ah*)((nint)_Rootnode + 12);
-				DestroyAtlString((ATL.q*)value);
+				DestroyAtlString((ATL.AtlString*)value);
 				delete((void*)_Rootnode);
 				_Rootnode = ptr;
 			}
@@ -741,7 +741,7 @@ internal partial class Module1
 	internal unsafe static void DestroyNodeValue(std.al* allocator, std.aj._Node* _Ptr)
 	{
 		std.ah* value = (std.ah*)((nint)_Ptr + 12);
-		DestroyAtlString((ATL.q*)value);
+		DestroyAtlString((ATL.AtlString*)value);
 	}
 
 	internal unsafe static sbyte* ColorOf(std.ak._Node* _Pnode)
@@ -804,34 +804,34 @@ internal partial class Module1
 
 	internal static void ResetPerProcessState()
 	{
-		perProcessInitState = global::b.Progress.State._NotStarted;
+		perProcessInitState = global::RuntimeStartup.Progress.State._NotStarted;
 	}
 
 	internal static void ResetNativeState()
 	{
-		nativeInitState = global::b.Progress.State._NotStarted;
+		nativeInitState = global::RuntimeStartup.Progress.State._NotStarted;
 	}
 
 	internal static void ResetPerAppDomainState()
 	{
-		perAppDomainInitState = global::b.Progress.State._NotStarted;
+		perAppDomainInitState = global::RuntimeStartup.Progress.State._NotStarted;
 	}
 
 	internal static void ResetVtableState()
 	{
-		vtableInitState = global::b.Progress.State._NotStarted;
+		vtableInitState = global::RuntimeStartup.Progress.State._NotStarted;
 	}
 
-	internal unsafe static void InitializeDefaultDomain(global::b.LanguageSupport* support)
+	internal unsafe static void InitializeDefaultDomain(global::RuntimeStartup.LanguageSupport* support)
 	{
-		SetMessage((bj*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-		lc();
+		SetMessage((MessageHolder*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+		InitializeDefaultDomainCore();
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void RegisterUnloadEvents(global::b.LanguageSupport* support)
+	internal unsafe static void RegisterUnloadEvents(global::RuntimeStartup.LanguageSupport* support)
 	{
-		SetMessage((bj*)support, "The C++ module failed to load during registration for the unload events.\n");
+		SetMessage((MessageHolder*)support, "The C++ module failed to load during registration for the unload events.\n");
 		RegisterDomainUnloadHandler(new EventHandler(DomainUnload));
 	}
 
@@ -862,30 +862,30 @@ internal partial class Module1
 		// more than once.
 		if (isInitialized != 0 && Interlocked.Exchange(ref isUninitialized, value: 1) == 0)
 		{
-			// gh counts domains that initialized; the last one to leave also runs the process-wide
+			// initializedDomainCount counts domains that initialized; the last one to leave also runs the process-wide
 			// teardown.
-			var lastDomain = Interlocked.Decrement(ref gh) == 0;
+			var lastDomain = Interlocked.Decrement(ref initializedDomainCount) == 0;
 			_app_exit_callback();
 			if (lastDomain)
 			{
-				lt();
+				RunProcessTeardown();
 			}
 		}
 	}
 
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[DebuggerStepThrough]
-	internal unsafe static void Cleanup(global::b.LanguageSupport* support, Exception innerException)
+	internal unsafe static void Cleanup(global::RuntimeStartup.LanguageSupport* support, Exception innerException)
 	{
 		try
 		{
-			// Cleanup only runs when Initialize already incremented gh, so this decrement balances
+			// Cleanup only runs when Initialize already incremented initializedDomainCount, so this decrement balances
 			// that increment.
-			var lastDomain = Interlocked.Decrement(ref gh) == 0;
+			var lastDomain = Interlocked.Decrement(ref initializedDomainCount) == 0;
 			RunAppExitCallback();
 			if (lastDomain)
 			{
-				lt();
+				RunProcessTeardown();
 			}
 		}
 		catch (Exception exception)
@@ -902,21 +902,21 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-	internal unsafe static void Initialize(global::b.LanguageSupport* support)
+	internal unsafe static void Initialize(global::RuntimeStartup.LanguageSupport* support)
 	{
 		var incremented = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
 			// The message is replaced at each stage, so a failure reports the last stage reached.
-			SetMessage((bj*)support, "The C++ module failed to load.\n");
+			SetMessage((MessageHolder*)support, "The C++ module failed to load.\n");
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
 			{
 			}
 			finally
 			{
-				Interlocked.Increment(ref gh);
+				Interlocked.Increment(ref initializedDomainCount);
 				incremented = true;
 			}
 			lq(support);
@@ -927,7 +927,7 @@ internal partial class Module1
 			{
 				Cleanup(support, exception);
 			}
-			ThrowModuleLoadException(GetMessage((bj*)support), exception);
+			ThrowModuleLoadException(GetMessage((MessageHolder*)support), exception);
 		}
 		catch
 		{
@@ -935,23 +935,23 @@ internal partial class Module1
 			{
 				Cleanup(support, null);
 			}
-			ThrowModuleLoadException(GetMessage((bj*)support), null);
+			ThrowModuleLoadException(GetMessage((MessageHolder*)support), null);
 		}
 	}
 
-	internal unsafe static global::b.LanguageSupport* ConstructLanguageSupport(global::b.LanguageSupport* support)
+	internal unsafe static global::RuntimeStartup.LanguageSupport* ConstructLanguageSupport(global::RuntimeStartup.LanguageSupport* support)
 	{
-		AllocHandle((bj*)support);
+		AllocHandle((MessageHolder*)support);
 		return support;
 	}
 
-	internal unsafe static void DestroyLanguageSupport(global::b.LanguageSupport* support)
+	internal unsafe static void DestroyLanguageSupport(global::RuntimeStartup.LanguageSupport* support)
 	{
-		FreeHandle((bj*)support);
+		FreeHandle((MessageHolder*)support);
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static bj* AllocHandle(bj* holder)
+	internal unsafe static MessageHolder* AllocHandle(MessageHolder* holder)
 	{
 		// The handle starts with a null target; SetMessage later stores the failure text in it,
 		// and FreeHandle must be called once to release it.
@@ -961,7 +961,7 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeHandle(bj* holder)
+	internal unsafe static void FreeHandle(MessageHolder* holder)
 	{
 		System.IntPtr handlePtr = new System.IntPtr(*(int*)holder);
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
@@ -970,7 +970,7 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static bj* SetMessage(bj* holder, string message)
+	internal unsafe static MessageHolder* SetMessage(MessageHolder* holder, string message)
 	{
 		System.IntPtr handlePtr = new System.IntPtr(*(int*)holder);
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
@@ -978,7 +978,7 @@ internal partial class Module1
 		return holder;
 	}
 
-	internal unsafe static string GetMessage(bj* holder)
+	internal unsafe static string GetMessage(MessageHolder* holder)
 	{
 		System.IntPtr handlePtr = new System.IntPtr(*(int*)holder);
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
@@ -987,19 +987,19 @@ internal partial class Module1
 
 	internal unsafe static void RegisterModuleExit()
 	{
-		_atexit_m_appdomain((delegate*<void>)(delegate*<void>)(&mh));
+		_atexit_m_appdomain((delegate*<void>)(delegate*<void>)(&OnModuleExit));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	[DebuggerStepThrough]
 	internal static bool EnsureInitialized()
 	{
-		var notInitialized = !mf();
+		var notInitialized = !IsInitializationDone();
 		if (notInitialized)
 		{
-			me();
+			PerformInitialization();
 		}
-		var result = mf();
+		var result = IsInitializationDone();
 		return result;
 	}
 
@@ -1015,9 +1015,9 @@ internal partial class Module1
 			// begin and end start equal, meaning the list is empty.
 			var buffer = Marshal.AllocHGlobal(128);
 			// The list start is kept encoded, so code reading it must decode it before use.
-			gr = (delegate*<void>*)_encode_pointer(buffer.ToPointer());
-			gs = gr;
-			gq = 32u;
+			__onexitbegin_m = (delegate*<void>*)_encode_pointer(buffer.ToPointer());
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size_m = 32u;
 			result = 1;
 		}
 		return result;
@@ -1041,7 +1041,7 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static System.ValueType ToGCHandle(global::b.bn* root)
+	internal unsafe static System.ValueType ToGCHandle(global::RuntimeStartup.bn* root)
 	{
 		// A zero value means no handle was ever allocated, and null is returned instead of a
 		// handle.
@@ -1057,7 +1057,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static ModuleHandle CurrentModuleHandle()
 	{
-		return typeof(global::b.ThisModule).Module.ModuleHandle;
+		return typeof(global::RuntimeStartup.ThisModule).Module.ModuleHandle;
 	}
 
 	[DebuggerStepThrough]

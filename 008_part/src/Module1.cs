@@ -46,7 +46,7 @@ internal unsafe partial class Module1 {
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern void DestroyString(std.j* text);
+	public static extern void DestroyString(std.@string* text);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -54,11 +54,11 @@ internal unsafe partial class Module1 {
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern sbyte* GetStringData(std.j* text);
+	public static extern sbyte* GetStringData(std.@string* text);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.j* ConstructString(std.j* text, std.j* source);
+	public static extern std.@string* ConstructString(std.@string* text, std.@string* source);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -66,15 +66,15 @@ internal unsafe partial class Module1 {
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.j* AssignString(std.j* text, std.j* source);
+	public static extern std.@string* AssignString(std.@string* text, std.@string* source);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.g* AssignWideString(std.g* text, std.g* source);
+	public static extern std.wstring* AssignWideString(std.wstring* text, std.wstring* source);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern void DestroyWideString(std.g* text);
+	public static extern void DestroyWideString(std.wstring* text);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -86,23 +86,23 @@ internal unsafe partial class Module1 {
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern char* GetWideStringData(std.g* text);
+	public static extern char* GetWideStringData(std.wstring* text);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.g* ConstructWideString(std.g* text);
+	public static extern std.wstring* ConstructWideString(std.wstring* text);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.g* AssignWideStringCount(std.g* text, char* source, uint count);
+	public static extern std.wstring* AssignWideStringCount(std.wstring* text, char* source, uint count);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.g* ConstructWideString(std.g* text, std.g* source);
+	public static extern std.wstring* ConstructWideString(std.wstring* text, std.wstring* source);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern void ClearWideString(std.g* text);
+	public static extern void ClearWideString(std.wstring* text);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -110,11 +110,11 @@ internal unsafe partial class Module1 {
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.j* AssignString(std.j* text, sbyte* source);
+	public static extern std.@string* AssignString(std.@string* text, sbyte* source);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.j* ConstructString(std.j* text);
+	public static extern std.@string* ConstructString(std.@string* text);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -122,7 +122,7 @@ internal unsafe partial class Module1 {
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.g* ConstructWideString(std.g* text, char* source);
+	public static extern std.wstring* ConstructWideString(std.wstring* text, char* source);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -130,21 +130,21 @@ internal unsafe partial class Module1 {
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.g* ConcatWideString(std.g* result, std.g* left, char* right);
+	public static extern std.wstring* ConcatWideString(std.wstring* result, std.wstring* left, char* right);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.g* ConcatWideString(std.g* result, std.g* left, std.g* right);
+	public static extern std.wstring* ConcatWideString(std.wstring* result, std.wstring* left, std.wstring* right);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.j* ConvertToNarrowString(std.j* result, char* text);
+	public static extern std.@string* ConvertToNarrowString(std.@string* result, char* text);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.g* ConcatWideString(std.g* result, char* left, std.g* right);
+	public static extern std.wstring* ConcatWideString(std.wstring* result, char* left, std.wstring* right);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.j* ConvertToNarrowString(std.j* result, std.g* text);
+	public static extern std.@string* ConvertToNarrowString(std.@string* result, std.wstring* text);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -171,7 +171,7 @@ internal unsafe partial class Module1 {
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.g* AssignWideString(std.g* text, char* source);
+	public static extern std.wstring* AssignWideString(std.wstring* text, char* source);
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -246,7 +246,7 @@ internal unsafe partial class Module1 {
 	/// <returns>A string containing the error message.</returns>
 	internal static sbyte* GetApplicationExceptionMessage(Util.Exceptions.ApplicationException* exception) {
 		// The narrow message string sits at offset 12 of these exception objects.
-		return GetStringData((std.j*)((nint)exception + 12));
+		return GetStringData((std.@string*)((nint)exception + 12));
 	}
 	/// <summary>
 	/// Copies field by field: the std::exception base, the narrow message at offset 12, and the int
@@ -254,65 +254,65 @@ internal unsafe partial class Module1 {
 	/// </summary>
 	internal static Util.Exceptions.ApplicationException* AssignApplicationException(Util.Exceptions.ApplicationException* target, Util.Exceptions.ApplicationException* source) {
 		AssignException((std.exception*)target, (std.exception*)source);
-		AssignString((std.j*)((nint)target + 12), (std.j*)((nint)source + 12));
+		AssignString((std.@string*)((nint)target + 12), (std.@string*)((nint)source + 12));
 		*(int*)((nint)target + 40) = *(int*)((nint)source + 40);
 		return target;
 	}
 	internal static Util.Exceptions.FileNotFoundException* AssignFileNotFoundException(Util.Exceptions.FileNotFoundException* target, Util.Exceptions.FileNotFoundException* source) {
 		AssignException((std.exception*)target, (std.exception*)source);
-		AssignString((std.j*)((nint)target + 12), (std.j*)((nint)source + 12));
+		AssignString((std.@string*)((nint)target + 12), (std.@string*)((nint)source + 12));
 		*(int*)((nint)target + 40) = *(int*)((nint)source + 40);
 		// The file and directory variants also carry a wide string at offset 44.
-		AssignWideString((std.g*)((nint)target + 44), (std.g*)((nint)source + 44));
+		AssignWideString((std.wstring*)((nint)target + 44), (std.wstring*)((nint)source + 44));
 		return target;
 	}
 	internal static Util.Exceptions.DirectoryNotFoundException* AssignDirectoryNotFoundException(Util.Exceptions.DirectoryNotFoundException* target, Util.Exceptions.DirectoryNotFoundException* source) {
 		AssignException((std.exception*)target, (std.exception*)source);
-		AssignString((std.j*)((nint)target + 12), (std.j*)((nint)source + 12));
+		AssignString((std.@string*)((nint)target + 12), (std.@string*)((nint)source + 12));
 		*(int*)((nint)target + 40) = *(int*)((nint)source + 40);
-		AssignWideString((std.g*)((nint)target + 44), (std.g*)((nint)source + 44));
+		AssignWideString((std.wstring*)((nint)target + 44), (std.wstring*)((nint)source + 44));
 		return target;
 	}
 	internal static Util.Exceptions.Win32Exception* AssignWin32Exception(Util.Exceptions.Win32Exception* target, Util.Exceptions.Win32Exception* source) {
 		AssignException((std.exception*)target, (std.exception*)source);
-		AssignString((std.j*)((nint)target + 12), (std.j*)((nint)source + 12));
+		AssignString((std.@string*)((nint)target + 12), (std.@string*)((nint)source + 12));
 		*(int*)((nint)target + 40) = *(int*)((nint)source + 40);
 		return target;
 	}
 	internal static Util.Exceptions.NoRegistryKeyException* AssignNoRegistryKeyException(Util.Exceptions.NoRegistryKeyException* target, Util.Exceptions.NoRegistryKeyException* source) {
 		AssignException((std.exception*)target, (std.exception*)source);
-		AssignString((std.j*)((nint)target + 12), (std.j*)((nint)source + 12));
+		AssignString((std.@string*)((nint)target + 12), (std.@string*)((nint)source + 12));
 		*(int*)((nint)target + 40) = *(int*)((nint)source + 40);
 		return target;
 	}
 	internal static Util.Exceptions.NoRegistryValueException* AssignNoRegistryValueException(Util.Exceptions.NoRegistryValueException* target, Util.Exceptions.NoRegistryValueException* source) {
 		AssignException((std.exception*)target, (std.exception*)source);
-		AssignString((std.j*)((nint)target + 12), (std.j*)((nint)source + 12));
+		AssignString((std.@string*)((nint)target + 12), (std.@string*)((nint)source + 12));
 		*(int*)((nint)target + 40) = *(int*)((nint)source + 40);
 		return target;
 	}
 	internal static Util.Exceptions.InternalArgumentException* AssignInternalArgumentException(Util.Exceptions.InternalArgumentException* target, Util.Exceptions.InternalArgumentException* source) {
 		AssignException((std.exception*)target, (std.exception*)source);
-		AssignString((std.j*)((nint)target + 12), (std.j*)((nint)source + 12));
+		AssignString((std.@string*)((nint)target + 12), (std.@string*)((nint)source + 12));
 		*(int*)((nint)target + 40) = *(int*)((nint)source + 40);
-		AssignWideString((std.g*)((nint)target + 44), (std.g*)((nint)source + 44));
+		AssignWideString((std.wstring*)((nint)target + 44), (std.wstring*)((nint)source + 44));
 		return target;
 	}
 	internal static Util.Exceptions.ManagedException* AssignManagedException(Util.Exceptions.ManagedException* target, Util.Exceptions.ManagedException* source) {
 		AssignException((std.exception*)target, (std.exception*)source);
-		AssignString((std.j*)((nint)target + 12), (std.j*)((nint)source + 12));
+		AssignString((std.@string*)((nint)target + 12), (std.@string*)((nint)source + 12));
 		*(int*)((nint)target + 40) = *(int*)((nint)source + 40);
 		// ManagedException holds three wide strings, each 28 bytes apart: 44, 72 = 44 + 28, and
 		// 100 = 72 + 28.
-		AssignWideString((std.g*)((nint)target + 44), (std.g*)((nint)source + 44));
-		AssignWideString((std.g*)((nint)target + 72), (std.g*)((nint)source + 72));
-		AssignWideString((std.g*)((nint)target + 100), (std.g*)((nint)source + 100));
+		AssignWideString((std.wstring*)((nint)target + 44), (std.wstring*)((nint)source + 44));
+		AssignWideString((std.wstring*)((nint)target + 72), (std.wstring*)((nint)source + 72));
+		AssignWideString((std.wstring*)((nint)target + 100), (std.wstring*)((nint)source + 100));
 		return target;
 	}
 	/// Converts a <see cref="std::wstring" /> object to a .NET <see cref="string" />.
 	/// <param name="text">The <see cref="std::wstring" /> object.</param>
 	/// <returns>Returns a .NET <see cref="string" /> to set in a property, method, delegate, etc.</returns>
-	internal static string ToManagedString(std.g* text) {
+	internal static string ToManagedString(std.wstring* text) {
 		// Copies characters up to the first NUL, so anything after an embedded NUL is dropped.
 		return new string(GetWideStringData(text));
 	}
@@ -448,12 +448,12 @@ internal unsafe partial class Module1 {
 	/// <exception cref="Exceptions::SecurityException">The caller does not have the required permissions.</exception>
 	/// <exception cref="Exceptions::NotSupportedException">path contains a colon (:) in the middle of the string.</exception>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool DirectoryExists(std.g* path) {
-		// Errors are passed to hm. false is returned only if hm returns instead of throwing.
+	internal static bool DirectoryExists(std.wstring* path) {
+		// Errors are passed to HandleManagedException. false is returned only if HandleManagedException returns instead of throwing.
 		try {
 			return System.IO.Directory.Exists(ToManagedString(path));
 		} catch (Exception exception) {
-			hm(exception);
+			HandleManagedException(exception);
 		}
 		return false;
 	}
@@ -466,11 +466,11 @@ internal unsafe partial class Module1 {
 	/// <exception cref="Exceptions::SecurityException">The caller does not have the required permissions.</exception>
 	/// <exception cref="Exceptions::NotSupportedException">path contains a colon (:) in the middle of the string.</exception>
 	/// <exception cref="Exceptions::PathTooLongException">The specified path exceeds the maximum path length.</exception>
-	internal static void CreateDirectory(std.g* path) {
+	internal static void CreateDirectory(std.wstring* path) {
 		try {
 			System.IO.Directory.CreateDirectory(ToManagedString(path));
 		} catch (Exception exception) {
-			hm(exception);
+			HandleManagedException(exception);
 		}
 	}
 	/// Deletes the directory specified by path.
@@ -483,11 +483,11 @@ internal unsafe partial class Module1 {
 	/// <exception cref="Exceptions::SecurityException">The caller does not have the required permissions.</exception>
 	/// <exception cref="Exceptions::NotSupportedException">path contains a colon (:) in the middle of the string.</exception>
 	/// <exception cref="Exceptions::PathTooLongException">The specified path exceeds the maximum path length.</exception>
-	internal static void DeleteDirectory(std.g* path, [MarshalAs(UnmanagedType.U1)] bool recursive) {
+	internal static void DeleteDirectory(std.wstring* path, [MarshalAs(UnmanagedType.U1)] bool recursive) {
 		try {
 			System.IO.Directory.Delete(ToManagedString(path), recursive);
 		} catch (Exception exception) {
-			hm(exception);
+			HandleManagedException(exception);
 		}
 	}
 	/// <param name="path">The path to the directory to test.</param>
@@ -498,18 +498,18 @@ internal unsafe partial class Module1 {
 	/// <exception cref="Exceptions::SecurityException">The caller does not have the required permissions.</exception>
 	/// <exception cref="Exceptions::NotSupportedException">path contains a colon (:) in the middle of the string.</exception>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool HasSubdirectories(std.g* path) {
+	internal static bool HasSubdirectories(std.wstring* path) {
 		bool hasValue;
 		try {
 			hasValue = false;
-			// The result is true only when listing the subdirectories succeeds and the path is not
-			// read-only. IsReadOnly passes its own errors to hm.
-			if (new System.IO.DirectoryInfo(ToManagedString(path)).GetDirectories() != null && !IsReadOnly(path)) {
+			// The result is true only when at least one subdirectory is listed and the path is not
+			// read-only. IsReadOnly passes its own errors to HandleManagedException.
+			if (new System.IO.DirectoryInfo(ToManagedString(path)).GetDirectories().Length > 0 && !IsReadOnly(path)) {
 				hasValue = true;
 			}
 			return hasValue;
 		} catch (Exception exception) {
-			hm(exception);
+			HandleManagedException(exception);
 		}
 		return false;
 	}
@@ -591,11 +591,11 @@ internal unsafe partial class Module1 {
 	/// <exception cref="SecurityException">The caller does not have the required permissions.</exception>
 	/// <exception cref="NotSupportedException">path contains a colon (:) in the middle of the string.</exception>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool FileExists(std.g* path) {
+	internal static bool FileExists(std.wstring* path) {
 		try {
 			return System.IO.File.Exists(ToManagedString(path));
 		} catch (Exception exception) {
-			hm(exception);
+			HandleManagedException(exception);
 		}
 		return false;
 	}
@@ -607,11 +607,11 @@ internal unsafe partial class Module1 {
 	/// <exception cref="IOException">An I/O error has occurred.</exception>
 	/// <exception cref="DirectoryNotFoundException">path is invalid, such as being on an unmapped drive.</exception>
 	/// <exception cref="UnauthorizedAccessException">The caller does not have the required permissions.</exception>
-	internal static void DeleteFile(std.g* path) {
+	internal static void DeleteFile(std.wstring* path) {
 		try {
 			System.IO.File.Delete(ToManagedString(path));
 		} catch (Exception exception) {
-			hm(exception);
+			HandleManagedException(exception);
 		}
 	}
 	/// Copies an existing file to a new file, overwriting a file of the same name if it exists.
@@ -626,11 +626,11 @@ internal unsafe partial class Module1 {
 	/// <exception cref="SecurityException">The caller does not have the required permissions.</exception>
 	/// <exception cref="FileNotFoundException">The file specified in pathFrom was not found.</exception>
 	/// <exception cref="NotSupportedException">path contains a colon (:) in the middle of the string.</exception>
-	internal static void CopyFile(std.g* pathFrom, std.g* pathTo, [MarshalAs(UnmanagedType.U1)] bool overwrite) {
+	internal static void CopyFile(std.wstring* pathFrom, std.wstring* pathTo, [MarshalAs(UnmanagedType.U1)] bool overwrite) {
 		try {
 			System.IO.File.Copy(ToManagedString(pathFrom), ToManagedString(pathTo), overwrite);
 		} catch (Exception exception) {
-			hm(exception);
+			HandleManagedException(exception);
 		}
 	}
 	/// Moves a specified file to a new location, providing the option to specify a new file name.
@@ -643,11 +643,11 @@ internal unsafe partial class Module1 {
 	/// <exception cref="UnauthorizedAccessException">The caller does not have the required permissions.</exception>
 	/// <exception cref="FileNotFoundException">The file specified in pathFrom was not found.</exception>
 	/// <exception cref="NotSupportedException">path contains a colon (:) in the middle of the string.</exception>
-	internal static void MoveFile(std.g* pathFrom, std.g* pathTo) {
+	internal static void MoveFile(std.wstring* pathFrom, std.wstring* pathTo) {
 		try {
 			System.IO.File.Move(ToManagedString(pathFrom), ToManagedString(pathTo));
 		} catch (Exception exception) {
-			hm(exception);
+			HandleManagedException(exception);
 		}
 	}
 	/// Sets the specified FileAttributes of the file on the specified path.
@@ -661,11 +661,11 @@ internal unsafe partial class Module1 {
 	/// <exception cref="FileNotFoundException">The file specified in path was not found.</exception>
 	/// <exception cref="UnauthorizedAccessException">The caller does not have the required permissions.</exception>
 	/// <exception cref="NotSupportedException">path contains a colon (:) in the middle of the string.</exception>
-	internal static void SetFileAttributes(std.g* path, int fileAttributes) {
+	internal static void SetFileAttributes(std.wstring* path, int fileAttributes) {
 		try {
 			System.IO.File.SetAttributes(ToManagedString(path), (System.IO.FileAttributes)fileAttributes);
 		} catch (Exception exception) {
-			hm(exception);
+			HandleManagedException(exception);
 		}
 	}
 	/// Gets the FileAttributes of the file on the path.
@@ -679,13 +679,13 @@ internal unsafe partial class Module1 {
 	/// <exception cref="FileNotFoundException">The file specified in path was not found.</exception>
 	/// <exception cref="UnauthorizedAccessException">The caller does not have the required permissions.</exception>
 	/// <exception cref="NotSupportedException">path contains a colon (:) in the middle of the string.</exception>
-	internal static int GetFileAttributes(std.g* path) {
-		// The attribute bits are handed back as a plain int. 0 is returned only if hm returns
+	internal static int GetFileAttributes(std.wstring* path) {
+		// The attribute bits are handed back as a plain int. 0 is returned only if HandleManagedException returns
 		// normally.
 		try {
 			return (int)System.IO.File.GetAttributes(ToManagedString(path));
 		} catch (Exception exception) {
-			hm(exception);
+			HandleManagedException(exception);
 		}
 		return 0;
 	}
@@ -699,7 +699,7 @@ internal unsafe partial class Module1 {
 	/// <exception cref="FileNotFoundException">The file specified in path was not found.</exception>
 	/// <exception cref="UnauthorizedAccessException">The caller does not have the required permissions.</exception>
 	/// <exception cref="NotSupportedException">path contains a colon (:) in the middle of the string.</exception>
-	internal static void SetReadOnly(std.g* path) {
+	internal static void SetReadOnly(std.wstring* path) {
 		try {
 			System.IO.FileAttributes fileAttributes = System.IO.File.GetAttributes(ToManagedString(path));
 			// The attributes are written only when the read-only bit is missing, so a file that is
@@ -709,7 +709,7 @@ internal unsafe partial class Module1 {
 				System.IO.File.SetAttributes(ToManagedString(path), fileAttributes);
 			}
 		} catch (Exception exception) {
-			hm(exception);
+			HandleManagedException(exception);
 		}
 	}
 	/// Sets the specified file to read/write. 
@@ -722,7 +722,7 @@ internal unsafe partial class Module1 {
 	/// <exception cref="FileNotFoundException">The file specified in path was not found.</exception>
 	/// <exception cref="UnauthorizedAccessException">The caller does not have the required permissions.</exception>
 	/// <exception cref="NotSupportedException">path contains a colon (:) in the middle of the string.</exception>
-	internal static void SetReadWrite(std.g* path) {
+	internal static void SetReadWrite(std.wstring* path) {
 		try {
 			System.IO.FileAttributes fileAttributes = System.IO.File.GetAttributes(ToManagedString(path));
 			if ((fileAttributes & System.IO.FileAttributes.ReadOnly) != 0) {
@@ -732,7 +732,7 @@ internal unsafe partial class Module1 {
 				System.IO.File.SetAttributes(ToManagedString(path), fileAttributes);
 			}
 		} catch (Exception exception) {
-			hm(exception);
+			HandleManagedException(exception);
 		}
 	}
 	/// Determines if the given file is read-only.
@@ -747,16 +747,16 @@ internal unsafe partial class Module1 {
 	/// <exception cref="UnauthorizedAccessException">The caller does not have the required permissions.</exception>
 	/// <exception cref="NotSupportedException">path contains a colon (:) in the middle of the string.</exception>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool IsReadOnly(std.g* path) {
+	internal static bool IsReadOnly(std.wstring* path) {
 		bool result = false;
 		try {
 			// Only the read-only bit is tested, and any other attributes are ignored. On error the
-			// default false is returned after hm.
+			// default false is returned after HandleManagedException.
 			if ((System.IO.File.GetAttributes(ToManagedString(path)) & System.IO.FileAttributes.ReadOnly) != 0) {
 				result = true;
 			}
 		} catch (Exception exception) {
-			hm(exception);
+			HandleManagedException(exception);
 		}
 		return result;
 	}
@@ -788,10 +788,10 @@ internal unsafe partial class Module1 {
 	internal static long GetFileLength(Util.FileInfo* fileInfo) {
 		try {
 			// Length is read from the managed FileInfo held by the handle. 0 is returned only if
-			// hm returns normally.
-			return GetFileInfoHandle((aj*)(*(int*)fileInfo)).Length;
+			// HandleManagedException returns normally.
+			return GetFileInfoHandle((FileInfoHandle*)(*(int*)fileInfo)).Length;
 		} catch (Exception exception) {
-			hm(exception);
+			HandleManagedException(exception);
 		}
 		return 0L;
 	}
@@ -825,7 +825,7 @@ internal unsafe partial class Module1 {
 		}
 	}
 	[DebuggerStepThrough]
-	internal static aj* SetFileInfoHandle(aj* handle, System.IO.FileInfo fileInfo) {
+	internal static FileInfoHandle* SetFileInfoHandle(FileInfoHandle* handle, System.IO.FileInfo fileInfo) {
 		IntPtr ptr = new IntPtr(*(int*)handle);
 		GCHandle gcHandle = (GCHandle)ptr;
 		// This replaces the target of the existing handle. No new handle is allocated, so the
@@ -833,7 +833,7 @@ internal unsafe partial class Module1 {
 		gcHandle.Target = fileInfo;
 		return handle;
 	}
-	internal static System.IO.FileInfo GetFileInfoHandle(aj* handle) {
+	internal static System.IO.FileInfo GetFileInfoHandle(FileInfoHandle* handle) {
 		IntPtr ptr = new IntPtr(*(int*)handle);
 		GCHandle gcHandle = (GCHandle)ptr;
 		return (System.IO.FileInfo)gcHandle.Target;
@@ -848,11 +848,11 @@ internal unsafe partial class Module1 {
 	/// <exception cref="ArgumentNullException">path is null.</exception>
 	/// <exception cref="InternalArgumentException">path contains a character that is not valid in the .Net String system or CLR marshaler.</exception>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool IsPathRooted(std.g* path) {
+	internal static bool IsPathRooted(std.wstring* path) {
 		try {
 			return System.IO.Path.IsPathRooted(ToManagedString(path));
 		} catch (Exception exception) {
-			hm(exception);
+			HandleManagedException(exception);
 		}
 		return false;
 	}
@@ -860,7 +860,7 @@ internal unsafe partial class Module1 {
 	/// <param name="path">The uri string to test.</param>
 	/// <returns>true if uri is an absolute Uri; otherwise, false.</returns>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool IsAbsoluteUri(std.g* path) {
+	internal static bool IsAbsoluteUri(std.wstring* path) {
 		bool isAbsolute = false;
 		try {
 			// A relative or malformed string makes the Uri constructor throw UriFormatException,
@@ -878,9 +878,9 @@ internal unsafe partial class Module1 {
 		Util.RegistryKey.Impl* implementation;
 		try {
 			if (pRegistryKeyImpl != null) {
-				// ki builds the implementation in place. If it throws, the finally block deletes
+				// ConstructRegistryKeyImpl builds the implementation in place. If it throws, the finally block deletes
 				// the 8-byte block.
-				implementation = ki(pRegistryKeyImpl, hive);
+				implementation = ConstructRegistryKeyImpl(pRegistryKeyImpl, hive);
 			} else {
 				implementation = null;
 			}
@@ -894,7 +894,7 @@ internal unsafe partial class Module1 {
 		return key;
 	}
 	[DebuggerStepThrough]
-	internal static void FreeRegistryKeyHandle(ak* handle) {
+	internal static void FreeRegistryKeyHandle(RegistryKeyHandle* handle) {
 		IntPtr ptr = new IntPtr(*(int*)handle);
 		GCHandle gcHandle = (GCHandle)ptr;
 		// The handle slot is zeroed after Free so it cannot be freed twice.
@@ -902,18 +902,18 @@ internal unsafe partial class Module1 {
 		*(int*)handle = 0;
 	}
 	[DebuggerStepThrough]
-	internal static ak* SetRegistryKeyHandle(ak* handle, Microsoft.Win32.RegistryKey key) {
+	internal static RegistryKeyHandle* SetRegistryKeyHandle(RegistryKeyHandle* handle, Microsoft.Win32.RegistryKey key) {
 		IntPtr ptr = new IntPtr(*(int*)handle);
 		GCHandle gcHandle = (GCHandle)ptr;
 		gcHandle.Target = key;
 		return handle;
 	}
-	internal static Microsoft.Win32.RegistryKey GetRegistryKey(ak* handle) {
+	internal static Microsoft.Win32.RegistryKey GetRegistryKey(RegistryKeyHandle* handle) {
 		IntPtr ptr = new IntPtr(*(int*)handle);
 		GCHandle gcHandle = (GCHandle)ptr;
 		return (Microsoft.Win32.RegistryKey)gcHandle.Target;
 	}
-	internal static Microsoft.Win32.RegistryKey ToRegistryKey(ak* handle) {
+	internal static Microsoft.Win32.RegistryKey ToRegistryKey(RegistryKeyHandle* handle) {
 		IntPtr ptr = new IntPtr(*(int*)handle);
 		GCHandle gcHandle = (GCHandle)ptr;
 		return (Microsoft.Win32.RegistryKey)gcHandle.Target;
@@ -965,31 +965,31 @@ internal unsafe partial class Module1 {
 	internal static void InitializeDefaultDomain(b.LanguageSupport* languageSupport) {
 		// The headline is set before the work it describes, so a failure inside lo is reported
 		// against this stage.
-		SetExceptionHeadline((am*)languageSupport, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+		SetExceptionHeadline((HeadlineHandle*)languageSupport, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
 		lo();
 	}
 	[DebuggerStepThrough]
 	internal static void RegisterUnloadEvents(b.LanguageSupport* languageSupport) {
 		// The headline is set before registering; if registration throws, the message names this
 		// stage.
-		SetExceptionHeadline((am*)languageSupport, "The C++ module failed to load during registration for the unload events.\n");
+		SetExceptionHeadline((HeadlineHandle*)languageSupport, "The C++ module failed to load during registration for the unload events.\n");
 		RegisterModuleUninitializer(new EventHandler(DomainUnload));
 	}
 	internal static void RunAppExitCallback() {
 		_app_exit_callback();
 	}
 	/// <summary>
-	/// This is the native-side exit. The C runtime is shut down with _cexit only if ft was set, and
+	/// This is the native-side exit. The C runtime is shut down with _cexit only if initializedNativeRuntime was set, and
 	/// the startup state is then reset to uninitialized so the module can start again later. fm and
 	/// fp are cleared in every case.
 	/// </summary>
 	internal static int NativeExitCallback(void* cookie) {
 		_exit_callback();
 		fm = false;
-		if (ft) {
+		if (initializedNativeRuntime) {
 			_cexit();
 			__native_startup_state = __enative_startup_state.__uninitialized;
-			ft = false;
+			initializedNativeRuntime = false;
 		}
 		fp = false;
 		return 0;
@@ -1002,8 +1002,8 @@ internal unsafe partial class Module1 {
 		// does nothing.
 		if (domainInitialized != 0 && Interlocked.Exchange(ref uninitializeStarted, 1) == 0) {
 			// The decrement must happen before the app-domain exit callbacks run. The caller that
-			// brings fq to zero is the only one that goes on to call mf.
-			bool wasLastReference = Interlocked.Decrement(ref fq) == 0;
+			// brings moduleCount to zero is the only one that goes on to call mf.
+			bool wasLastReference = Interlocked.Decrement(ref moduleCount) == 0;
 			_app_exit_callback();
 			if (wasLastReference) {
 				mf();
@@ -1016,7 +1016,7 @@ internal unsafe partial class Module1 {
 		try {
 			// This mirrors DomainUnload: decrement first, run the app-domain exit callbacks, and
 			// call mf only when this was the last reference.
-			bool wasLastReference = Interlocked.Decrement(ref fq) == 0;
+			bool wasLastReference = Interlocked.Decrement(ref moduleCount) == 0;
 			RunAppExitCallback();
 			if (wasLastReference) {
 				mf();
@@ -1030,19 +1030,19 @@ internal unsafe partial class Module1 {
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[DebuggerStepThrough]
 	internal static void Initialize(b.LanguageSupport* languageSupport) {
-		// Records whether fq was actually raised, so the failure path undoes only an increment
+		// Records whether moduleCount was actually raised, so the failure path undoes only an increment
 		// that really happened.
 		bool hadBeenIncremented = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try {
-			SetExceptionHeadline((am*)languageSupport, "The C++ module failed to load.\n");
+			SetExceptionHeadline((HeadlineHandle*)languageSupport, "The C++ module failed to load.\n");
 			// The increment sits in a finally block of a prepared constrained region, so it cannot
 			// be torn apart from setting hadBeenIncremented by an asynchronous abort. The count
 			// and the flag stay in step.
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try {
 			} finally {
-				Interlocked.Increment(ref fq);
+				Interlocked.Increment(ref moduleCount);
 				hadBeenIncremented = true;
 			}
 			// Any exception from here on reaches the handler below with hadBeenIncremented set, so
@@ -1054,18 +1054,18 @@ internal unsafe partial class Module1 {
 			}
 			// The headline reported is whichever one the last stage set before failing, so each
 			// stage must set its own headline before doing its work.
-			ThrowModuleLoadException(GetExceptionHeadline((am*)languageSupport), ex);
+			ThrowModuleLoadException(GetExceptionHeadline((HeadlineHandle*)languageSupport), ex);
 		}
 	}
 	internal static b.LanguageSupport* ConstructLanguageSupport(b.LanguageSupport* languageSupport) {
-		ConstructHeadline((am*)languageSupport);
+		ConstructHeadline((HeadlineHandle*)languageSupport);
 		return languageSupport;
 	}
 	internal static void DestroyLanguageSupport(b.LanguageSupport* languageSupport) {
-		DestroyHeadline((am*)languageSupport);
+		DestroyHeadline((HeadlineHandle*)languageSupport);
 	}
 	[DebuggerStepThrough]
-	internal static am* ConstructHeadline(am* headline) {
+	internal static HeadlineHandle* ConstructHeadline(HeadlineHandle* headline) {
 		// The handle starts with no target. SetExceptionHeadline later sets its Target, and
 		// DestroyHeadline must free it or the handle stays allocated.
 		IntPtr data = (IntPtr)GCHandle.Alloc(null);
@@ -1073,7 +1073,7 @@ internal unsafe partial class Module1 {
 		return headline;
 	}
 	[DebuggerStepThrough]
-	internal static void DestroyHeadline(am* headline) {
+	internal static void DestroyHeadline(HeadlineHandle* headline) {
 		// The first 4 bytes of the headline hold the handle. They are zeroed after Free so a stale
 		// handle is not reused.
 		IntPtr ptr = new IntPtr(*(int*)headline);
@@ -1084,7 +1084,7 @@ internal unsafe partial class Module1 {
 	/// <summary>Sets the exception headline.</summary>
 	/// <param name="exceptionHeadline">The headline to set.</param>
 	[DebuggerStepThrough]
-	internal static am* SetExceptionHeadline(am* headline, string exceptionHeadline) {
+	internal static HeadlineHandle* SetExceptionHeadline(HeadlineHandle* headline, string exceptionHeadline) {
 		IntPtr ptr = new IntPtr(*(int*)headline);
 		GCHandle gcHandle = (GCHandle)ptr;
 		gcHandle.Target = exceptionHeadline;
@@ -1092,7 +1092,7 @@ internal unsafe partial class Module1 {
 	}
 	/// <summary>Gets the exception headline.</summary>
 	/// <returns>The current headline.</returns>
-	internal static string GetExceptionHeadline(am* headline) {
+	internal static string GetExceptionHeadline(HeadlineHandle* headline) {
 		IntPtr ptr = new IntPtr(*(int*)headline);
 		GCHandle gcHandle = (GCHandle)ptr;
 		// Returns null if no headline has been set since the handle was allocated.
@@ -1120,13 +1120,13 @@ internal unsafe partial class Module1 {
 		int result = 0;
 		if (IsAtExitReady() == isUnmanaged) {
 			// 128 bytes hold 32 function-pointer slots of 4 bytes each (32 * 4 = 128), which
-			// matches the size of 32 recorded in fz.
+			// matches the size of 32 recorded in __exit_list_size_m.
 			IntPtr exitListMemory = Marshal.AllocHGlobal(128);
 			// The begin pointer is stored encoded. Setting the end equal to the begin marks the
 			// list as empty.
-			ga = (delegate*<void>*)_encode_pointer(exitListMemory.ToPointer());
-			gb = ga;
-			fz = 32u;
+			__onexitbegin_m = (delegate*<void>*)_encode_pointer(exitListMemory.ToPointer());
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size_m = 32u;
 			result = 1;
 		}
 		// Returns 0 when the table could not be made ready, so callers can tell that setup failed.

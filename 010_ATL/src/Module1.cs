@@ -65,19 +65,19 @@ internal partial class Module1
     [System.Runtime.InteropServices.DllImportAttribute("", EntryPoint = "", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
-    public static extern unsafe void destroyMessage(std.aj* p0);
+    public static extern unsafe void destroyMessage(std.@string* p0);
 
     [System.Runtime.InteropServices.DllImportAttribute("", EntryPoint = "", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
-    public static extern unsafe sbyte* getMessageText(std.aj* p0);
+    public static extern unsafe sbyte* getMessageText(std.@string* p0);
 
     [System.Runtime.InteropServices.DllImportAttribute("", EntryPoint = "", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
-    public static extern unsafe std.aj* copyMessage(
-        std.aj* p0,
-        std.aj* _Right);
+    public static extern unsafe std.@string* copyMessage(
+        std.@string* p0,
+        std.@string* _Right);
 
     [System.Runtime.InteropServices.DllImportAttribute("", EntryPoint = "", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
@@ -279,8 +279,8 @@ internal partial class Module1
     [System.Runtime.InteropServices.DllImportAttribute("", EntryPoint = "", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
-    public static extern unsafe std.aj* constructMessage(
-        std.aj* p0,
+    public static extern unsafe std.@string* constructMessage(
+        std.@string* p0,
         sbyte* _Message);
 
     [System.Runtime.InteropServices.DllImportAttribute("", EntryPoint = "", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, SetLastError = true)]
@@ -1142,7 +1142,7 @@ internal partial class Module1
     }
 
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    internal static unsafe void freeHandleJ(j* dst)
+    internal static unsafe void freeMenuBrowserMenuHandle(MenuBrowserMenuHandle* dst)
     {
         System.IntPtr m_handle = new System.IntPtr(*(int*)dst);
         System.Runtime.InteropServices.GCHandle gch = ((System.Runtime.InteropServices.GCHandle)m_handle);
@@ -1150,7 +1150,7 @@ internal partial class Module1
         *(int*)dst = 0;
     }
 
-    internal static unsafe Autodesk.Windows.MenuBrowserMenu getMenuBrowserMenu(j* mm)
+    internal static unsafe Autodesk.Windows.MenuBrowserMenu getMenuBrowserMenu(MenuBrowserMenuHandle* mm)
     {
         System.IntPtr m_handle = new System.IntPtr(*(int*)mm);
         System.Runtime.InteropServices.GCHandle gch = ((System.Runtime.InteropServices.GCHandle)m_handle);
@@ -1228,9 +1228,9 @@ internal partial class Module1
     /// <summary>Return the singleton dictionary of hideable dialog settings.</summary>
     internal static unsafe CAdHideableDialogSettingsDictionary* getHideableDialogSettings()
     {
-        // The dictionary is created lazily on first use and cached in ds. Later calls return the
+        // The dictionary is created lazily on first use and cached in hideableDialogSettings. Later calls return the
         // same instance.
-        if (ds == null)
+        if (hideableDialogSettings == null)
         {
             // 4 bytes are enough because the native object holds only one pointer to its
             // implementation.
@@ -1252,7 +1252,7 @@ internal partial class Module1
                 delete((void*)dictionary);
                 throw;
             }
-            ds = created;
+            hideableDialogSettings = created;
             // The implementation's first slot is a GCHandle created with a null target. It is
             // pointed at the managed shared dictionary, so every native lookup reads and writes
             // the same settings as TaskDialog.
@@ -1263,7 +1263,7 @@ internal partial class Module1
             System.Runtime.InteropServices.GCHandle gch = ((System.Runtime.InteropServices.GCHandle)m_handle);
             gch.Target = dlgSettingsManaged;
         }
-        return ds;
+        return hideableDialogSettings;
     }
 
     internal static unsafe System.Int32 setDefaultWindowTitle(System.Char* pszTitle)
@@ -1456,6 +1456,8 @@ internal partial class Module1
         _TASKDIALOG_BUTTON* pButtons,
         System.Int32 nButtons)
     {
+        freeTaskDialogButtons(pData, (_TASKDIALOG_BUTTON*)(*(int*)((nint)pData + 44)), (System.UInt32)(*(int*)((nint)pData + 40)));
+        *(int*)((nint)pData + 44) = 0;
         cloneButtonArray(pData, pButtons, (_TASKDIALOG_BUTTON**)((nint)pData + 44), nButtons);
         *(int*)((nint)pData + 40) = nButtons;
         return 1;
@@ -1466,6 +1468,8 @@ internal partial class Module1
         _TASKDIALOG_BUTTON* pButtons,
         System.Int32 nButtons)
     {
+        freeTaskDialogButtons(pData, (_TASKDIALOG_BUTTON*)(*(int*)((nint)pData + 56)), (System.UInt32)(*(int*)((nint)pData + 52)));
+        *(int*)((nint)pData + 56) = 0;
         cloneButtonArray(pData, pButtons, (_TASKDIALOG_BUTTON**)((nint)pData + 56), nButtons);
         *(int*)((nint)pData + 52) = nButtons;
         return 1;
@@ -1493,7 +1497,7 @@ internal partial class Module1
 
     internal static unsafe System.Int32 setFooterIconByName(CAdImpTaskDialog* pData, System.Char* val)
     {
-        *(int*)((nint)pData + 28) = (int)val;
+        *(int*)((nint)pData + 80) = (int)val;
         return 1;
     }
 
@@ -1502,7 +1506,7 @@ internal partial class Module1
         System.Char* val,
         HINSTANCE__* hInstance)
     {
-        *(int*)((nint)pData + 28) = (int)val;
+        *(int*)((nint)pData + 80) = (int)val;
         if (hInstance != null)
         {
             *(int*)((nint)pData + 12) = (int)hInstance;
@@ -2324,7 +2328,7 @@ internal partial class Module1
             new Autodesk.Windows.TaskDialog();
         // The dialog description is copied into a managed TaskDialog, and that dialog is what gets
         // registered.
-        qj((CAdImpTaskDialog*)(*(int*)taskDlg), nVal);
+        copyToManagedTaskDialog((CAdImpTaskDialog*)(*(int*)taskDlg), nVal);
         System.IntPtr m_handle = new System.IntPtr(*(int*)dlgDict);
         System.Runtime.InteropServices.GCHandle gch = ((System.Runtime.InteropServices.GCHandle)m_handle);
         ((Autodesk.Windows.HideableDialogSettingsDictionary)gch.Target).Add(nVal);
@@ -2381,7 +2385,7 @@ internal partial class Module1
         {
             return false;
         }
-        return qd(dialog, dlg, args);
+        return onTaskDialogCallback(dialog, dlg, args);
     }
 
     internal static unsafe System.Int32 TaskDialogCallbackVista(
@@ -2392,14 +2396,14 @@ internal partial class Module1
         System.Int32 lpRefData)
     {
         // With no reference data there is no dialog to forward to, so an error HRESULT is returned
-        // instead of calling qd.
+        // instead of calling onTaskDialogCallback.
         if (lpRefData == 0)
         {
             // A negative HRESULT tells the caller that the callback failed.
             return -2147467261;
         }
         System.Int32 result;
-        if (!qd((CAdImpTaskDialog*)lpRefData, hwnd, msg, wParam, lParam))
+        if (!onTaskDialogCallback((CAdImpTaskDialog*)lpRefData, hwnd, msg, wParam, lParam))
         {
             result = 0;
         }
@@ -2547,7 +2551,7 @@ internal partial class Module1
         // failed.
         if (gch3.Target == null)
         {
-            sh(dst);
+            createManagedToolTip(dst);
         }
         System.IntPtr m_handle2 = new System.IntPtr(*(int*)((nint)dst + 24));
         System.Runtime.InteropServices.GCHandle gch2 = ((System.Runtime.InteropServices.GCHandle)m_handle2);
@@ -2609,7 +2613,7 @@ internal partial class Module1
     /// <summary>Flag to enable turning tooltips on and off</summary>
     internal static void setToolTipsEnabled(System.Int32 bToolTipsFlag)
     {
-        fp = bToolTipsFlag;
+        toolTipsEnabled = bToolTipsFlag;
     }
 
     internal static unsafe void setBackgroundColors(
@@ -2718,7 +2722,7 @@ internal partial class Module1
         }
         else
         {
-            result = fo;
+            result = defaultInitialDelay;
         }
         return result;
     }
@@ -2759,7 +2763,7 @@ internal partial class Module1
         System.Runtime.InteropServices.GCHandle gch3 = ((System.Runtime.InteropServices.GCHandle)m_handle3);
         if (gch3.Target == null)
         {
-            sh(dst);
+            createManagedToolTip(dst);
         }
         System.IntPtr m_handle2 = new System.IntPtr(*(int*)((nint)dst + 24));
         System.Runtime.InteropServices.GCHandle gch2 = ((System.Runtime.InteropServices.GCHandle)m_handle2);
@@ -2782,13 +2786,13 @@ internal partial class Module1
     /// <summary>Return the default initial delay.</summary>
     internal static uint getDefaultDelay()
     {
-        return fo;
+        return defaultInitialDelay;
     }
 
     /// <summary>Flag to specify an alternative initial delay</summary>
     internal static void setDefaultDelay(uint nDelay)
     {
-        fo = nDelay;
+        defaultInitialDelay = nDelay;
     }
 
     /// <summary>Set the context help file.</summary>
@@ -3014,7 +3018,7 @@ internal partial class Module1
 
     internal static unsafe std.at.iterator* advanceIterator(std.at.iterator* this0)
     {
-        vh((std.at.const_iterator*)this0);
+        advanceConstIterator((std.at.const_iterator*)this0);
         return this0;
     }
 
@@ -3029,7 +3033,7 @@ internal partial class Module1
 
     internal static unsafe System.SByte* getLogicErrorMessage(std.logic_error* this0)
     {
-        return getMessageText((std.aj*)((nint)this0 + 12));
+        return getMessageText((std.@string*)((nint)this0 + 12));
     }
 
     internal static unsafe CAdMenuBrowserMenu* assignMenuBrowserMenu(
@@ -3046,7 +3050,7 @@ internal partial class Module1
             {
                 if (impl != null)
                 {
-                    created = lo(impl, (CAdImpMenuBrowserMenu*)(*(int*)((nint)rhs + 4)));
+                    created = copyConstructMenuImpl(impl, (CAdImpMenuBrowserMenu*)(*(int*)((nint)rhs + 4)));
                 }
                 else
                 {
@@ -3264,7 +3268,7 @@ internal partial class Module1
             {
                 if (impl != null)
                 {
-                    created = ml(impl, (CAdImpMenuBrowserMenuItem*)(*(int*)((nint)rhs + 4)));
+                    created = copyConstructMenuItemImpl(impl, (CAdImpMenuBrowserMenuItem*)(*(int*)((nint)rhs + 4)));
                 }
                 else
                 {
@@ -3348,27 +3352,27 @@ internal partial class Module1
 
     internal static unsafe System.Char* getHeaderText(CAdMenuBrowserMenuItem* pData)
     {
-        return nf((CAdImpMenuBrowserMenuItem*)(*(int*)((nint)pData + 4)));
+        return getItemHeader((CAdImpMenuBrowserMenuItem*)(*(int*)((nint)pData + 4)));
     }
 
     internal static unsafe System.Char* getUidText(CAdMenuBrowserMenuItem* pData)
     {
-        return ng((CAdImpMenuBrowserMenuItem*)(*(int*)((nint)pData + 4)));
+        return getItemUid((CAdImpMenuBrowserMenuItem*)(*(int*)((nint)pData + 4)));
     }
 
     internal static unsafe System.Char* getMacroText(CAdMenuBrowserMenuItem* pData)
     {
-        return nh((CAdImpMenuBrowserMenuItem*)(*(int*)((nint)pData + 4)));
+        return getItemMacro((CAdImpMenuBrowserMenuItem*)(*(int*)((nint)pData + 4)));
     }
 
     internal static unsafe System.Char* getDisplayNameText(CAdMenuBrowserMenuItem* pData)
     {
-        return nj((CAdImpMenuBrowserMenuItem*)(*(int*)((nint)pData + 4)));
+        return getItemDisplayName((CAdImpMenuBrowserMenuItem*)(*(int*)((nint)pData + 4)));
     }
 
     internal static unsafe System.Char* getShortcutText(CAdMenuBrowserMenuItem* pData)
     {
-        return ni((CAdImpMenuBrowserMenuItem*)(*(int*)((nint)pData + 4)));
+        return getItemShortcut((CAdImpMenuBrowserMenuItem*)(*(int*)((nint)pData + 4)));
     }
 
     /// <summary>Set the header text of a menu item.</summary>
@@ -3582,7 +3586,7 @@ internal partial class Module1
         {
             if (impl != null)
             {
-                created = om(impl, this0);
+                created = constructTaskDialogImpl(impl, this0);
             }
             else
             {
@@ -3605,7 +3609,7 @@ internal partial class Module1
         if (handle != 0u)
         {
             CAdImpTaskDialog* impl = (CAdImpTaskDialog*)handle;
-            oo(impl);
+            destroyTaskDialogImpl(impl);
             delete((void*)impl);
             *(int*)this0 = 0;
         }
@@ -3919,7 +3923,7 @@ internal partial class Module1
         {
             if (impl != null)
             {
-                created = qn(impl, this0);
+                created = constructActiveTaskDialogImpl(impl, this0);
             }
             else
             {
@@ -4136,7 +4140,7 @@ internal partial class Module1
     /// <summary>Get the title of the setting.</summary>
     internal static unsafe System.Char* getHideableTitleOf(CAdHideableDialogSettingsDictionary* dlgDict, System.Char* pszId)
     {
-        return rj((CAdImpHideableDialogSettingsDictionary*)(*(int*)dlgDict), pszId);
+        return getHideableTitle((CAdImpHideableDialogSettingsDictionary*)(*(int*)dlgDict), pszId);
     }
 
     /// <summary>Set the title to the pszValue char pointer.</summary>
@@ -4154,7 +4158,7 @@ internal partial class Module1
         CAdHideableDialogSettingsDictionary* dlgDict,
         System.Char* pszId)
     {
-        return rl((CAdImpHideableDialogSettingsDictionary*)(*(int*)dlgDict), pszId);
+        return getHideableCategory((CAdImpHideableDialogSettingsDictionary*)(*(int*)dlgDict), pszId);
     }
 
     /// <summary>Set the category to the pszValue char pointer.</summary>
@@ -4172,7 +4176,7 @@ internal partial class Module1
         CAdHideableDialogSettingsDictionary* dlgDict,
         System.Char* pszId)
     {
-        return rn((CAdImpHideableDialogSettingsDictionary*)(*(int*)dlgDict), pszId);
+        return getHideableApplication((CAdImpHideableDialogSettingsDictionary*)(*(int*)dlgDict), pszId);
     }
 
     /// <summary>Set the application to the pszValue char pointer.</summary>
@@ -4188,7 +4192,7 @@ internal partial class Module1
     /// <summary>Get the preview of the setting.</summary>
     internal static unsafe System.Char* getHideablePreviewOf(CAdHideableDialogSettingsDictionary* dlgDict, System.Char* pszId)
     {
-        return rp((CAdImpHideableDialogSettingsDictionary*)(*(int*)dlgDict), pszId);
+        return getHideablePreview((CAdImpHideableDialogSettingsDictionary*)(*(int*)dlgDict), pszId);
     }
 
     /// <summary>Set the preview to the pszValue char pointer.</summary>
@@ -4411,11 +4415,11 @@ internal partial class Module1
     {
         _exit_callback();
         kt = false;
-        if (kz)
+        if (initializedNativeRuntime)
         {
             _cexit();
             __native_startup_state = __enative_startup_state.__uninitialized;
-            kz = false;
+            initializedNativeRuntime = false;
         }
         kv = false;
         return 0;
@@ -4430,9 +4434,9 @@ internal partial class Module1
         // race.
         if (appExitArmed != 0 && System.Threading.Interlocked.Exchange(ref exitGuard, 1) == 0)
         {
-            // The module count kw is decremented first. Only the caller that takes it to zero
+            // The module count moduleCount is decremented first. Only the caller that takes it to zero
             // frees the native library, and only after the exit callback has run.
-            bool freeLibraryNow = System.Threading.Interlocked.Decrement(ref kw) == 0;
+            bool freeLibraryNow = System.Threading.Interlocked.Decrement(ref moduleCount) == 0;
             _app_exit_callback();
             if (freeLibraryNow)
             {
@@ -4449,7 +4453,7 @@ internal partial class Module1
     {
         try
         {
-            bool freeLibraryNow = System.Threading.Interlocked.Decrement(ref kw) == 0;
+            bool freeLibraryNow = System.Threading.Interlocked.Decrement(ref moduleCount) == 0;
             invokeAppExitCallback();
             if (freeLibraryNow)
             {
@@ -4480,7 +4484,7 @@ internal partial class Module1
                 // The increment and the flag set happen inside a finally block, so they cannot be
                 // torn apart by an asynchronous abort. This lets the catch below know whether the
                 // count has to be undone.
-                System.Threading.Interlocked.Increment(ref kw);
+                System.Threading.Interlocked.Increment(ref moduleCount);
                 failedProcessDomain = true;
             }
             aec(_fail_ret);
@@ -4572,9 +4576,9 @@ internal partial class Module1
             System.IntPtr hGlobal =
                 System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
             // The list pointer is stored encoded and has to be decoded before use.
-            lg = (delegate*<void>*)_encode_pointer(hGlobal.ToPointer());
-            lh = lg;
-            lf = 32u;
+            __onexitbegin_m = (delegate*<void>*)_encode_pointer(hGlobal.ToPointer());
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size_m = 32u;
             result = 1;
         }
         return result;

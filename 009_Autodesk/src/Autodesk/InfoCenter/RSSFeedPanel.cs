@@ -59,9 +59,8 @@ namespace Autodesk.InfoCenter
                             continue;
                         }
 
-                        DataGridViewRow newRow = new DataGridViewRow();                        
                         int idx = mRSSSubscriptionGridView.Rows.Add(1);
-                        newRow = mRSSSubscriptionGridView.Rows[idx];
+                        DataGridViewRow newRow = mRSSSubscriptionGridView.Rows[idx];
                         newRow.Resizable = DataGridViewTriState.False;
                         newRow.DefaultCellStyle.ForeColor = System.Drawing.Color.Gray;
                         // The italic font is built from the row's inherited font, so it keeps the
@@ -96,9 +95,8 @@ namespace Autodesk.InfoCenter
                             continue;
                         }
 
-                        DataGridViewRow newRow = new DataGridViewRow();                        
                         int idx = mRSSSubscriptionGridView.Rows.Add(1);
-                        newRow = mRSSSubscriptionGridView.Rows[idx];
+                        DataGridViewRow newRow = mRSSSubscriptionGridView.Rows[idx];
                         newRow.Resizable = DataGridViewTriState.False;
                         newRow.Tag = FromSettingsDlgName;
 
@@ -216,7 +214,7 @@ namespace Autodesk.InfoCenter
                                                                 newRow.Cells[GvColumnUrlIdx].Value.ToString(),
                                                                 newRow.Cells[GvColumnDescriptionIdx].Value.ToString(),
                                                                 System.DateTime.Now.ToString(),
-                                                                5, // mSearchResultsCount
+                                                                System.Convert.ToInt32(newRow.Cells[GvColumnDisplayNumIdx].Value), // mSearchResultsCount
                                                                 (bool)newRow.Cells[GvColumnCheckBoxIdx].Value));
                     }
                 }
@@ -264,8 +262,7 @@ namespace Autodesk.InfoCenter
             // and user rows can.
             if(mRSSSubscriptionGridView.SelectedRows.Count == 1)
             {
-                DataGridViewRow selectedRow = new DataGridViewRow();
-                selectedRow = mRSSSubscriptionGridView.SelectedRows[0];
+                DataGridViewRow selectedRow = mRSSSubscriptionGridView.SelectedRows[0];
                 selectedRow.Resizable = DataGridViewTriState.False;
 
                 //Check whether the selected RSS is from CAD Mgr
@@ -278,8 +275,8 @@ namespace Autodesk.InfoCenter
                 }
                 if(selectedRow.Tag.ToString() == FromSettingsDlgName)
                 {
-                    mRemoveButton.Enabled = true;
-                    mContextMenu.MenuItems[1].Enabled = true;
+                    mRemoveButton.Enabled = mConfiguration.EnableCustomRssFeeds;
+                    mContextMenu.MenuItems[1].Enabled = mConfiguration.EnableCustomRssFeeds;
                 }
             }
             else if (mRSSSubscriptionGridView.SelectedRows.Count > 1)
@@ -596,12 +593,10 @@ namespace Autodesk.InfoCenter
                 mRSSSubscriptionGridView.SelectionChanged -= ChangeSelectedRSS;
 
                 // Add one row to the RSS result
-                DataGridViewRow newRow = new DataGridViewRow();
-                
                 // Rows.Add(1) creates a row owned by the grid, and the row is then fetched by its
-                // index. The DataGridViewRow made just above is discarded and never added.
+                // index.
                 int idx = mRSSSubscriptionGridView.Rows.Add(1);
-                newRow = mRSSSubscriptionGridView.Rows[idx];
+                DataGridViewRow newRow = mRSSSubscriptionGridView.Rows[idx];
                 newRow.Resizable = DataGridViewTriState.False;
                 newRow.Tag = FromSettingsDlgName;
 
@@ -657,9 +652,9 @@ namespace Autodesk.InfoCenter
                     if (row.Tag.ToString() != FromCADMgrName)
                     {
                         mRSSSubscriptionGridView.Rows.Remove(row);
-                        // The configuration unit is removed by the row's name, after the row has
+                        // The configuration unit is removed by the row's URL, after the row has
                         // left the grid.
-                        mConfiguration.mRSSUnitCollection.Remove(row.Cells[GvColumnNameIdx].Value.ToString());
+                        mConfiguration.mRSSUnitCollection.Remove(row.Cells[GvColumnUrlIdx].Value.ToString());
                         mNeedToUpdatePalette = true;
                     }
                 }
