@@ -69,17 +69,17 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static std.basic_string* AssignStdString(std.basic_string* p0, sbyte* p1);
+	public unsafe extern static std.@string* AssignStdString(std.@string* p0, sbyte* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe extern static std.basic_string* AssignStdString(std.basic_string* p0, std.basic_string* p1);
+	public unsafe extern static std.@string* AssignStdString(std.@string* p0, std.@string* p1);
 
 	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe extern static void DestroyStdString(std.basic_string* p0);
+	public unsafe extern static void DestroyStdString(std.@string* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("hostnative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]

@@ -64,7 +64,7 @@ namespace ATL
 namespace std
 {
 	internal struct exception { }
-	internal struct basic_string { }
+	internal struct @string { }
 	internal struct i { }
 	internal struct k { }
 	internal struct l { }
