@@ -164,6 +164,32 @@ namespace Tests
             Assert.Equal(5, shown().Length);
         }
 
+        [Fact]
+        public void ACategoryDroppedOnAnotherGroupsCategoryMovesNothing()
+        {
+            string feed = Guid.NewGuid().ToString("N");
+            AddFeed(feed, "item 0");
+            lock (WebServices.Feeds) WebServices.SignedUp.Add(WebServices.FeedUrl("support"));
+            try { ClickButton(1); }
+            finally { lock (WebServices.Feeds) WebServices.SignedUp.Clear(); }
+            Func<string[]> titles = () => All<CategoryCtrl>(Palette).Select(c => c.InfoNode.Title).ToArray();
+            string[] before = titles();
+            HeaderCtrl target = All<CategoryCtrl>(Palette).Single(c => c.InfoNode.Title == feed).Header;
+            CategoryCtrl dragged = All<CategoryCtrl>(Palette).Single(c => c.InfoNode.Title == "Product Support");
+            Assert.NotSame(target.Parent.Parent, dragged.Parent);
+
+            // The target's header was pressed before, so its group holds a drag source of its own.
+            Raise(target, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Raise(dragged.Header, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Raise(target, "OnDragDrop", new DragEventArgs(new DataObject(dragged), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
+            Raise(dragged.Header, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Raise(target, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Assert.Equal(before, titles());
+        }
+
+        private static void Raise(Control control, string method, EventArgs e) =>
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+
         private static Point Center(Rectangle r) => new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
 
         private static T Find<T>(Control root, string name) where T : Control => (T)root.Controls.Find(name, true).Single();

@@ -468,9 +468,9 @@ namespace Autodesk.InfoCenter
             // nothing moves here.
             if (ctrl != mDragDropSrcCtrl)
             {
-                if (ctrl.Parent is ContainerCtrl)
+                if (ctrl.Parent is RollableCtrl)
                 {
-                    ((ContainerCtrl)ctrl.Parent).mDragDropSrcCtrl = null;
+                    ((RollableCtrl)ctrl.Parent).mDragDropSrcCtrl = null;
                     return;
                 }
             }
