@@ -37,8 +37,10 @@ namespace Tests
 
         private static List<LinkItemCtrl> Links => All<LinkItemCtrl>(Palette).ToList();
 
-        private static void Click(Control control, Point at) =>
-            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0) });
+        private static void Raise(Control control, string method, EventArgs e) =>
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+
+        private static void Click(Control control, Point at) => Raise(control, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
 
         private static void ClickButton(int index) => Click(index == 0 ? All<InfoToolbarButtonEx>(Toolbar).Single() : Toolbar.Controls[index], new Point(5, 5));
 
@@ -179,16 +181,14 @@ namespace Tests
             Assert.NotSame(target.Parent.Parent, dragged.Parent);
 
             // The target's header was pressed before, so its group holds a drag source of its own.
-            Raise(target, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
-            Raise(dragged.Header, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            MouseEventArgs press = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
+            Raise(target, "OnMouseDown", press);
+            Raise(dragged.Header, "OnMouseDown", press);
             Raise(target, "OnDragDrop", new DragEventArgs(new DataObject(dragged), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
-            Raise(dragged.Header, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
-            Raise(target, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Raise(dragged.Header, "OnMouseUp", press);
+            Raise(target, "OnMouseUp", press);
             Assert.Equal(before, titles());
         }
-
-        private static void Raise(Control control, string method, EventArgs e) =>
-            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
 
         private static Point Center(Rectangle r) => new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
 
@@ -215,7 +215,7 @@ namespace Tests
             ClickButton(1);
             Control settings = Panel.Footer.Controls.OfType<GradientBackButton>().First();
             Run(dialogs);
-            typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(settings, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+            Raise(settings, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
         }
 
         /// <summary>Runs the action, closing the message boxes shown meanwhile; returns their texts (Mono keeps them in a field of its message box form).</summary>
